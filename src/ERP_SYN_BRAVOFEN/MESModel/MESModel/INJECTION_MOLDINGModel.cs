@@ -1,0 +1,6 @@
+namespace MESClassLibrary.Model
+{
+    public class INJECTION_MOLDINGModel
+    {
+	}
+}

@@ -1,0 +1,27 @@
+using System;
+using System.Reflection;
+using MESClassLibrary.BLL.Log;
+using MESClassLibrary.DAL.ExchangeCenter;
+using MESClassLibrary.Model;
+namespace MESClassLibrary.BLL.ExchangeCenter
+{
+    public class PartMstrBLL
+    {
+        /// <summary>
+        /// 插入数据
+        /// </summary>
+        public bool AddInfo(PartMstrModel md)
+        {
+            var obj = new PartMstrDAL();
+            try
+            {
+                return obj.AddInfo(md);
+            }
+            catch (Exception e)
+            {
+                LogErrBLL.AddInfo(e.ToString(), MethodBase.GetCurrentMethod());
+                return false;
+            }
+        }
+    }
+}

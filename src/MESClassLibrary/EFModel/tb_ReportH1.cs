@@ -1,0 +1,22 @@
+using System;
+
+namespace MESClassLibrary.EFModel
+{
+	public class tb_ReportH1
+    {
+        public int ID { get; set; }
+        public string Location { get; set; }
+        public string Project { get; set; }
+        public string barCode { get; set; }
+        public string side { get; set; }
+        public string inspectResult { get; set; }
+        public string reason { get; set; }
+        public DateTime? createTime { get; set; }
+        public string inspectTimes { get; set; }
+        public string remark1 { get; set; }
+        public string remark2 { get; set; }
+        public string weizhi { get; set; }
+        public string station { get; set; }
+        public string damnPosition { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace MESClassLibrary.Model
+{
+    public class PartModel
+    {
+        public string PartNo { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+
+namespace MESClassLibrary.EFModel
+{
+    public class tb_AddColorRecord_History
+    {
+        public long ID { get; set; }
+        public string PaintCode { get; set; }
+        public string BucketCode { get; set; }
+        public Nullable<System.DateTime> CreateTime { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace MESClassLibrary.EFModel
+{
+    public class tb_Address_tx_bak
+    {
+        public int ID { get; set; }
+        public string Address { get; set; }
+        public string Des { get; set; }
+        public string Location { get; set; }
+        public Nullable<int> Flag { get; set; }
+    }
+}

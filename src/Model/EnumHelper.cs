@@ -1,0 +1,9 @@
+using System;
+
+namespace MESClassLibrary.Enum
+{
+    public enum WmsInterfaceEnum
+    {
+        塑件箱码报工 = 0
+    }
+}

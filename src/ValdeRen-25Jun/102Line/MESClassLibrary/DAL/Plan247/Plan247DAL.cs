@@ -1,0 +1,8 @@
+using System.Data.SqlClient;
+
+namespace MESClassLibrary.DAL.Plan247
+{
+    public class Plan247DAL
+    {
+    }
+}

@@ -1,0 +1,49 @@
+using System;
+using System.Data.SqlClient;
+using System.Data;
+using MESClassLibrary.BLL.Log;
+using MESDALL;
+namespace MESClassLibrary.DAL.painting
+{
+    public class PunchNotStockBarCodeDal
+    {
+        #region 查询
+        /// <summary>
+        /// 冲孔不入库条码信息
+        /// </summary>
+        public DataTable PunchNotStockBarCode(string time1,string time2)
+        {
+            DataTable dt = null;
+            try
+            {
+                string strSql = @"if OBJECT_ID(N'tempdb..#a',N'U') is not null
+                                    DROP TABLE #a
+                                    CREATE TABLE #a(barcode nvarchar(50))
+                                    INSERT INTO #a
+                                            ( barcode )
+                                    (SELECT DISTINCT barcode FROM dbo.tb_Punch_Code_Record p1
+									WHERE  createTime BETWEEN  @time1 AND @time2 and barcode like '22%'
+									UNION
+									SELECT  DISTINCT barcode FROM dbo.tb_Punch_Code_Record_DoorSill_214 p2
+									WHERE  createTime BETWEEN  @time1 AND @time2 and barcode like '22%')
+                                    
+                                    SELECT #a.barcode FROM #a LEFT OUTER JOIN dbo.tb_StockIn s ON #a.barcode=s.barcode where s.ID is null ";
+                SqlParameter[] sqllist = new SqlParameter[2];
+                sqllist[0] = new SqlParameter("@time1", SqlDbType.VarChar);
+                sqllist[0].Value = (object)time1 ?? DBNull.Value;
+                sqllist[1] = new SqlParameter("@time2", SqlDbType.VarChar);
+                sqllist[1].Value = (object)time2 ?? DBNull.Value;
+                dt = SqlHelper.ExecuteDataset(SqlHelper.GetConnSting(), CommandType.Text, strSql, sqllist).Tables[0];
+                return dt;
+            }
+            catch (Exception se)
+            {
+                LogErrBLL.AddInfo(se.ToString(), System.Reflection.MethodInfo.GetCurrentMethod());
+                return dt;
+            }
+
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,42 @@
+namespace MESClassLibrary.EFModel
+{
+    using System;
+    using System.ComponentModel.DataAnnotations;
+    using System.ComponentModel.DataAnnotations.Schema;
+    using System.Data.Entity.Spatial;
+
+    public class tb_Box_243
+    {
+        [StringLength(36)]
+        public string ID { get; set; }
+
+        [StringLength(50)]
+        public string BoxNo { get; set; }
+
+        [StringLength(50)]
+        public string PartNo { get; set; }
+
+        [StringLength(50)]
+        public string PartName { get; set; }
+
+        [StringLength(50)]
+        public string BatchNo { get; set; }
+
+        public int? BoxCount { get; set; }
+
+        public DateTime? CreateTime { get; set; }
+
+        public DateTime? PrintTime { get; set; }
+
+        [StringLength(255)]
+        public string Des { get; set; }
+
+        public int? Flag { get; set; }
+
+        [StringLength(50)]
+        public string Validity { get; set; }
+
+        [StringLength(50)]
+        public string ValidityDate { get; set; }
+    }
+}

@@ -1,0 +1,15 @@
+namespace MESClassLibrary.Model
+{
+    public class ProductOfInjectionModel
+    {
+        public string ID { get; set; }
+        public string PlanID { get; set; }
+        public string StationID { get; set; }
+        public string ProductDate { get; set; }
+        public string ClassName { get; set; }
+        public string StockNo { get; set; }
+        public string PartNo { get; set; }
+        public int ProductCount { get; set; }
+        public int BadCount { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace MESClassLibrary.Model
+{
+    public class QualifiedDayModel
+    {
+        public List<string> categories { get; set; }
+        public List<double> QualifiedData { get; set; }
+        public List<double> TargetData { get; set; }
+    }
+}
