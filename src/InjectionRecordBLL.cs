@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using System.Threading;
-using MESClassLibrary.DAL.OEE;
 using MESClassLibrary.DAL.Log;
 using MESClassLibrary.BLL.Log;
 using System.Reflection;

@@ -1,7 +1,6 @@
 using System;
 using System.Data.Entity;
 using System.ComponentModel.DataAnnotations.Schema;
-using System.Data.Objects;
 using System.Data.Entity.Infrastructure;
 namespace MESClassLibrary.EFModel
 {

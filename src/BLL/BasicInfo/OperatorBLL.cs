@@ -8,8 +8,6 @@ using MESClassLibrary.EFModel;
 using MESClassLibrary.DAL;
 using MESClassLibrary.DAL.BasicInfo;
 using System.Reflection;
-using MESClassLibrary.BLL.CommonBLL;
-using System.Data.Objects;
 using System.Data.Entity;
 using System.Data.SqlClient;
 

@@ -1,7 +1,5 @@
 using MESClassLibrary.BLL.Log;
-using MESClassLibrary.Common;
 using MESClassLibrary.DAL.Check;
-using MESClassLibrary.Log;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -9,11 +9,7 @@ using MESClassLibrary.DAL.Check;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using MESClassLibrary.Model;
-using MESClassLibrary.Model.ServiceBarcode;
 using MESClassLibrary.BLL.Log;
-using MESClassLibrary.Model.ServiceModel.Query;
-using MESClassLibrary.BLL.BarcodeCOM;
-
 namespace MESClassLibrary.BLL.Check
 {
     /// <summary>

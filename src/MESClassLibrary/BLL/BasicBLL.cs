@@ -2,6 +2,7 @@ using MESClassLibrary.DAL;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Linq.Expressions;
 using System.Reflection;
 
 namespace MESClassLibrary.BLL
@@ -221,6 +222,14 @@ namespace MESClassLibrary.BLL
             {
                 return new List<T>();
             }
+        }
+    
+        /// <summary>
+        /// 按条件查询并按指定字段升序排列
+        /// </summary>
+        public List<T> Search<TKey>(Expression<Func<T, bool>> where, Expression<Func<T, TKey>> orderBy)
+        {
+            return dal.GetListBy(where).AsQueryable().OrderBy(orderBy).ToList();
         }
     }
 }

@@ -1,6 +1,5 @@
 using MESClassLibrary.DAL.Check;
 using MESClassLibrary.Model;
-using MESClassLibrary.Model.Check;
 using System;
 using System.Collections.Generic;
 using System.Data;

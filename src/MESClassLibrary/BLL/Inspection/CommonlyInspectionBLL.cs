@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web;
-using KJTools;
 using System.Web.Script.Serialization;
 using MESClassLibrary.Model;
 using System.Reflection;

@@ -2,7 +2,6 @@ using MESClassLibrary.BLL.Log;
 using MESClassLibrary.DAL.Keep;
 using MESClassLibrary.EFModel;
 using MESClassLibrary.Model;
-using MESClassLibrary.Model.Base;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -15,7 +15,7 @@ namespace MESClassLibrary.BLL.Plan243
 {
    public class Plan243BLL
     {
-        BBMPTEntities ef = new BBMPTEntities();
+        WELVENEXEntities ef = new WELVENEXEntities();
         BasicBLL<tb_Plan_243> db = new BasicBLL<tb_Plan_243>();
 
         /// <summary>

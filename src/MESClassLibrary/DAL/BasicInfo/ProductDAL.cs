@@ -1,7 +1,5 @@
 using System;
-using MESClassLibrary.BLL.PackWait;
 using System.Data;
-using MESClassLibrary.Model.PackWait;
 using System.Data.SqlClient;
 using MESClassLibrary.BLL.Log;
 

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Data.SqlClient;
 using System.Data;
 using MESClassLibrary.BLL.Log;
-using MESDALL;
 using MESClassLibrary.Model;
 namespace MESClassLibrary.DAL.PunchAndWeld
 {

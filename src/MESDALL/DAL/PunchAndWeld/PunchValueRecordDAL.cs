@@ -2,7 +2,6 @@ using System;
 using System.Data.SqlClient;
 using System.Data;
 using MESClassLibrary.BLL.Log;
-using MESDALL;
 using MESClassLibrary.Model;
 namespace MESClassLibrary.DAL.PunchAndWeld
 {

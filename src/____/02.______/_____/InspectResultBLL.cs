@@ -21,7 +21,7 @@ namespace MESClassLibrary.BLL.Check
         public InspectResultBLL()
         {
             this.mInsepctDAL = new InspectResultDAL();
-            this.db = new BBMPTEntities();
+            this.db = new WELVENEXEntities();
             this.mInspectResultBLL = new BasicBLL<tb_InspectResult>();
         }
 

@@ -1,15 +1,10 @@
-using MESClassLibrary.BLL.SMT.BasicInfo;
-using MESClassLibrary.Dal.SMT.Factory;
 using MESClassLibrary.EFModel;
 using MESClassLibrary.Model;
-using MESClassLibrary.Model.SMTModel;
-using MESClassLibrary.Tools;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
-using MESClassLibrary.EFDao;
 using MESClassLibrary.BLL.Log;
 
 namespace MESClassLibrary.BLL.BasicInfo

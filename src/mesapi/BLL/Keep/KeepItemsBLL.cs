@@ -1,6 +1,5 @@
 using MESClassLibrary.EFModel;
 using MESClassLibrary.Model;
-using MESClassLibrary.DBHelper;
 using System;
 using System.Collections.Generic;
 using System.Linq;

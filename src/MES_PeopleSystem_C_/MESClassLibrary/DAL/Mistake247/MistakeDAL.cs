@@ -3,9 +3,7 @@ using System.Linq;
 using MESClassLibrary.DataBase;
 using System.Data;
 using System.Data.SqlClient;
-using MESClassLibrary.Common;
 using MESClassLibrary.Model;
-using MESClassLibrary.Log;
 using System.Reflection;
 using MESClassLibrary.BLL.Log;
 

@@ -4,7 +4,6 @@ using System;
 using System.Linq;
 using System.Data;
 using System.Data.SqlClient;
-using MESDALL;
 namespace MESClassLibrary.DAL.painting
 {
     public class PaintReasonDAL

@@ -3,8 +3,6 @@ using MESClassLibrary.Model;
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using MESDALL;
-
 namespace MESClassLibrary.DAL.Plan243
 {
     public class Plan243DAL

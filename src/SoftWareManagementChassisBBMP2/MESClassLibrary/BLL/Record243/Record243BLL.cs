@@ -11,7 +11,7 @@ namespace MESClassLibrary.BLL.Record243
 {
     public class Record243BLL
     {
-        MESClassLibrary.EFModel.BBMPTEntities ef = new EFModel.BBMPTEntities();
+        MESClassLibrary.EFModel.WELVENEXEntities ef = new EFModel.WELVENEXEntities();
         BasicBLL<tb_Record_243> db = new BasicBLL<tb_Record_243>();
 
         #region 查询

@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using MESClassLibrary.BLL.Log;
-using MESDALL;
-
 namespace MESClassLibrary.DAL.PaintDown
 {
     public class PaintDownDal

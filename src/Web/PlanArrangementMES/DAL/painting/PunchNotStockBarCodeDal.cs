@@ -2,7 +2,6 @@ using System;
 using System.Data.SqlClient;
 using System.Data;
 using MESClassLibrary.BLL.Log;
-using MESDALL;
 namespace MESClassLibrary.DAL.painting
 {
     public class PunchNotStockBarCodeDal

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using MESClassLibrary.BLL.Log;
-using MESDALL;
 namespace MESClassLibrary.DAL.painting
 {
     public class TmpBarCodeDal

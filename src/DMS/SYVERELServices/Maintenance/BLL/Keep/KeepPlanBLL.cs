@@ -15,7 +15,7 @@ namespace MESClassLibrary.BLL.Keep
     public class KeepPlanBLL
     {
 
-        BBMPTEntities ef = new BBMPTEntities();
+        WELVENEXEntities ef = new WELVENEXEntities();
         BasicBLL<tb_KeepPlan> db = new BasicBLL<tb_KeepPlan>();
         /// <summary>
         /// 新增保养计划

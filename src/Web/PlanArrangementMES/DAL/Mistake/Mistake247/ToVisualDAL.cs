@@ -3,7 +3,6 @@ using System.Linq;
 using System.Data;
 using System.Data.SqlClient;
 using MESClassLibrary.BLL.Log;
-using MESDALL;
 namespace MESClassLibrary.DAL.Mistake247
 {
     public class ToVisualDAL

@@ -1,7 +1,6 @@
 using MESClassLibrary.BLL.Log;
 using MESClassLibrary.EFModel;
 using MESClassLibrary.Model;
-using MESClassLibrary.Model.Custom;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -13,13 +12,13 @@ namespace MESClassLibrary.BLL.Stock
     /// </summary>
     public class StockInBLL
     {
-        BBMPTEntities db;
+        WELVENEXEntities db;
         BasicBLL<tb_StockIn> bll;//基础数据表
         BasicBLL<tb_InspectResult> iresultbll;
 
         public StockInBLL()
         {
-            db = new BBMPTEntities();
+            db = new WELVENEXEntities();
             bll = new BasicBLL<tb_StockIn>();
             iresultbll = new BasicBLL<tb_InspectResult>();
         }

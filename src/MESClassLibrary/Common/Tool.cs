@@ -1,0 +1,94 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Reflection;
+using System.Security.Cryptography;
+using System.Text;
+
+namespace MESClassLibrary
+{
+    /// <summary>
+    /// 公共工具
+    /// </summary>
+    public static class Tool
+    {
+        /// <summary>
+        /// 同名属性赋值：由源对象生成目标对象
+        /// </summary>
+        public static TTarget Mapper<TTarget, TSource>(TSource source) where TTarget : new()
+        {
+            TTarget target = new TTarget();
+            foreach (PropertyInfo sp in typeof(TSource).GetProperties())
+            {
+                PropertyInfo tp = typeof(TTarget).GetProperty(sp.Name);
+                if (tp != null && tp.CanWrite && sp.CanRead && tp.PropertyType.IsAssignableFrom(sp.PropertyType))
+                {
+                    tp.SetValue(target, sp.GetValue(source, null), null);
+                }
+            }
+            return target;
+        }
+
+        /// <summary>
+        /// DataTable 转实体列表（按列名对应属性）
+        /// </summary>
+        public static List<T> ConvertTo<T>(DataTable dt) where T : new()
+        {
+            List<T> list = new List<T>();
+            if (dt == null)
+            {
+                return list;
+            }
+            foreach (DataRow row in dt.Rows)
+            {
+                T md = new T();
+                foreach (PropertyInfo p in typeof(T).GetProperties())
+                {
+                    if (p.CanWrite && dt.Columns.Contains(p.Name) && row[p.Name] != DBNull.Value)
+                    {
+                        Type type = Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType;
+                        p.SetValue(md, type == typeof(Guid) ? Guid.Parse(row[p.Name].ToString()) : Convert.ChangeType(row[p.Name], type), null);
+                    }
+                }
+                list.Add(md);
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// 没有数据时返回的 JSON
+        /// </summary>
+        public static string JsonErrMsg()
+        {
+            return MESStaticValue.const_json_rows_zero;
+        }
+
+        /// <summary>
+        /// MD5 加密（32 位大写）
+        /// </summary>
+        public static string MD5encryption(string str)
+        {
+            using (MD5 md5 = MD5.Create())
+            {
+                byte[] bytes = md5.ComputeHash(Encoding.UTF8.GetBytes(str ?? ""));
+                StringBuilder sb = new StringBuilder();
+                foreach (byte b in bytes)
+                {
+                    sb.Append(b.ToString("X2"));
+                }
+                return sb.ToString();
+            }
+        }
+    }
+
+    /// <summary>
+    /// DataTable 转实体
+    /// </summary>
+    public static class CommonTools
+    {
+        public static List<T> ConvertTo<T>(DataTable dt) where T : new()
+        {
+            return Tool.ConvertTo<T>(dt);
+        }
+    }
+}

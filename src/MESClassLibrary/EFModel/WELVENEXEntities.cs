@@ -1,0 +1,71 @@
+namespace MESClassLibrary.EFModel
+{
+    using System;
+    using System.Data.Entity;
+    using System.Linq;
+
+    /// <summary>
+    /// MES 数据库上下文（connectionStrings: WELVENEXEntities）
+    /// </summary>
+    public class WELVENEXEntities : DbContext
+    {
+        static WELVENEXEntities()
+        {
+            Database.SetInitializer<WELVENEXEntities>(null);
+        }
+
+        public WELVENEXEntities()
+            : base("name=WELVENEXEntities")
+        {
+        }
+
+        protected override void OnModelCreating(DbModelBuilder modelBuilder)
+        {
+            // 由实体派生的模型类（如 StationModel : tb_Station）不映射
+            Type[] entities = GetType().GetProperties().Where(p => p.PropertyType.IsGenericType && p.PropertyType.GetGenericTypeDefinition() == typeof(DbSet<>))
+                .Select(p => p.PropertyType.GetGenericArguments()[0]).ToArray();
+            modelBuilder.Ignore(GetType().Assembly.GetTypes().Where(t => entities.Any(e => e != t && e.IsAssignableFrom(t))));
+        }
+
+        public virtual DbSet<TA_DEPT> TA_DEPT { get; set; }
+        public virtual DbSet<T_Sys_Log> T_Sys_Log { get; set; }
+        public virtual DbSet<T_Sys_RoleLinkPower> T_Sys_RoleLinkPower { get; set; }
+        public virtual DbSet<T_Sys_Users> T_Sys_Users { get; set; }
+        public virtual DbSet<tb_AddColorRecord> tb_AddColorRecord { get; set; }
+        public virtual DbSet<tb_AddPartInfo> tb_AddPartInfo { get; set; }
+        public virtual DbSet<tb_Address_tx> tb_Address_tx { get; set; }
+        public virtual DbSet<tb_CarType> tb_CarType { get; set; }
+        public virtual DbSet<tb_CheckItem> tb_CheckItem { get; set; }
+        public virtual DbSet<tb_Defect> tb_Defect { get; set; }
+        public virtual DbSet<tb_Factory> tb_Factory { get; set; }
+        public virtual DbSet<tb_ImgVideo> tb_ImgVideo { get; set; }
+        public virtual DbSet<tb_Inhection_DownReason> tb_Inhection_DownReason { get; set; }
+        public virtual DbSet<tb_Injection_Record> tb_Injection_Record { get; set; }
+        public virtual DbSet<tb_Inspection_tx> tb_Inspection_tx { get; set; }
+        public virtual DbSet<tb_KeepItemsVersion> tb_KeepItemsVersion { get; set; }
+        public virtual DbSet<tb_KeepVersion> tb_KeepVersion { get; set; }
+        public virtual DbSet<tb_Line> tb_Line { get; set; }
+        public virtual DbSet<tb_Location> tb_Location { get; set; }
+        public virtual DbSet<tb_Machine> tb_Machine { get; set; }
+        public virtual DbSet<tb_Manufacturer> tb_Manufacturer { get; set; }
+        public virtual DbSet<tb_Mistake_243> tb_Mistake_243 { get; set; }
+        public virtual DbSet<tb_Mistake_Gratings> tb_Mistake_Gratings { get; set; }
+        public virtual DbSet<tb_Model_Update> tb_Model_Update { get; set; }
+        public virtual DbSet<tb_PaintScanRecord> tb_PaintScanRecord { get; set; }
+        public virtual DbSet<tb_Place> tb_Place { get; set; }
+        public virtual DbSet<tb_Plan_243> tb_Plan_243 { get; set; }
+        public virtual DbSet<tb_Plan_Punch> tb_Plan_Punch { get; set; }
+        public virtual DbSet<tb_Plan_Punch_214> tb_Plan_Punch_214 { get; set; }
+        public virtual DbSet<tb_Product_Color> tb_Product_Color { get; set; }
+        public virtual DbSet<tb_Project> tb_Project { get; set; }
+        public virtual DbSet<tb_PunchAndStation> tb_PunchAndStation { get; set; }
+        public virtual DbSet<tb_Record_243> tb_Record_243 { get; set; }
+        public virtual DbSet<tb_Record_Gratings> tb_Record_Gratings { get; set; }
+        public virtual DbSet<tb_ScanRecord> tb_ScanRecord { get; set; }
+        public virtual DbSet<tb_ScanRecord_OpenDoor> tb_ScanRecord_OpenDoor { get; set; }
+        public virtual DbSet<tb_StockIn> tb_StockIn { get; set; }
+        public virtual DbSet<tb_StockInColor> tb_StockInColor { get; set; }
+        public virtual DbSet<tb_Weight> tb_Weight { get; set; }
+        public virtual DbSet<tb_ZPStepRecord> tb_ZPStepRecord { get; set; }
+    }
+}
