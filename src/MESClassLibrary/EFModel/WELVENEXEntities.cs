@@ -25,6 +25,14 @@ namespace MESClassLibrary.EFModel
             Type[] entities = GetType().GetProperties().Where(p => p.PropertyType.IsGenericType && p.PropertyType.GetGenericTypeDefinition() == typeof(DbSet<>))
                 .Select(p => p.PropertyType.GetGenericArguments()[0]).ToArray();
             modelBuilder.Ignore(GetType().Assembly.GetTypes().Where(t => entities.Any(e => e != t && e.IsAssignableFrom(t))));
+            // 约定找不到的主键
+            modelBuilder.Entity<TA_DEPT>().HasKey(p => p.GUID);
+            modelBuilder.Entity<T_Sys_RoleLinkPower>().HasKey(p => new { p.RoleID, p.PowerID });
+            modelBuilder.Entity<T_Sys_Power>().HasKey(p => p.PowerID);
+            modelBuilder.Entity<T_Sys_Users>().HasKey(p => p.UserID);
+            modelBuilder.Entity<tb_Factory>().HasKey(p => p.FactoryID);
+            modelBuilder.Entity<tb_Line>().HasKey(p => p.LineID);
+            modelBuilder.Entity<tb_Machine>().HasKey(p => p.MachineID);
         }
 
         public virtual DbSet<TA_DEPT> TA_DEPT { get; set; }
