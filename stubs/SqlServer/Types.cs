@@ -16,7 +16,8 @@ public static class Types
     {
         if (!string.IsNullOrEmpty(decl))
         {
-            Match m = Regex.Match(decl.ToLowerInvariant(), @"^\s*(\w+)\s*(?:\(\s*(\d+)\s*(?:,\s*(\d+))?\s*\))?");
+            // decimal(p,s) is declared to SQLite as decimal_p_s, since SQLite reports declared types without their arguments
+            Match m = Regex.Match(decl.ToLowerInvariant(), @"^\s*([a-z0-9]+)(?:[\s_(]+(\d+)(?:[\s,_]+(\d+))?)?");
             string b = m.Groups[1].Value;
             switch (b)
             {
@@ -119,6 +120,7 @@ public static class Ddl
                 while (j < d.Count && !d[j].IsOp(")")) type.Add(d[j++]);
                 type.Add(d[j++]);
                 if (type.Any(x => x.Is("max"))) type = type.Take(1).ToList();
+                else if (type[0].Is("decimal") || type[0].Is("numeric")) type = new() { new Tok(TokKind.Word, type[0].Text + "_" + string.Join("_", type.Where(x => x.Kind == TokKind.Num).Select(x => x.Text))) };
             }
             List<Tok> rest = d.Skip(j).ToList();
             int id = rest.FindIndex(x => x.Is("IDENTITY"));
