@@ -43,6 +43,23 @@ public sealed class Engine : IDisposable
 
     public void Dispose() => conn.Dispose();
 
+    private HashSet<string> dateColumns;
+
+    /// <summary>Names of the datetime/date columns of every table this session reaches.</summary>
+    private HashSet<string> DateColumns()
+    {
+        if (dateColumns != null) return dateColumns;
+        HashSet<string> set = new(StringComparer.OrdinalIgnoreCase);
+        foreach (string schema in new[] { "main", "temp" }.Concat(attached))
+        {
+            using SqliteCommand c = conn.CreateCommand();
+            c.CommandText = $"SELECT p.name, p.type FROM \"{schema}\".sqlite_master m JOIN pragma_table_info(m.name, '{schema}') p WHERE m.type IN ('table', 'view')";
+            using SqliteDataReader r = c.ExecuteReader();
+            while (r.Read()) if (r.GetString(1).StartsWith("date", StringComparison.OrdinalIgnoreCase)) set.Add(r.GetString(0));
+        }
+        return dateColumns = set;
+    }
+
     /// <summary>With STANDIN_TRACE set, each rewritten statement and each error goes to that file.</summary>
     private static void Trace(string line)
     {
@@ -205,7 +222,7 @@ public sealed class Engine : IDisposable
     private SqliteCommand Command(List<Tok> toks, Dictionary<string, object> ps, Dictionary<string, string> hints)
     {
         SqliteCommand c = conn.CreateCommand();
-        c.CommandText = Translator.Rewrite(toks, database, ps, hints, Attach);
+        c.CommandText = Translator.Rewrite(toks, database, ps, hints, Attach, DateColumns());
         Trace(c.CommandText);
         foreach (var p in ps) c.Parameters.AddWithValue(p.Key.StartsWith("@") ? p.Key : "@" + p.Key, ToSqlite(p.Value));
         return c;
@@ -214,7 +231,6 @@ public sealed class Engine : IDisposable
     private static object ToSqlite(object v) => v switch
     {
         null => DBNull.Value,
-        string s => Translator.NormalizeDate(s),
         DateTime d => FormatDate(d),
         bool b => b ? 1L : 0L,
         decimal m => (double)m,
@@ -229,6 +245,7 @@ public sealed class Engine : IDisposable
     private void RunStatement(List<Tok> t, Dictionary<string, object> ps, TokenWriter w, bool inProc)
     {
         byte done = inProc ? (byte)0xFF : (byte)0xFD;
+        List<string> triggers = new();
         string lead = t[0].Kind == TokKind.Word ? t[0].Text.ToUpperInvariant() : "";
         string second = t.Count > 1 ? t[1].Text.ToUpperInvariant() : "";
         switch (lead)
@@ -272,7 +289,7 @@ public sealed class Engine : IDisposable
                     c.ExecuteNonQuery();
                     return;
                 }
-                if (second == "TABLE") t = Ddl.CreateTable(t);
+                if (second == "TABLE" && !t[2].Text.StartsWith("#")) t = Ddl.CreateTable(t, triggers);
                 break;
             case "SELECT":
                 if (second.StartsWith("@") && t.Count > 2 && t[2].IsOp("="))
@@ -354,6 +371,8 @@ public sealed class Engine : IDisposable
                 w.Done(curCmd != 0 ? 0x0011 : 0x0001, curCmd, curCmd != 0 ? r.RecordsAffected : 0, done);
             }
         }
+        foreach (string trigger in triggers) Run(trigger);
+        if (lead is "CREATE" or "ALTER" or "DROP") dateColumns = null;
     }
 
     private static int IndexAtTop(List<Tok> t, string word)

@@ -158,7 +158,7 @@ public static class Translator
             {
                 Tok prev = stmt.Tokens[^1];
                 string w = k.Text.ToUpperInvariant();
-                bool continues = w switch
+                bool continues = (lead == "CREATE" && seenAs) || w switch
                 {
                     "SELECT" => prev.Is("UNION") || prev.Is("ALL") || prev.Is("EXCEPT") || prev.Is("INTERSECT") || prev.IsOp("(")
                         || (lead == "INSERT" && !seenValues) || (lead == "WITH" && !seenMain) || (lead == "CREATE" && seenAs)
@@ -222,7 +222,54 @@ public static class Translator
     /// <summary>
     /// Rewrites one statement's tokens for SQLite. Type hints: alias → T-SQL type of a CAST in that select item.
     /// </summary>
-    public static string Rewrite(List<Tok> src, string database, IDictionary<string, object> ps, Dictionary<string, string> hints, Action<string> attach)
+    /// <summary>
+    /// The strings and parameters that meet a datetime column (compared with it, BETWEEN its bounds, or the value
+    /// an INSERT gives it): SQL Server converts them to datetime there, so they are turned into the stored form.
+    /// </summary>
+    private static HashSet<int> DateOperands(List<Tok> t, ISet<string> dateColumns)
+    {
+        HashSet<int> marks = new();
+        bool IsValue(int i) => i >= 0 && i < t.Count && (t[i].Kind == TokKind.Str || (t[i].Kind == TokKind.Word && t[i].Text.StartsWith("@") && !t[i].Text.StartsWith("@@")));
+        bool IsDateCol(int i) => i >= 0 && i < t.Count && (t[i].Kind == TokKind.Word || t[i].Kind == TokKind.Quoted) && dateColumns.Contains(t[i].Text);
+        for (int i = 0; i < t.Count; i++)
+        {
+            if (t[i].Kind == TokKind.Op && t[i].Text is "=" or "<>" or "!=" or "<" or ">" or "<=" or ">=")
+            {
+                if (IsDateCol(i - 1) && IsValue(i + 1)) marks.Add(i + 1);
+                if (IsValue(i - 1) && IsDateCol(i + 1)) marks.Add(i - 1);
+            }
+            if (t[i].Is("BETWEEN") && IsDateCol(i - 1) && IsValue(i + 1) && i + 3 < t.Count && t[i + 2].Is("AND") && IsValue(i + 3))
+            {
+                marks.Add(i + 1);
+                marks.Add(i + 3);
+            }
+            if (t[i].Is("INSERT"))
+            {
+                int open = t.FindIndex(i, x => x.IsOp("("));
+                int values = t.FindIndex(i, x => x.Is("VALUES"));
+                if (open < 0 || values < open) continue;
+                List<bool> isDate = new();
+                for (int j = open + 1; j < t.Count && !t[j].IsOp(")"); j++) if (!t[j].IsOp(",")) isDate.Add(dateColumns.Contains(t[j].Text));
+                int k = values + 1;
+                while (k < t.Count && t[k].IsOp("("))
+                {
+                    int col = 0, depth = 0, start = k + 1;
+                    for (k++; k < t.Count; k++)
+                    {
+                        if (t[k].IsOp("(")) depth++;
+                        else if (t[k].IsOp(")") && depth-- == 0) break;
+                        else if (depth == 0 && t[k].IsOp(",")) { col++; start = k + 1; continue; }
+                        if (depth == 0 && k == start && col < isDate.Count && isDate[col] && IsValue(k) && (t[k + 1].IsOp(",") || t[k + 1].IsOp(")"))) marks.Add(k);
+                    }
+                    k++;
+                    if (k < t.Count && t[k].IsOp(",")) k++;
+                }
+            }
+        }
+        return marks;
+    }
+
+    public static string Rewrite(List<Tok> src, string database, IDictionary<string, object> ps, Dictionary<string, string> hints, Action<string> attach, ISet<string> dateColumns)
     {
         List<Tok> t = new(src);
         // names: db.dbo.t, db..t, dbo.t, tempdb..#t
@@ -245,6 +292,7 @@ public static class Translator
                 i--;
             }
         }
+        HashSet<int> dateOperands = DateOperands(t, dateColumns);
         // CAST type hints by alias
         for (int i = 0; i < t.Count; i++)
         {
@@ -283,7 +331,7 @@ public static class Translator
                 while (tops.Count > 0 && tops.Peek().depth == depth) sb.Append(" LIMIT ").Append(tops.Pop().limit);
                 depth--;
             }
-            if (k.Kind == TokKind.Str && !(prev != null && prev.Kind == TokKind.Op && i > 1 && t[i - 2].IsOp(")"))) outText = new Tok(TokKind.Str, NormalizeDate(k.Text)).ToString();
+            if (dateOperands.Contains(i)) outText = k.Kind == TokKind.Str ? new Tok(TokKind.Str, NormalizeDate(k.Text)).ToString() : "tsql_cast(" + k.Text + ",'datetime')";
             else if (k.Kind == TokKind.Word)
             {
                 string w = k.Text.ToUpperInvariant();
@@ -345,9 +393,10 @@ public static class Translator
                     int close = Close(t, i + 1);
                     int asAt = t.FindLastIndex(close, close - i, x => x.Is("AS"));
                     string type = string.Concat(t.Skip(asAt + 1).Take(close - asAt - 1).Select(x => x.Text)).ToLowerInvariant();
-                    t.RemoveRange(asAt, close - asAt);
-                    t.Insert(asAt, new Tok(TokKind.Op, ","));
-                    t.Insert(asAt + 1, new Tok(TokKind.Str, type));
+                    // CAST(x AS type) → tsql_cast(x, 'type'), in place so that later positions stay
+                    t[asAt] = new Tok(TokKind.Op, ",");
+                    t[asAt + 1] = new Tok(TokKind.Str, type);
+                    for (int j = asAt + 2; j < close; j++) t[j] = new Tok(TokKind.Op, "");
                     outText = "tsql_cast";
                 }
                 else if (w == "NOLOCK" && prev != null && prev.IsOp("(") && next != null && next.IsOp(")"))
@@ -368,7 +417,7 @@ public static class Translator
                 bool IsText(Tok x) => x != null && (x.Kind == TokKind.Str || (x.Kind == TokKind.Word && x.Text.StartsWith("@") && ps.TryGetValue(x.Text, out object v) && v is string));
                 if (IsText(prev) || IsText(next)) outText = "||";
             }
-            sb.Append(' ').Append(outText);
+            if (outText.Length > 0) sb.Append(' ').Append(outText);
         }
         while (tops.Count > 0) sb.Append(" LIMIT ").Append(tops.Pop().limit);
         return sb.ToString();

@@ -68,7 +68,8 @@ public static class Ddl
 {
     private static readonly HashSet<string> TextTypes = new(StringComparer.OrdinalIgnoreCase) { "char", "varchar", "nchar", "nvarchar", "text", "ntext", "uniqueidentifier", "xml" };
 
-    public static List<Tok> CreateTable(List<Tok> t)
+    /// <summary>The SQLite CREATE TABLE, and the triggers that number IDENTITY columns other than an int key.</summary>
+    public static List<Tok> CreateTable(List<Tok> t, List<string> triggers)
     {
         int open = t.FindIndex(x => x.IsOp("("));
         List<Tok> head = t.Take(open).ToList();
@@ -127,7 +128,15 @@ public static class Ddl
             bool identity = id >= 0;
             if (identity) rest.RemoveRange(id, rest[id + 1 < rest.Count ? id + 1 : id].IsOp("(") ? rest.FindIndex(id, x => x.IsOp(")")) - id + 1 : 1);
             bool pk = rest.Any(x => x.Is("PRIMARY"));
-            if (identity && (pk || string.Equals(tablePk, d[0].Text, StringComparison.OrdinalIgnoreCase)))
+            if (identity && !(type[0].Is("int") && (pk || string.Equals(tablePk, d[0].Text, StringComparison.OrdinalIgnoreCase))))
+            {
+                // numbered like the rowid after the insert: SCOPE_IDENTITY() (last_insert_rowid) gives the same number
+                string table = head[^1].Text, name = d[0].Text;
+                if (pk) rest.RemoveAll(x => x.Is("NOT") || x.Is("NULL"));
+                triggers.Add($"CREATE TRIGGER \"tr_identity_{table}_{name}\" AFTER INSERT ON \"{table}\" FOR EACH ROW WHEN new.\"{name}\" IS NULL BEGIN UPDATE \"{table}\" SET \"{name}\" = new.rowid WHERE rowid = new.rowid; END");
+                identity = false;
+            }
+            if (identity)
             {
                 int p = rest.FindIndex(x => x.Is("PRIMARY"));
                 if (p >= 0) rest.RemoveRange(p, 2);
@@ -231,6 +240,7 @@ public static class Functions
             case "bit":
                 return v is string s4 ? (s4 == "1" || s4.Equals("true", StringComparison.OrdinalIgnoreCase) ? 1L : 0L) : (System.Convert.ToDouble(v, Inv) != 0 ? 1L : 0L);
             case "datetime": case "smalldatetime": case "datetime2":
+                if (v is string empty && empty.Trim().Length == 0) return Engine.FormatDate(new DateTime(1900, 1, 1));
                 return ToDate(v) is DateTime d ? Engine.FormatDate(d) : throw new FormatException("Conversion failed when converting date and/or time from character string.");
             case "date":
                 return ToDate(v) is DateTime dd ? Engine.FormatDate(dd.Date) : throw new FormatException("Conversion failed when converting date and/or time from character string.");

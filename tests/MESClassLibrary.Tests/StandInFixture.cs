@@ -27,12 +27,13 @@ namespace MESClassLibrary.Tests
             server = Process.Start(new ProcessStartInfo("dotnet", $"\"{dll}\" --port {port} --data \"{data}\" --init \"{Path.Combine(root, "db/MES.sql")}\"")
             {
                 UseShellExecute = false,
-                RedirectStandardOutput = true
+                RedirectStandardOutput = true,
+                RedirectStandardError = true
             });
             string first = server.StandardOutput.ReadLine();
             if (first == null || !first.Contains("listening"))
             {
-                throw new InvalidOperationException("the SQL Server stand-in did not start: " + first);
+                throw new InvalidOperationException("the SQL Server stand-in did not start: " + first + server.StandardError.ReadToEnd());
             }
         }
 

@@ -18,9 +18,9 @@ namespace MESClassLibrary.DAL.Weight
         {
             try
             {
-                string strSql = @"select  top 1 * from " + WeightRecordDAL.TableName + @" order by CreateTime desc";
+                string strSql = @"select  top 1 * from " + WeightRecordDAL.TableName + @" where DeviceNo=@DeviceNo order by CreateTime desc";
 
-                return SqlHelper.ExecuteDataset(SqlHelper.GetConnSting(), CommandType.Text, strSql).Tables[0];
+                return SqlHelper.ExecuteDataset(SqlHelper.GetConnSting(), CommandType.Text, strSql, new SqlParameter("@DeviceNo", (object)Device ?? DBNull.Value)).Tables[0];
 
             }
             catch (Exception ex)
