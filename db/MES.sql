@@ -190,6 +190,270 @@ BEGIN
 END
 GO
 
+-- 基础信息: 产品, 零件, 颜色, 油漆, 模具, 条码 (MESClassLibrary.BLL.BasicInfo)
+CREATE TABLE tb_Product (
+    ProductID nvarchar(200) NOT NULL PRIMARY KEY,
+    ProductTypeID nvarchar(200) NULL,
+    StockNo nvarchar(200) NULL,
+    PartNo nvarchar(200) NULL,
+    ProductName nvarchar(200) NULL,
+    PicturePath nvarchar(200) NULL,
+    CarTypeID nvarchar(200) NULL,
+    CustomerID nvarchar(200) NULL,
+    CustomerUnit nvarchar(200) NULL,
+    ProductWidth int NULL,
+    ProductHeight int NULL,
+    BackGroundColor nvarchar(200) NULL
+)
+GO
+CREATE TABLE tb_ProductType (
+    ProductTypeID nvarchar(200) NOT NULL PRIMARY KEY,
+    ProductTypeNo nvarchar(200) NULL,
+    ProductTypeName nvarchar(200) NULL,
+    Des nvarchar(200) NULL,
+    IsClosed int NULL
+)
+GO
+CREATE TABLE tb_ModelInfo (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    ModelNo nvarchar(200) NULL,
+    ModelName nvarchar(200) NULL,
+    Version nvarchar(200) NULL,
+    ModelLevel nvarchar(200) NULL,
+    TransType nvarchar(200) NULL,
+    BoardCount int NULL,
+    IsCheckCollect int NULL,
+    IsCheckProduct int NULL,
+    Remark nvarchar(200) NULL,
+    PartName nvarchar(200) NULL,
+    EditUser nvarchar(200) NULL,
+    EditOn datetime NULL
+)
+GO
+CREATE TABLE tb_Model_Product (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    ModelID nvarchar(200) NULL,
+    ProuctID nvarchar(200) NULL
+)
+GO
+CREATE TABLE tb_Bom (
+    BomID nvarchar(200) NOT NULL PRIMARY KEY,
+    PartNo1 nvarchar(200) NULL,
+    PartNo2 nvarchar(200) NULL
+)
+GO
+CREATE TABLE tb_BucketInfo (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    BucketCode nvarchar(200) NULL,
+    BucketName nvarchar(200) NULL,
+    IsUsing int NULL,
+    CreateTime datetime NULL DEFAULT (getdate()),
+    UserID nvarchar(200) NULL
+)
+GO
+CREATE TABLE tb_PaintInfo (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    PaintCode nvarchar(200) NULL,
+    PaintName nvarchar(200) NULL,
+    PaintModel nvarchar(200) NULL,
+    UnitCode nvarchar(200) NULL,
+    CarModelCode nvarchar(200) NULL,
+    IsUsing int NULL,
+    CreateTime datetime NULL DEFAULT (getdate()),
+    UserID nvarchar(200) NULL,
+    IsPaint int NULL,
+    Remarks nvarchar(200) NULL,
+    CupCount int NULL
+)
+GO
+CREATE TABLE tb_Paint_Bucket (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    PaintID nvarchar(200) NULL,
+    BucketID nvarchar(200) NULL
+)
+GO
+CREATE TABLE tb_PaintColorInfo (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    Color nvarchar(200) NULL,
+    Paint_No nvarchar(200) NULL,
+    StockNo nvarchar(200) NULL,
+    UserID nvarchar(200) NULL,
+    PaintID nvarchar(200) NULL
+)
+GO
+CREATE TABLE tb_Color (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    ColorCode nvarchar(200) NULL,
+    ColorNo nvarchar(200) NULL,
+    Des nvarchar(200) NULL,
+    Circle int NULL,
+    ColorQQCode nvarchar(200) NULL,
+    ColorDQCode nvarchar(200) NULL,
+    CreateTime datetime NULL DEFAULT (getdate()),
+    UpdateTime datetime NULL,
+    OrderNo int NULL,
+    Remark nvarchar(200) NULL,
+    CreatedBy nvarchar(200) NULL
+)
+GO
+CREATE TABLE tb_Plastic (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    ProductID nvarchar(200) NULL,
+    StockNo nvarchar(200) NULL,
+    PartNo nvarchar(200) NULL,
+    StationID nvarchar(200) NULL,
+    LowerLimit int NULL,
+    UpperLimit int NULL,
+    Remarks nvarchar(200) NULL,
+    CycleTime decimal(18, 4) NULL,
+    IsBackup int NULL,
+    Weight float NULL,
+    OpenDebugTime int NULL,
+    PrinterNo nvarchar(200) NULL
+)
+GO
+CREATE TABLE tb_Station (
+    StationID nvarchar(200) NOT NULL PRIMARY KEY,
+    StationNo nvarchar(200) NULL,
+    LineID nvarchar(200) NULL,
+    IsClosed int NULL,
+    Des nvarchar(200) NULL
+)
+GO
+CREATE TABLE tb_CarType (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    CarTypeName nvarchar(200) NULL,
+    ManufacturerID nvarchar(200) NULL,
+    CreateTime datetime NULL DEFAULT (getdate()),
+    UpdateTime datetime NULL,
+    IsShow int NULL,
+    UserID nvarchar(200) NULL
+)
+GO
+CREATE TABLE tb_Manufacturer (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    ManufacturerName nvarchar(200) NULL,
+    Des nvarchar(200) NULL,
+    CreateTime datetime NULL DEFAULT (getdate()),
+    UpdateTime datetime NULL,
+    UserID nvarchar(200) NULL
+)
+GO
+CREATE TABLE tb_ImgVideo (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    fileUrl nvarchar(200) NULL,
+    fileName nvarchar(200) NULL,
+    fileType nvarchar(200) NULL,
+    CreateTime datetime NULL DEFAULT (getdate()),
+    UpdateTime datetime NULL
+)
+GO
+CREATE TABLE tb_Product_Color (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    ProductID nvarchar(200) NULL,
+    ColorID nvarchar(200) NULL,
+    UserID nvarchar(200) NULL
+)
+GO
+CREATE TABLE tb_Defect (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    LineID nvarchar(200) NULL,
+    DefectName nvarchar(200) NULL,
+    Des nvarchar(200) NULL,
+    Remark nvarchar(200) NULL
+)
+GO
+CREATE TABLE tb_Model_Update (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    Purpose nvarchar(200) NULL,
+    State nvarchar(200) NULL,
+    Supplier nvarchar(200) NULL,
+    Remarks nvarchar(200) NULL,
+    AddTime datetime NULL,
+    ModelID nvarchar(200) NULL,
+    UpdateState nvarchar(200) NULL,
+    UpdateRemark nvarchar(200) NULL,
+    EditUser nvarchar(200) NULL,
+    EditOn datetime NULL,
+    MesNo nvarchar(200) NULL
+)
+GO
+CREATE TABLE tb_BarCode_IXVIVAN (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    BarCode nvarchar(200) NULL,
+    CreateTime datetime NULL DEFAULT (getdate())
+)
+GO
+CREATE TABLE ManageProduct (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    ProductNameNo nvarchar(100) NULL, ProductTypeNo varchar(50) NULL, StationNo varchar(50) NULL, StockNo varchar(50) NULL, PartNo varchar(50) NULL
+)
+GO
+CREATE TABLE Bas_ProductOfInjection (
+    ID varchar(50) NOT NULL PRIMARY KEY,
+    StationID varchar(50) NULL, PlanID varchar(50) NULL, ProductDate varchar(20) NULL, ClassName nvarchar(20) NULL,
+    StockNo varchar(50) NULL, PartNo varchar(50) NULL, ProductCount int NULL, BadCount int NULL
+)
+GO
+CREATE TABLE Md_BarCode (
+    ID varchar(50) NOT NULL PRIMARY KEY,
+    StationID varchar(50) NULL, OneBarCode varchar(100) NULL, BarCode varchar(100) NULL, StockNo varchar(50) NULL,
+    PrintType int NULL, Import text NULL, StationID2 varchar(50) NULL, PlanID varchar(50) NULL, transationfalg varchar(10) NULL,
+    pwzt varchar(10) NULL, Station varchar(50) NULL, stationno2 varchar(50) NULL, code varchar(100) NULL,
+    connecttime datetime NULL DEFAULT (getdate())
+)
+GO
+CREATE TABLE yw_jiaoyan1 (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    barcode varchar(100) NULL, jiaoyanjieguo varchar(10) NULL
+)
+GO
+CREATE TABLE md_productionplan (
+    orderno varchar(50) NOT NULL PRIMARY KEY,
+    status int NULL
+)
+GO
+CREATE TABLE md_v_productionline (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    orderno varchar(50) NULL, linetype int NULL, stationno varchar(50) NULL, station varchar(50) NULL
+)
+GO
+CREATE SCHEMA ywymUser
+GO
+CREATE TABLE ywymUser.v_serialno_onlyin (
+    code varchar(100) NOT NULL PRIMARY KEY,
+    DType varchar(10) NULL, RealWorkTime datetime NULL
+)
+GO
+CREATE TABLE Md_BadInjection (
+    ID varchar(50) NOT NULL PRIMARY KEY,
+    OneBarCode varchar(100) NULL, BarCode varchar(100) NULL, BadPosition nvarchar(100) NULL, BadReason nvarchar(100) NULL,
+    CreateTime datetime NULL DEFAULT (getdate())
+)
+GO
+CREATE TABLE Md_BOM (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    PartNo varchar(50) NULL, SubPartNo varchar(50) NULL, Qty int NULL
+)
+GO
+CREATE TABLE Md_Color (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    Color nvarchar(50) NULL, ColorCode varchar(50) NULL
+)
+GO
+CREATE TABLE Md_Defect (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    LineID varchar(50) NULL, DefectName nvarchar(100) NULL
+)
+GO
+CREATE TABLE tb_Line (
+    LineID nvarchar(200) NOT NULL PRIMARY KEY,
+    PlaceID nvarchar(200) NULL,
+    LineName nvarchar(200) NULL,
+    Des nvarchar(200) NULL
+)
+GO
+
 -- 称重数据库: 秤的读数
 USE [WEIGH]
 GO
@@ -197,5 +461,33 @@ CREATE TABLE Table1 (
     ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     Weight decimal(18, 2) NULL,
     CreateTime datetime NULL DEFAULT (getdate())
+)
+GO
+
+-- 包装管理数据库
+USE [PACManage]
+GO
+CREATE TABLE ManageProduct (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    ProductNameNo nvarchar(100) NULL, ProductTypeNo varchar(50) NULL, StockNo varchar(50) NULL
+)
+GO
+
+-- 生产管理数据库
+USE [PMCs]
+GO
+CREATE TABLE ManageProduct (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    ProductNameNo nvarchar(100) NULL, ProductTypeNo varchar(50) NULL, StockNo varchar(50) NULL
+)
+GO
+CREATE TABLE ManageCar (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    PartNo varchar(50) NULL, CarName nvarchar(100) NULL
+)
+GO
+CREATE TABLE ZhuzheStock (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    StockNo varchar(50) NULL, IsImport int NULL
 )
 GO

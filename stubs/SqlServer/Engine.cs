@@ -279,6 +279,8 @@ public sealed class Engine : IDisposable
                     return;
                 }
             case "CREATE":
+                // a schema other than dbo is kept as a database of that name: schema.table reaches it
+                if (second == "SCHEMA") { Attach(t[2].Text); return; }
                 if (second is "PROCEDURE" or "PROC")
                 {
                     Run("CREATE TABLE IF NOT EXISTS __procs (name TEXT PRIMARY KEY COLLATE NOCASE, body TEXT)");

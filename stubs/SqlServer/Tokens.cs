@@ -242,6 +242,17 @@ public static class ParamReader
                     }
                     return isChar ? enc.GetString(data) : data;
                 }
+            case 0x22: case 0x23: case 0x63: // IMAGE, TEXT, NTEXT
+                {
+                    pos += 4; // max length
+                    Encoding enc = type == 0x63 ? Encoding.Unicode : null;
+                    if (type == 0x23) enc = CodePage(b, pos);
+                    if (type != 0x22) pos += 5;
+                    int len = BinaryPrimitives.ReadInt32LittleEndian(b.AsSpan(pos)); pos += 4;
+                    if (len == -1) return null;
+                    byte[] data = b.AsSpan(pos, len).ToArray(); pos += len;
+                    return enc == null ? data : enc.GetString(data);
+                }
             default:
                 throw new TdsError(50000, $"parameter type 0x{type:X2} is not supported by the stand-in");
         }

@@ -53,7 +53,6 @@ namespace MESClassLibrary.Tests
         public void DoorOpenScansAreFoundBetweenTwoTimesWithTheProductName()
         {
             string stock = Db.NewId().Substring(0, 10);
-            Db.Exec("create table tb_Product (ProductID varchar(50) primary key, StockNo varchar(50), ProductName nvarchar(100))");
             Db.Exec("insert into tb_Product (ProductID, StockNo, ProductName) values (@id, @s, N'后门')", new SqlParameter("@id", stock), new SqlParameter("@s", stock));
             ScanRecordBLL bll = new ScanRecordBLL();
             Assert.True(bll.AddInfo(new tb_ScanRecord_OpenDoor { BarCode = stock + "0001", IsOk = 1, ScanTime = new DateTime(2021, 5, 6, 10, 0, 0) }));
@@ -62,7 +61,6 @@ namespace MESClassLibrary.Tests
             DataRow row = dt.AsEnumerable().Single(r => r.Field<string>("BarCode").StartsWith(stock));
             Assert.Equal("后门", row["ProductName"]);
             Assert.Equal(stock + "0001", row["BarCode"]);
-            Db.Exec("drop table tb_Product");
         }
 
         [Fact]

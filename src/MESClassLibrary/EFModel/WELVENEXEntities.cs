@@ -33,6 +33,10 @@ namespace MESClassLibrary.EFModel
             modelBuilder.Entity<tb_Factory>().HasKey(p => p.FactoryID);
             modelBuilder.Entity<tb_Line>().HasKey(p => p.LineID);
             modelBuilder.Entity<tb_Machine>().HasKey(p => p.MachineID);
+            modelBuilder.Entity<tb_Product>().HasKey(p => p.ProductID);
+            modelBuilder.Entity<tb_ProductType>().HasKey(p => p.ProductTypeID);
+            modelBuilder.Entity<tb_Bom>().HasKey(p => p.BomID);
+            modelBuilder.Entity<tb_Station>().HasKey(p => p.StationID);
         }
 
         public virtual DbSet<TA_DEPT> TA_DEPT { get; set; }
@@ -75,5 +79,17 @@ namespace MESClassLibrary.EFModel
         public virtual DbSet<tb_StockInColor> tb_StockInColor { get; set; }
         public virtual DbSet<tb_Weight> tb_Weight { get; set; }
         public virtual DbSet<tb_ZPStepRecord> tb_ZPStepRecord { get; set; }
+        public virtual DbSet<tb_Product> tb_Product { get; set; }
+        public virtual DbSet<tb_ProductType> tb_ProductType { get; set; }
+        public virtual DbSet<tb_ModelInfo> tb_ModelInfo { get; set; }
+        public virtual DbSet<tb_Model_Product> tb_Model_Product { get; set; }
+        public virtual DbSet<tb_Bom> tb_Bom { get; set; }
+        public virtual DbSet<tb_BucketInfo> tb_BucketInfo { get; set; }
+        public virtual DbSet<tb_PaintInfo> tb_PaintInfo { get; set; }
+        public virtual DbSet<tb_Paint_Bucket> tb_Paint_Bucket { get; set; }
+        public virtual DbSet<tb_PaintColorInfo> tb_PaintColorInfo { get; set; }
+        public virtual DbSet<tb_Color> tb_Color { get; set; }
+        public virtual DbSet<tb_Plastic> tb_Plastic { get; set; }
+        public virtual DbSet<tb_Station> tb_Station { get; set; }
     }
 }

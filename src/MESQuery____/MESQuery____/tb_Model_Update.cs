@@ -15,5 +15,10 @@ namespace MESClassLibrary.EFModel
         public string Remarks { get; set; }
         public Nullable<System.DateTime> AddTime { get; set; }
         public string ModelID { get; set; }
+        public string UpdateState { get; set; }
+        public string UpdateRemark { get; set; }
+        public string EditUser { get; set; }
+        public Nullable<System.DateTime> EditOn { get; set; }
+        public string MesNo { get; set; }
     }
 }

@@ -19,7 +19,7 @@ namespace MESClassLibrary.BLL.BasicInfo
         {
             try
             {
-                List<tb_BucketInfo> list = basicbll.SearchInfoByKey("ID", md.BucketCode);
+                List<tb_BucketInfo> list = basicbll.SearchInfoByKey("BucketCode", md.BucketCode);
                 if (list != null)
                 {
                     if (list.Where(p => p.ID != md.ID && p.IsUsing == 1).Count()>0)

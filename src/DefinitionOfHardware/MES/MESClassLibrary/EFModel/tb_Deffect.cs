@@ -13,5 +13,7 @@ namespace MESClassLibrary.EFModel
        public string DefectName { get; set; }
 
        public string Des { get; set; }
+
+       public string Remark { get; set; }
     }
 }

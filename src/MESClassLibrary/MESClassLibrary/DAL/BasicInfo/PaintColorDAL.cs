@@ -41,7 +41,7 @@ namespace MESClassLibrary.DAL.BasicInfo
             try
             {
                 string str = "";
-                string sql = "select Paint_No from tb_PaintColorInfo where stock=@Stock and Color=@Color";
+                string sql = "select Paint_No from tb_PaintColorInfo where StockNo=@Stock and Color=@Color";
                 SqlParameter[] parm = new SqlParameter[2];
                 parm[0] = new SqlParameter("@Stock", SqlDbType.VarChar);
                 parm[0].Value = stockNo ?? "";
