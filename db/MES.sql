@@ -28,8 +28,9 @@ GO
 
 -- 基础信息: 工厂
 CREATE TABLE tb_Factory (
-    FactoryID varchar(50) NOT NULL PRIMARY KEY,
-    FactoryName nvarchar(50) NULL,
+    Operator nvarchar(200) NULL,
+    FactoryID nvarchar(200) NOT NULL PRIMARY KEY,
+    FactoryName nvarchar(200) NULL,
     Des nvarchar(200) NULL
 )
 GO
@@ -203,7 +204,8 @@ CREATE TABLE tb_Product (
     CustomerUnit nvarchar(200) NULL,
     ProductWidth int NULL,
     ProductHeight int NULL,
-    BackGroundColor nvarchar(200) NULL
+    BackGroundColor nvarchar(200) NULL,
+    ProjectID nvarchar(200) NULL
 )
 GO
 CREATE TABLE tb_ProductType (
@@ -386,7 +388,8 @@ CREATE TABLE tb_BarCode_IXVIVAN (
 GO
 CREATE TABLE ManageProduct (
     ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
-    ProductNameNo nvarchar(100) NULL, ProductTypeNo varchar(50) NULL, StationNo varchar(50) NULL, StockNo varchar(50) NULL, PartNo varchar(50) NULL
+    ProductNameNo nvarchar(100) NULL, ProductTypeNo varchar(50) NULL, StationNo varchar(50) NULL, StockNo varchar(50) NULL, PartNo varchar(50) NULL,
+    Coordinate varchar(50) NULL
 )
 GO
 CREATE TABLE Bas_ProductOfInjection (
@@ -447,11 +450,193 @@ CREATE TABLE Md_Defect (
 )
 GO
 CREATE TABLE tb_Line (
+    Remark nvarchar(200) NULL,
     LineID nvarchar(200) NOT NULL PRIMARY KEY,
     PlaceID nvarchar(200) NULL,
     LineName nvarchar(200) NULL,
     Des nvarchar(200) NULL
 )
+GO
+
+-- 基础信息: 工厂, 工位, 设备, 人员, 计划 (MESClassLibrary.BLL.BasicInfo)
+CREATE TABLE tb_Location (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    Location nvarchar(200) NULL,
+    Des nvarchar(200) NULL
+)
+GO
+CREATE TABLE tb_Project (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    Project nvarchar(200) NULL,
+    LocationID nvarchar(200) NULL,
+    Des nvarchar(200) NULL
+)
+GO
+CREATE TABLE tb_CheckItem (
+    Qualified nvarchar(200) NULL,
+    CreateTime datetime NULL DEFAULT (getdate()),
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    DeviceID nvarchar(200) NULL,
+    CheckContent nvarchar(200) NULL,
+    CheckVersion nvarchar(200) NULL
+)
+GO
+CREATE TABLE tb_Operator (
+    OperatorID nvarchar(200) NOT NULL PRIMARY KEY,
+    OperatorNo nvarchar(200) NULL,
+    StationID nvarchar(200) NULL,
+    OperatorName nvarchar(200) NULL,
+    Psw nvarchar(200) NULL
+)
+GO
+CREATE TABLE tb_Device (
+    DeviceID nvarchar(200) NOT NULL PRIMARY KEY,
+    DeviceNo nvarchar(200) NULL,
+    DeviceName nvarchar(200) NULL,
+    StationID nvarchar(200) NULL,
+    Remark nvarchar(200) NULL,
+    IP nvarchar(200) NULL
+)
+GO
+CREATE TABLE tb_InjectionPlan (
+    InjectionPlanID nvarchar(200) NOT NULL PRIMARY KEY,
+    StationID nvarchar(200) NULL,
+    BeginTime nvarchar(200) NULL,
+    StockNo nvarchar(200) NULL,
+    PartNo nvarchar(200) NULL,
+    ProductName nvarchar(200) NULL,
+    PlanCount int NULL,
+    EndTime nvarchar(200) NULL,
+    PlanDate datetime NULL,
+    CompleteCount int NULL,
+    FinishCount int NULL,
+    IsFinish int NULL,
+    FinishTime datetime NULL,
+    RealCycle decimal(18, 4) NULL,
+    workClass nvarchar(200) NULL,
+    JK_Weight float NULL,
+    Waste_Weight float NULL,
+    ProductNature nvarchar(200) NULL
+)
+GO
+CREATE TABLE tb_ZPPlan (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    OrderNo nvarchar(200) NULL,
+    OrderDate datetime NULL,
+    Item int NULL,
+    StationID nvarchar(200) NULL,
+    PartNo nvarchar(200) NULL,
+    OrderCount int NULL,
+    ProductCount int NULL,
+    IsFinish int NULL,
+    BadCount int NULL,
+    CreateTime datetime NULL DEFAULT (getdate()),
+    IsOneMore nvarchar(200) NULL
+)
+GO
+CREATE TABLE T_Sys_Log (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    UserID nvarchar(200) NULL,
+    Op nvarchar(200) NULL,
+    TableName nvarchar(200) NULL,
+    Des nvarchar(200) NULL,
+    CreateTime datetime NULL DEFAULT (getdate())
+)
+GO
+CREATE TABLE T_Sys_Users (
+    UserID uniqueidentifier NOT NULL PRIMARY KEY,
+    UserName nvarchar(200) NULL,
+    Password nvarchar(200) NULL,
+    IsEnabled nvarchar(200) NULL,
+    RealName nvarchar(200) NULL,
+    Sex nvarchar(200) NULL,
+    Tel nvarchar(200) NULL,
+    LastLoginTime datetime NULL,
+    LastLoginIP nvarchar(200) NULL,
+    DepartmentID uniqueidentifier NULL,
+    OpName nvarchar(200) NULL,
+    OpTime datetime NULL,
+    Department nvarchar(200) NULL
+)
+GO
+CREATE TABLE TA_DEPT (
+    CreateUserName nvarchar(200) NULL,
+    GUID uniqueidentifier NOT NULL PRIMARY KEY,
+    DeptCode nvarchar(200) NULL,
+    DeptName nvarchar(200) NULL,
+    CreateUser nvarchar(200) NULL,
+    CreateTime datetime NULL DEFAULT (getdate()),
+    UpdateUser nvarchar(200) NULL,
+    UpdateTime datetime NULL,
+    Remark nvarchar(200) NULL,
+    UID int NULL,
+    Enable bit NULL,
+    Domain nvarchar(200) NULL,
+    Site nvarchar(200) NULL
+)
+GO
+CREATE TABLE tb_Place (
+    Remarks nvarchar(200) NULL,
+    PlaceID nvarchar(200) NOT NULL PRIMARY KEY,
+    FactoryID nvarchar(200) NULL,
+    PlaceName nvarchar(200) NULL,
+    Des nvarchar(200) NULL
+)
+GO
+CREATE TABLE tb_Machine (
+    Remark nvarchar(200) NULL,
+    MachineID nvarchar(200) NOT NULL PRIMARY KEY,
+    MachineNo nvarchar(200) NULL,
+    Des nvarchar(200) NULL
+)
+GO
+CREATE TABLE tb_A_PackageSize (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    PackageSize nvarchar(50) NULL, Des nvarchar(100) NULL
+)
+GO
+CREATE TABLE tb_Config (
+    name varchar(50) NOT NULL PRIMARY KEY,
+    value nvarchar(200) NULL
+)
+GO
+CREATE TABLE ManageOperator (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    OperatorName nvarchar(50) NULL, StationNo varchar(50) NULL, OperatorPsw varchar(50) NULL
+)
+GO
+CREATE TABLE Bas_Station (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    Station varchar(50) NULL, StationName nvarchar(100) NULL
+)
+GO
+CREATE TABLE ZX_zhuzhePlan (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    BillNo varchar(50) NULL, StationID varchar(50) NULL, StockNo varchar(50) NULL, PlanCount int NULL, State varchar(10) NULL
+)
+GO
+CREATE TABLE zhuzhePlan_20170524 (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    StationID varchar(50) NULL, StockNo varchar(50) NULL, ProductTypeNo varchar(50) NULL, PartNo varchar(50) NULL,
+    PartRev varchar(10) NULL, minutesPerCar int NULL, CountTime int NULL, State int NULL
+)
+GO
+CREATE TABLE ManageCar (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    PartNo varchar(50) NULL, PartRev varchar(10) NULL, CarType nvarchar(50) NULL
+)
+GO
+CREATE TABLE ManageItem (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    ProductTypeNo varchar(50) NULL, StationNo varchar(50) NULL, ManageName nvarchar(50) NULL, ItemName nvarchar(100) NULL, ItemTime int NULL
+)
+GO
+CREATE VIEW vwManageProductTypeNoToItemForProject AS
+SELECT ProductTypeNo, StationNo, ManageName, ItemName, ItemTime FROM ManageItem
+GO
+CREATE VIEW v_ZPPlan AS
+SELECT p.ID, p.OrderNo, p.OrderDate, p.Item, p.StationID, s.StationNo, p.PartNo, p.OrderCount, p.ProductCount, p.IsFinish, p.BadCount, p.CreateTime
+FROM tb_ZPPlan p LEFT OUTER JOIN tb_Station s ON p.StationID = s.StationID
 GO
 
 -- 称重数据库: 秤的读数

@@ -43,21 +43,42 @@ public sealed class Engine : IDisposable
 
     public void Dispose() => conn.Dispose();
 
-    private HashSet<string> dateColumns;
+    private Dictionary<string, Dictionary<string, bool>> columnIsDate;
 
-    /// <summary>Names of the datetime/date columns of every table this session reaches.</summary>
-    private HashSet<string> DateColumns()
+    /// <summary>
+    /// The datetime/date columns that a statement's strings and parameters may meet: those of the table that an
+    /// INSERT or UPDATE writes, and elsewhere the names that are datetime in every table that has them.
+    /// </summary>
+    private HashSet<string> DateColumns(List<Tok> t)
     {
-        if (dateColumns != null) return dateColumns;
-        HashSet<string> set = new(StringComparer.OrdinalIgnoreCase);
-        foreach (string schema in new[] { "main", "temp" }.Concat(attached))
+        if (columnIsDate == null)
         {
-            using SqliteCommand c = conn.CreateCommand();
-            c.CommandText = $"SELECT p.name, p.type FROM \"{schema}\".sqlite_master m JOIN pragma_table_info(m.name, '{schema}') p WHERE m.type IN ('table', 'view')";
-            using SqliteDataReader r = c.ExecuteReader();
-            while (r.Read()) if (r.GetString(1).StartsWith("date", StringComparison.OrdinalIgnoreCase)) set.Add(r.GetString(0));
+            columnIsDate = new(StringComparer.OrdinalIgnoreCase);
+            foreach (string schema in new[] { "main", "temp" }.Concat(attached))
+            {
+                using SqliteCommand c = conn.CreateCommand();
+                c.CommandText = $"SELECT m.name, p.name, p.type FROM \"{schema}\".sqlite_master m JOIN pragma_table_info(m.name, '{schema}') p WHERE m.type IN ('table', 'view')";
+                using SqliteDataReader r = c.ExecuteReader();
+                while (r.Read())
+                {
+                    if (!columnIsDate.TryGetValue(r.GetString(0), out var cols)) columnIsDate[r.GetString(0)] = cols = new(StringComparer.OrdinalIgnoreCase);
+                    cols[r.GetString(1)] = r.GetString(2).StartsWith("date", StringComparison.OrdinalIgnoreCase);
+                }
+            }
         }
-        return dateColumns = set;
+        HashSet<string> set = new(columnIsDate.Values.SelectMany(c => c.Keys).Distinct(StringComparer.OrdinalIgnoreCase)
+            .Where(name => columnIsDate.Values.All(c => !c.TryGetValue(name, out bool d) || d)), StringComparer.OrdinalIgnoreCase);
+        int at = t.Count > 1 && t[0].Is("INSERT") ? (t[1].Is("INTO") ? 2 : 1) : t.Count > 1 && t[0].Is("UPDATE") ? 1 : -1;
+        if (at > 0)
+        {
+            int open = t.FindIndex(at, x => x.IsOp("(") || x.Is("SET") || x.Is("VALUES") || x.Is("SELECT"));
+            string table = (open < 0 ? t[^1] : t[open - 1]).Text;
+            if (columnIsDate.TryGetValue(table, out var cols))
+            {
+                foreach (var col in cols) { if (col.Value) set.Add(col.Key); else set.Remove(col.Key); }
+            }
+        }
+        return set;
     }
 
     /// <summary>With STANDIN_TRACE set, each rewritten statement and each error goes to that file.</summary>
@@ -222,7 +243,7 @@ public sealed class Engine : IDisposable
     private SqliteCommand Command(List<Tok> toks, Dictionary<string, object> ps, Dictionary<string, string> hints)
     {
         SqliteCommand c = conn.CreateCommand();
-        c.CommandText = Translator.Rewrite(toks, database, ps, hints, Attach, DateColumns());
+        c.CommandText = Translator.Rewrite(toks, database, ps, hints, Attach, DateColumns(toks));
         Trace(c.CommandText);
         foreach (var p in ps) c.Parameters.AddWithValue(p.Key.StartsWith("@") ? p.Key : "@" + p.Key, ToSqlite(p.Value));
         return c;
@@ -374,7 +395,7 @@ public sealed class Engine : IDisposable
             }
         }
         foreach (string trigger in triggers) Run(trigger);
-        if (lead is "CREATE" or "ALTER" or "DROP") dateColumns = null;
+        if (lead is "CREATE" or "ALTER" or "DROP") columnIsDate = null;
     }
 
     private static int IndexAtTop(List<Tok> t, string word)

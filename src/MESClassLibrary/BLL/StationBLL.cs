@@ -161,6 +161,19 @@ namespace MESClassLibrary.BLL.BasicInfo
             }
         }
 
+        public List<tb_Station> SearchAll()
+        {
+            try
+            {
+                return dal.SearchAllInfo();
+            }
+            catch (Exception ex)
+            {
+                LogErrBLL.AddInfo(ex.ToString(), MethodBase.GetCurrentMethod());
+                return null;
+            }
+        }
+
         public DataTable SearchInfoByNo(string station)
         {
             StationDAL dal = new StationDAL();

@@ -20,13 +20,29 @@ namespace MESClassLibrary
             TTarget target = new TTarget();
             foreach (PropertyInfo sp in typeof(TSource).GetProperties())
             {
-                PropertyInfo tp = typeof(TTarget).GetProperty(sp.Name);
+                PropertyInfo tp = FindProperty(typeof(TTarget), sp.Name);
                 if (tp != null && tp.CanWrite && sp.CanRead && tp.PropertyType.IsAssignableFrom(sp.PropertyType))
                 {
                     tp.SetValue(target, sp.GetValue(source, null), null);
                 }
             }
             return target;
+        }
+
+        /// <summary>
+        /// 按名称取属性，派生类用 new 重新声明的取派生类的
+        /// </summary>
+        private static PropertyInfo FindProperty(Type type, string name)
+        {
+            for (; type != null; type = type.BaseType)
+            {
+                PropertyInfo p = type.GetProperty(name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+                if (p != null)
+                {
+                    return p;
+                }
+            }
+            return null;
         }
 
         /// <summary>

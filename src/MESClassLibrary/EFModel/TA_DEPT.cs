@@ -4,6 +4,7 @@ namespace MESClassLibrary.EFModel
   
   public class TA_DEPT
   {
+      public string CreateUserName { get; set; }
     public System.Guid GUID { get; set; }
     public string DeptCode { get; set; }
     public string DeptName { get; set; }

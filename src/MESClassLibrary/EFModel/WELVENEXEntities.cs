@@ -37,6 +37,9 @@ namespace MESClassLibrary.EFModel
             modelBuilder.Entity<tb_ProductType>().HasKey(p => p.ProductTypeID);
             modelBuilder.Entity<tb_Bom>().HasKey(p => p.BomID);
             modelBuilder.Entity<tb_Station>().HasKey(p => p.StationID);
+            modelBuilder.Entity<tb_Device>().HasKey(p => p.DeviceID);
+            modelBuilder.Entity<tb_Operator>().HasKey(p => p.OperatorID);
+            modelBuilder.Entity<tb_InjectionPlan>().HasKey(p => p.InjectionPlanID);
         }
 
         public virtual DbSet<TA_DEPT> TA_DEPT { get; set; }
@@ -91,5 +94,9 @@ namespace MESClassLibrary.EFModel
         public virtual DbSet<tb_Color> tb_Color { get; set; }
         public virtual DbSet<tb_Plastic> tb_Plastic { get; set; }
         public virtual DbSet<tb_Station> tb_Station { get; set; }
+        public virtual DbSet<tb_ZPPlan> tb_ZPPlan { get; set; }
+        public virtual DbSet<tb_InjectionPlan> tb_InjectionPlan { get; set; }
+        public virtual DbSet<tb_Device> tb_Device { get; set; }
+        public virtual DbSet<tb_Operator> tb_Operator { get; set; }
     }
 }

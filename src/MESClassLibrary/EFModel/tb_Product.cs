@@ -55,5 +55,9 @@ namespace MESClassLibrary.EFModel
         /// 背景色
         /// </summary>
         public string BackGroundColor { get; set; }
+        /// <summary>
+        /// 项目ID
+        /// </summary>
+        public string ProjectID { get; set; }
     }
 }

@@ -11,6 +11,7 @@ namespace MESClassLibrary.EFModel
     /// </summary>
     public class tb_Line
     {
+        public string Remark { get; set; }
         /// <summary>
         /// 线别编码
         /// </summary>

@@ -4,6 +4,7 @@ namespace MESClassLibrary.EFModel
 {
     public class tb_Machine
     {
+        public string Remark { get; set; }
         private string _machineID;
         private string _machineNo;
         private string _des;

@@ -157,7 +157,6 @@ namespace MESClassLibrary.BLL.BasicInfo
                     {
                         total = list.Count;
                         int start = (Convert.ToInt32(page) - 1) * Convert.ToInt32(pagesize);
-                        list = list.Skip(start).Take(Convert.ToInt32(pagesize)).ToList();
                         BasicBLL<tb_Product> productBll = new BasicBLL<tb_Product>();
                         var productList = productBll.SearchAllInfo();
                         BasicBLL<tb_Station> stationBll = new BasicBLL<tb_Station>();

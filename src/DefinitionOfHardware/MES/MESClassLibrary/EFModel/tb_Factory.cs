@@ -6,6 +6,7 @@ namespace MESClassLibrary.EFModel
 {
   public  class tb_Factory
     {
+        public string Operator { get; set; }
         public string FactoryID { get; set; }
 
         public string FactoryName { get; set; }

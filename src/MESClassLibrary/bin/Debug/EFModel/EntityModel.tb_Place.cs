@@ -8,6 +8,7 @@ namespace MESClassLibrary.EFModel
     
 public partial class tb_Place
 {
+    public string Remarks { get; set; }
     [Key]
     public string PlaceID { get => placeId; set => placeId = value; }
     public string FactoryID { get => factoryId; set => factoryId = value; }
