@@ -205,7 +205,9 @@ CREATE TABLE tb_Product (
     ProductWidth int NULL,
     ProductHeight int NULL,
     BackGroundColor nvarchar(200) NULL,
-    ProjectID nvarchar(200) NULL
+    ProjectID nvarchar(200) NULL,
+    ProgramNo nvarchar(200) NULL,
+    IsHigh nvarchar(200) NULL
 )
 GO
 CREATE TABLE tb_ProductType (
@@ -637,6 +639,77 @@ GO
 CREATE VIEW v_ZPPlan AS
 SELECT p.ID, p.OrderNo, p.OrderDate, p.Item, p.StationID, s.StationNo, p.PartNo, p.OrderCount, p.ProductCount, p.IsFinish, p.BadCount, p.CreateTime
 FROM tb_ZPPlan p LEFT OUTER JOIN tb_Station s ON p.StationID = s.StationID
+GO
+
+-- 装配 (MESClassLibrary.BLL.ZPPlan)
+CREATE TABLE tb_ZPBom (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    StationID nvarchar(200) NULL,
+    ProductID1 nvarchar(200) NULL,
+    ProductID2 nvarchar(200) NULL,
+    IsHigh int NULL,
+    MouldNo nvarchar(200) NULL,
+    Step int NULL,
+    IsScanCode int NULL,
+    IsPhoto int NULL,
+    UserID nvarchar(200) NULL,
+    CreateTime datetime NULL DEFAULT (getdate())
+)
+GO
+CREATE TABLE tb_ZPRecord (
+    ID nvarchar(200) NOT NULL PRIMARY KEY DEFAULT (newid()),
+    OneBarCode nvarchar(200) NULL,
+    IsOK int NULL,
+    PrintType int NULL,
+    CreateTime datetime NULL DEFAULT (getdate()),
+    PrintTime datetime NULL,
+    PlanID nvarchar(200) NULL,
+    BarCode nvarchar(200) NULL,
+    OneBarCode1 nvarchar(200) NULL,
+    BoxNo nvarchar(200) NULL
+)
+GO
+CREATE TABLE tb_ZPStepRecord (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    BarCode nvarchar(200) NULL,
+    StationID nvarchar(200) NULL,
+    Step int NULL,
+    MouldNo nvarchar(200) NULL,
+    KeyBarCode nvarchar(200) NULL,
+    IsOK int NULL,
+    CreateTime datetime NULL DEFAULT (getdate()),
+    PlanID nvarchar(200) NULL
+)
+GO
+CREATE TABLE tb_ScanRecord (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    BarCode nvarchar(200) NULL,
+    CreateTime datetime NULL DEFAULT (getdate()),
+    StationID nvarchar(200) NULL
+)
+GO
+CREATE TABLE tb_Bad_ZP (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    PlanID nvarchar(200) NULL,
+    BadPosition nvarchar(200) NULL,
+    BadReason nvarchar(200) NULL,
+    CreateTime datetime NULL DEFAULT (getdate())
+)
+GO
+CREATE TABLE tb_ZPTag (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    StationID varchar(50) NULL, TagName varchar(100) NULL, Address varchar(50) NULL, Flag int NULL, Des nvarchar(100) NULL
+)
+GO
+CREATE TABLE tb_ZPTagValue (
+    ID varchar(50) NOT NULL PRIMARY KEY,
+    TagName varchar(100) NULL, TagValue nvarchar(200) NULL, CreateTime datetime NULL DEFAULT (getdate())
+)
+GO
+CREATE TABLE tb_ZPBox (
+    ID varchar(50) NOT NULL PRIMARY KEY,
+    BoxNo varchar(50) NULL, PartNo varchar(50) NULL, Flag int NOT NULL DEFAULT ((0)), CreateTime datetime NULL DEFAULT (getdate())
+)
 GO
 
 -- 称重数据库: 秤的读数

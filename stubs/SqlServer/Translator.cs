@@ -269,6 +269,48 @@ public static class Translator
         return marks;
     }
 
+    private static readonly HashSet<string> JoinWords = new(StringComparer.OrdinalIgnoreCase) { "JOIN", "LEFT", "RIGHT", "INNER", "FULL", "CROSS" };
+
+    /// <summary>
+    /// SQL Server's deferred ON (a JOIN b JOIN c ON x ON y) becomes a parenthesised group (a JOIN (b JOIN c ON x) ON y),
+    /// as SQLite wants it.
+    /// </summary>
+    private static List<Tok> NestJoins(List<Tok> t)
+    {
+        List<Tok> outp = new();
+        Dictionary<int, bool> inOn = new();
+        Stack<int> groups = new();
+        int depth = 0;
+        for (int i = 0; i < t.Count; i++)
+        {
+            Tok k = t[i];
+            if (k.Is("ON") && inOn.GetValueOrDefault(depth) && groups.Count > 0 && groups.Peek() == depth)
+            {
+                outp.Add(new Tok(TokKind.Op, ")"));
+                groups.Pop();
+            }
+            outp.Add(k);
+            if (k.IsOp("(")) depth++;
+            else if (k.IsOp(")")) depth--;
+            else if (k.Is("ON")) inOn[depth] = true;
+            else if (k.Is("JOIN"))
+            {
+                inOn[depth] = false;
+                // the table after JOIN: a name (a.b), then an alias; another JOIN before its ON opens a group
+                int j = i + 1;
+                while (j + 1 < t.Count && t[j + 1].IsOp(".")) j += 2;
+                if (j + 1 < t.Count && t[j + 1].Is("AS")) j += 2;
+                else if (j + 1 < t.Count && t[j + 1].Kind is TokKind.Word or TokKind.Quoted && !JoinWords.Contains(t[j + 1].Text) && !t[j + 1].Is("ON") && !t[j + 1].Is("WHERE")) j++;
+                if (j < t.Count && i + 1 < t.Count && !t[i + 1].IsOp("(") && j + 1 < t.Count && t[j + 1].Kind == TokKind.Word && JoinWords.Contains(t[j + 1].Text))
+                {
+                    outp.Add(new Tok(TokKind.Op, "("));
+                    groups.Push(depth);
+                }
+            }
+        }
+        return outp;
+    }
+
     public static string Rewrite(List<Tok> src, string database, IDictionary<string, object> ps, Dictionary<string, string> hints, Action<string> attach, ISet<string> dateColumns)
     {
         List<Tok> t = new(src);
@@ -292,6 +334,7 @@ public static class Translator
                 i--;
             }
         }
+        t = NestJoins(t);
         HashSet<int> dateOperands = DateOperands(t, dateColumns);
         // CAST type hints by alias
         for (int i = 0; i < t.Count; i++)

@@ -19,5 +19,8 @@ namespace MESClassLibrary.Tests
         }
 
         public static string NewId() => Guid.NewGuid().ToString();
+
+        /// <summary>A short unique tag that keeps one test's rows apart from another's.</summary>
+        public static string Tag() => Guid.NewGuid().ToString("N").Substring(0, 8);
     }
 }

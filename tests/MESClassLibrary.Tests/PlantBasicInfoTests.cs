@@ -14,12 +14,10 @@ namespace MESClassLibrary.Tests
     [Collection("db")]
     public class PlantBasicInfoTests
     {
-        private static string Tag() => Guid.NewGuid().ToString("N").Substring(0, 8);
-
         [Fact]
         public void FactoriesPlacesLinesAndMachines()
         {
-            string t = Tag();
+            string t = Db.Tag();
             FactoryBLL factories = new FactoryBLL();
             tb_Factory factory = new tb_Factory { FactoryID = Db.NewId(), FactoryName = "厂" + t };
             Assert.True(factories.AddInfo(factory));
@@ -53,7 +51,7 @@ namespace MESClassLibrary.Tests
         [Fact]
         public void StationsAndTheirDevices()
         {
-            string t = Tag();
+            string t = Db.Tag();
             string lineId = "L" + t;
             StationBLL stations = new StationBLL();
             tb_Station station = new tb_Station { StationID = Db.NewId(), StationNo = "GW" + t, LineID = lineId };
@@ -80,7 +78,7 @@ namespace MESClassLibrary.Tests
         [Fact]
         public void DeleteIsRefusedWhileInUse()
         {
-            string t = Tag();
+            string t = Db.Tag();
             LocationBLL locations = new LocationBLL();
             tb_Location location = new tb_Location { ID = Db.NewId(), Location = "库" + t };
             Assert.True(locations.AddInfo(location));
@@ -103,7 +101,7 @@ namespace MESClassLibrary.Tests
         [Fact]
         public void ManufacturersAndDepartments()
         {
-            string t = Tag();
+            string t = Db.Tag();
             ManufactureBLL makers = new ManufactureBLL();
             tb_Manufacturer maker = new tb_Manufacturer { ID = Db.NewId(), ManufacturerName = "厂商" + t };
             Assert.True(makers.AddInfo(maker));
@@ -123,7 +121,7 @@ namespace MESClassLibrary.Tests
         [Fact]
         public void CheckItemsOfADeviceAndTheirTree()
         {
-            string t = Tag();
+            string t = Db.Tag();
             string device = Db.NewId();
             new DeviceBLL().AddInfo(new tb_Device { DeviceID = device, DeviceNo = "SB" + t, DeviceName = "压机" + t });
             CheckItemBLL bll = new CheckItemBLL();
@@ -139,7 +137,7 @@ namespace MESClassLibrary.Tests
         [Fact]
         public void OperatorsAndTheirLogin()
         {
-            string t = Tag();
+            string t = Db.Tag();
             OperatorBLL bll = new OperatorBLL();
             tb_Operator op = new tb_Operator { OperatorID = Db.NewId(), OperatorNo = "G" + t, OperatorName = "张三" + t, Psw = "1" };
             Assert.True(bll.AddInfo(op));
@@ -157,7 +155,7 @@ namespace MESClassLibrary.Tests
         [Fact]
         public void InjectionPlansTimesAndFinishedPlans()
         {
-            string t = Tag();
+            string t = Db.Tag();
             string station = "ST" + t;
             new MESClassLibrary.BLL.BasicInfo.PlasticBLL().AddInfo(new tb_Plastic { ID = Db.NewId(), StockNo = "S" + t, StationID = station });
             Db.Exec("update tb_Plastic set CycleTime = 30, IsBackup = 1 where StationID = @s", new SqlParameter("@s", station));
@@ -185,7 +183,7 @@ namespace MESClassLibrary.Tests
         [Fact]
         public void InjectionPlanTimeSearchPagesOnce()
         {
-            string t = Tag();
+            string t = Db.Tag();
             Db.Exec("insert into ManageProduct (ProductNameNo, ProductTypeNo, Coordinate) values ('N', @t, 'A1')", new SqlParameter("@t", "T" + t));
             Db.Exec("insert into ManageItem (ProductTypeNo, StationNo, ManageName, ItemName, ItemTime) values (@t, '3', N'管理', N'换模', 5)", new SqlParameter("@t", "T" + t));
             foreach (string stock in new[] { "A" + t, "B" + t, "C" + t })
@@ -202,7 +200,7 @@ namespace MESClassLibrary.Tests
         [Fact]
         public void AssemblyPlansAreNumberedAndCounted()
         {
-            string t = Tag();
+            string t = Db.Tag();
             string stationId = Db.NewId();
             new StationBLL().AddInfo(new tb_Station { StationID = stationId, StationNo = "ZP" + t });
             ZPPlanBLL bll = new ZPPlanBLL();

@@ -14,12 +14,10 @@ namespace MESClassLibrary.Tests
     [Collection("db")]
     public class ProductBasicInfoTests
     {
-        private static string Tag() => Guid.NewGuid().ToString("N").Substring(0, 8);
-
         [Fact]
         public void ProductsAreMaintainedAndSearched()
         {
-            string t = Tag();
+            string t = Db.Tag();
             ProductTypeBLL types = new ProductTypeBLL();
             tb_ProductType type = new tb_ProductType { ProductTypeID = Db.NewId(), ProductTypeNo = "PT" + t, ProductTypeName = "保险杠" };
             Assert.True(types.AddInfo(type));
@@ -51,7 +49,7 @@ namespace MESClassLibrary.Tests
         [Fact]
         public void ProductLookupsReadTheOtherDatabases()
         {
-            string t = Tag();
+            string t = Db.Tag();
             Db.Exec("insert into ManageProduct (ProductNameNo, ProductTypeNo, StationNo) values (@n, @t, 'ST1')", new SqlParameter("@n", "N" + t), new SqlParameter("@t", "T" + t));
             Db.Exec("insert into [PACManage].[dbo].[ManageProduct] (ProductNameNo, ProductTypeNo) values (@n, 'x')", new SqlParameter("@n", "N" + t));
             Db.Exec("insert into [PMCs].[dbo].[ManageCar] (PartNo) values (@p)", new SqlParameter("@p", "P" + t));
@@ -68,7 +66,7 @@ namespace MESClassLibrary.Tests
         [Fact]
         public void BomIsMaintainedWithPartNames()
         {
-            string t = Tag();
+            string t = Db.Tag();
             new ProductBLL().AddInfo(new tb_Product { ProductID = Db.NewId(), StockNo = "S1" + t, PartNo = "A" + t, ProductName = "总成" });
             new ProductBLL().AddInfo(new tb_Product { ProductID = Db.NewId(), StockNo = "S2" + t, PartNo = "B" + t, ProductName = "支架" });
             BomBLL bll = new BomBLL();
@@ -89,7 +87,7 @@ namespace MESClassLibrary.Tests
         [Fact]
         public void MouldsTheirChangesAndProducts()
         {
-            string t = Tag();
+            string t = Db.Tag();
             ModelInfoBLL models = new ModelInfoBLL();
             tb_ModelInfo model = new tb_ModelInfo { ID = Db.NewId(), ModelNo = "M" + t, ModelName = "门板模" };
             Assert.True(models.AddInfo(model));
@@ -123,7 +121,7 @@ namespace MESClassLibrary.Tests
         [Fact]
         public void PaintsBucketsAndTheirLinks()
         {
-            string t = Tag();
+            string t = Db.Tag();
             BucketInfoBLL buckets = new BucketInfoBLL();
             tb_BucketInfo bucket = new tb_BucketInfo { ID = Db.NewId(), BucketCode = "B" + t, BucketName = "1号桶", IsUsing = 1 };
             Assert.True(buckets.AddInfo(bucket));
@@ -154,7 +152,7 @@ namespace MESClassLibrary.Tests
         [Fact]
         public void PaintColoursOfAStockNumber()
         {
-            string t = Tag();
+            string t = Db.Tag();
             PaintColorInfoBLL bll = new PaintColorInfoBLL();
             tb_PaintColorInfo md = new tb_PaintColorInfo { ID = Db.NewId(), Color = "红", Paint_No = "PN" + t, StockNo = "S" + t };
             Assert.True(bll.AddInfo(md));
@@ -174,7 +172,7 @@ namespace MESClassLibrary.Tests
         [Fact]
         public void ColoursDefectsAndProductColours()
         {
-            string t = Tag();
+            string t = Db.Tag();
             ColorBLL colors = new ColorBLL();
             tb_Color color = new tb_Color { ID = Db.NewId(), ColorCode = "CC" + t, ColorNo = "01", Des = "白" + t };
             Assert.True(colors.AddInfo(color));
@@ -208,7 +206,7 @@ namespace MESClassLibrary.Tests
         [Fact]
         public void CarTypesWithTheirManufacturer()
         {
-            string t = Tag();
+            string t = Db.Tag();
             string maker = Db.NewId();
             Db.Exec("insert into tb_Manufacturer (ID, ManufacturerName) values (@id, @n)", new SqlParameter("@id", maker), new SqlParameter("@n", "厂" + t));
             CarTypeBLL bll = new CarTypeBLL();
@@ -237,7 +235,7 @@ namespace MESClassLibrary.Tests
         [Fact]
         public void InjectionShiftCountsAddUp()
         {
-            string t = Tag();
+            string t = Db.Tag();
             ProductOfInjectionBLL bll = new ProductOfInjectionBLL();
             ProductOfInjectionModel md = new ProductOfInjectionModel { ID = Db.NewId(), StationID = "ST" + t, PlanID = "PL", ProductDate = "2024-01-01", ClassName = "白", StockNo = "S", PartNo = "P", ProductCount = 5, BadCount = 0 };
             Assert.True(bll.Add_Info(md));
@@ -252,7 +250,7 @@ namespace MESClassLibrary.Tests
         [Fact]
         public void PlasticStockLimitsAndInjectionBasicData()
         {
-            string t = Tag();
+            string t = Db.Tag();
             Db.Exec("insert into tb_Station (StationID, StationNo) values (@id, @no)", new SqlParameter("@id", "ST" + t), new SqlParameter("@no", "NO" + t));
             tb_Product p = new tb_Product { ProductID = Db.NewId(), StockNo = "S" + t, PartNo = "P" + t, ProductName = "外饰件" };
             new ProductBLL().AddInfo(p);
@@ -278,7 +276,7 @@ namespace MESClassLibrary.Tests
         [Fact]
         public void BarcodesAreRecordedAndLookedUp()
         {
-            string t = Tag();
+            string t = Db.Tag();
             BarCodeBLL bll = new BarCodeBLL();
             BarCodeModel md = new BarCodeModel { ID = Db.NewId(), StationID = "ST" + t, OneBarCode = "2015231" + t, BarCode = "B" + t, StockNo = "S" + t, PrintType = 1, Import = "0", StationID2 = "", PlanID = "PL" };
             Assert.True(bll.Add_Info(md));

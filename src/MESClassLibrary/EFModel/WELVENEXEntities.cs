@@ -98,5 +98,7 @@ namespace MESClassLibrary.EFModel
         public virtual DbSet<tb_InjectionPlan> tb_InjectionPlan { get; set; }
         public virtual DbSet<tb_Device> tb_Device { get; set; }
         public virtual DbSet<tb_Operator> tb_Operator { get; set; }
+        public virtual DbSet<tb_ZPBom> tb_ZPBom { get; set; }
+        public virtual DbSet<tb_ZPRecord> tb_ZPRecord { get; set; }
     }
 }

@@ -59,5 +59,13 @@ namespace MESClassLibrary.EFModel
         /// 项目ID
         /// </summary>
         public string ProjectID { get; set; }
+        /// <summary>
+        /// 程序号
+        /// </summary>
+        public string ProgramNo { get; set; }
+        /// <summary>
+        /// 是否为高硬度产品
+        /// </summary>
+        public string IsHigh { get; set; }
     }
 }
