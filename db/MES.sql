@@ -207,7 +207,8 @@ CREATE TABLE tb_Product (
     BackGroundColor nvarchar(200) NULL,
     ProjectID nvarchar(200) NULL,
     ProgramNo nvarchar(200) NULL,
-    IsHigh nvarchar(200) NULL
+    IsHigh nvarchar(200) NULL,
+    DeviceNo nvarchar(200) NULL
 )
 GO
 CREATE TABLE tb_ProductType (
@@ -712,6 +713,150 @@ CREATE TABLE tb_ZPBox (
 )
 GO
 
+-- 冲孔焊接 (MESClassLibrary.BLL.PunchAndWeld)
+CREATE TABLE tb_Plan_Punch (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    OrderNo nvarchar(200) NULL,
+    Item int NULL,
+    PartNo nvarchar(200) NULL,
+    OrderCount int NULL,
+    LyCount int NULL,
+    CompleteCount int NULL,
+    BadCount int NULL,
+    Des nvarchar(200) NULL,
+    IsFinish int NULL,
+    CreateTime datetime NULL DEFAULT (getdate())
+)
+GO
+CREATE TABLE tb_Plan_Punch_214 (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    OrderNo nvarchar(200) NULL,
+    Item int NULL,
+    StationId nvarchar(200) NULL,
+    PartNo nvarchar(200) NULL,
+    OrderCount int NULL,
+    LyCount int NULL,
+    CompleteCount int NULL,
+    BadCount int NULL,
+    Des nvarchar(200) NULL,
+    IsFinish int NULL,
+    CreateTime datetime NULL DEFAULT (getdate())
+)
+GO
+CREATE TABLE tb_PunchAndStation (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    StationID nvarchar(200) NULL,
+    ProductID1 nvarchar(200) NULL,
+    ProductID2 nvarchar(200) NULL,
+    Qty2 nvarchar(200) NULL,
+    ProductID3 nvarchar(200) NULL,
+    Qty3 nvarchar(200) NULL,
+    ProductID4 nvarchar(200) NULL,
+    Qty4 nvarchar(200) NULL,
+    ProductID5 nvarchar(200) NULL,
+    Qty5 nvarchar(200) NULL,
+    ProductID9 nvarchar(200) NULL,
+    Qty9 nvarchar(200) NULL,
+    ProductID10 nvarchar(200) NULL,
+    Qty10 nvarchar(200) NULL,
+    ProductID11 nvarchar(200) NULL,
+    Qty11 nvarchar(200) NULL,
+    CreateTine datetime NULL,
+    DeviceNo nvarchar(200) NULL,
+    IsCheck int NULL,
+    AddressNo int NULL,
+    PortName nvarchar(200) NULL,
+    CheckDone int NULL,
+    ProductID6 nvarchar(200) NULL,
+    Qty6 nvarchar(200) NULL,
+    ProductID7 nvarchar(200) NULL,
+    Qty7 nvarchar(200) NULL,
+    ProductID8 nvarchar(200) NULL,
+    Qty8 nvarchar(200) NULL,
+    ProductID12 nvarchar(200) NULL,
+    Qty12 nvarchar(200) NULL,
+    ProductID13 nvarchar(200) NULL,
+    Qty13 nvarchar(200) NULL,
+    ProductID14 nvarchar(200) NULL,
+    Qty14 nvarchar(200) NULL
+)
+GO
+CREATE TABLE tb_PunchDevice (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    DeviceNo nvarchar(200) NULL,
+    DeviceName nvarchar(200) NULL,
+    Poject nvarchar(200) NULL
+)
+GO
+CREATE TABLE tb_PunchMFAPlan (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    CarModelCode nvarchar(200) NULL,
+    productionNumber nvarchar(200) NULL,
+    itemNumber nvarchar(200) NULL,
+    description nvarchar(200) NULL,
+    assemblyDate datetime NULL,
+    BillNo nvarchar(200) NULL,
+    partType nvarchar(200) NULL,
+    ColorName nvarchar(200) NULL,
+    BarCode nvarchar(200) NULL,
+    Sort int NULL,
+    ColorCode nvarchar(200) NULL,
+    CheckTime datetime NULL,
+    IsFinish int NULL DEFAULT ((0)),
+    DeviceNo nvarchar(200) NULL,
+    IsHigh int NULL
+)
+GO
+CREATE TABLE tb_PunchNGCCPlan (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    CarModelCode nvarchar(200) NULL,
+    productionNumber nvarchar(200) NULL,
+    itemNumber nvarchar(200) NULL,
+    description nvarchar(200) NULL,
+    assemblyDate datetime NULL,
+    BillNo nvarchar(200) NULL,
+    partType nvarchar(200) NULL,
+    ColorName nvarchar(200) NULL,
+    BarCode nvarchar(200) NULL,
+    Sort int NULL,
+    ColorCode nvarchar(200) NULL,
+    CheckTime datetime NULL,
+    IsFinish int NULL DEFAULT ((0)),
+    DeviceNo nvarchar(200) NULL,
+    IsHigh int NULL
+)
+GO
+CREATE TABLE tb_PunchPlan (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    DeviceNo nvarchar(200) NULL,
+    ProductID nvarchar(200) NULL,
+    PlanCount int NULL,
+    CompleteCount int NULL DEFAULT ((0)),
+    BadCount int NULL DEFAULT ((0)),
+    IsFinish int NULL DEFAULT ((0)),
+    CreateTime datetime NULL DEFAULT (getdate())
+)
+GO
+CREATE TABLE tb_PunchRecord (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    BarCode nvarchar(200) NULL,
+    ScanTime datetime NULL DEFAULT (getdate())
+)
+GO
+CREATE TABLE tb_PunchValueRecord (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    DeviceNo nvarchar(200) NULL,
+    Address nvarchar(200) NULL,
+    ItemValue nvarchar(200) NULL,
+    CreateTime datetime NULL DEFAULT (getdate())
+)
+GO
+CREATE TABLE tb_PunchAddress (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    DeviceNo varchar(50) NULL, Address varchar(50) NULL, RW int NULL, Des nvarchar(100) NULL
+)
+GO
+
 -- 称重数据库: 秤的读数
 USE [WEIGH]
 GO
@@ -747,5 +892,27 @@ GO
 CREATE TABLE ZhuzheStock (
     ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     StockNo varchar(50) NULL, IsImport int NULL
+)
+GO
+
+-- 生产数据库 (SqlHelper.GetConnSting1)
+USE [PRODUCTION_DATA]
+GO
+CREATE TABLE t_JIS_Assemble (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    CarModelCode varchar(50) NULL, productionNumber varchar(50) NULL, itemNumber varchar(50) NULL, description nvarchar(100) NULL,
+    assemblyDate datetime NULL, BillNo varchar(50) NULL, partType varchar(50) NULL, ColorName nvarchar(50) NULL, BarCode varchar(100) NULL,
+    Sort int NULL, ColorCode varchar(50) NULL, CheckTime datetime NULL, IsCheck int NULL, PreCheck int NULL, IsOnline int NULL
+)
+GO
+
+-- JIS 数据库 (SqlHelper.GetConnSting2)
+USE [JIS]
+GO
+CREATE TABLE t_JIS_Assemble (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    CarModelCode varchar(50) NULL, productionNumber varchar(50) NULL, itemNumber varchar(50) NULL, description nvarchar(100) NULL,
+    assemblyDate datetime NULL, BillNo varchar(50) NULL, partType varchar(50) NULL, ColorName nvarchar(50) NULL, BarCode varchar(100) NULL,
+    Sort int NULL, ColorCode varchar(50) NULL, CheckTime datetime NULL, IsCheck int NULL, PreCheck int NULL, IsOnline int NULL
 )
 GO

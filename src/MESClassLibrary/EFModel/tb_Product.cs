@@ -67,5 +67,9 @@ namespace MESClassLibrary.EFModel
         /// 是否为高硬度产品
         /// </summary>
         public string IsHigh { get; set; }
+        /// <summary>
+        /// 冲孔设备编号
+        /// </summary>
+        public string DeviceNo { get; set; }
     }
 }
