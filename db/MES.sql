@@ -857,6 +857,119 @@ CREATE TABLE tb_PunchAddress (
 )
 GO
 
+-- 保养与上班前点检 (MESClassLibrary.BLL.Keep, MESClassLibrary.BLL.Inspection)
+CREATE TABLE tb_KeepPlan (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    DeviceID nvarchar(200) NULL,
+    KeepLevelID nvarchar(200) NULL,
+    KeepDay datetime NULL,
+    Des nvarchar(200) NULL,
+    CreateTime datetime NULL DEFAULT (getdate()),
+    UpdateTime datetime NULL
+)
+GO
+CREATE TABLE tb_KeepLevel (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    KeepLevel nvarchar(200) NULL,
+    Des nvarchar(200) NULL,
+    CreateTime datetime NULL DEFAULT (getdate()),
+    UpdateTime datetime NULL
+)
+GO
+CREATE TABLE tb_KeepItems (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    KeepLevelID nvarchar(200) NULL,
+    KeepItems nvarchar(200) NULL,
+    Des nvarchar(200) NULL,
+    CreateTime datetime NULL DEFAULT (getdate()),
+    UpdateTime datetime NULL
+)
+GO
+CREATE TABLE tb_DeviceKeepItems (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    DeviceID nvarchar(200) NULL,
+    KeepItemsID nvarchar(200) NULL,
+    CreateTime datetime NULL DEFAULT (getdate()),
+    UpdateTime datetime NULL
+)
+GO
+CREATE TABLE tb_KeepRecord (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    KeepPlanID nvarchar(200) NULL,
+    KeepItemsVersionID nvarchar(200) NULL,
+    Result nvarchar(200) NULL,
+    CheckUser nvarchar(200) NULL,
+    CheckDate datetime NULL,
+    ConfirmUser nvarchar(200) NULL,
+    ConfirmUserDate datetime NULL,
+    CreateTime datetime NULL DEFAULT (getdate()),
+    UpdateTime datetime NULL
+)
+GO
+CREATE TABLE tb_CommonlyInspectionVersion (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    DeviceID nvarchar(200) NULL,
+    Version nvarchar(200) NULL,
+    IsUseing int NULL,
+    CreateUserID nvarchar(200) NULL,
+    CreateTime datetime NULL DEFAULT (getdate())
+)
+GO
+CREATE TABLE tb_CommonlyInspection (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    VersionID nvarchar(200) NULL,
+    InspectionContentID nvarchar(200) NULL,
+    IsUseing int NULL,
+    CreateUserID nvarchar(200) NULL,
+    CreateTime datetime NULL DEFAULT (getdate())
+)
+GO
+CREATE TABLE tb_CommonlyInspectionRecord (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    CommonlyInspectionID nvarchar(200) NULL,
+    CheckResult nvarchar(200) NULL,
+    CheckUser nvarchar(200) NULL,
+    CheckDate datetime NULL,
+    CheckType nvarchar(200) NULL,
+    ErrMes nvarchar(200) NULL,
+    ConfirmUser nvarchar(200) NULL,
+    ConfirmUserDate datetime NULL,
+    IsUseing int NULL,
+    CreateUserID nvarchar(200) NULL,
+    CreateTime datetime NULL DEFAULT (getdate()),
+    UpdateUserID nvarchar(200) NULL,
+    UpdateTime datetime NULL
+)
+GO
+CREATE TABLE tb_KeepVersion (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    DeviceID nvarchar(200) NULL,
+    Version nvarchar(200) NULL,
+    CreateTime datetime NULL DEFAULT (getdate()),
+    CreateUserID nvarchar(200) NULL,
+    UpdateTime datetime NULL,
+    UpdateUserID nvarchar(200) NULL,
+    IsUseing int NULL,
+    Operation nvarchar(200) NULL,
+    DisableTime datetime NULL,
+    DisableUserID nvarchar(200) NULL,
+    Description nvarchar(200) NULL
+)
+GO
+CREATE TABLE tb_KeepItemsVersion (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    VersionID nvarchar(200) NULL,
+    KeepItemsID nvarchar(200) NULL,
+    CreateTime datetime NULL DEFAULT (getdate()),
+    CreateUserID nvarchar(200) NULL,
+    UpdateTime datetime NULL,
+    UpdateUserID nvarchar(200) NULL,
+    IsUseing int NULL,
+    DisableTime datetime NULL,
+    DisableUserID nvarchar(200) NULL
+)
+GO
+
 -- 称重数据库: 秤的读数
 USE [WEIGH]
 GO

@@ -241,7 +241,9 @@ public static class Functions
                 return v is string s4 ? (s4 == "1" || s4.Equals("true", StringComparison.OrdinalIgnoreCase) ? 1L : 0L) : (System.Convert.ToDouble(v, Inv) != 0 ? 1L : 0L);
             case "datetime": case "smalldatetime": case "datetime2":
                 if (v is string empty && empty.Trim().Length == 0) return Engine.FormatDate(new DateTime(1900, 1, 1));
-                return ToDate(v) is DateTime d ? Engine.FormatDate(d) : throw new FormatException("Conversion failed when converting date and/or time from character string.");
+                if (ToDate(v) is not DateTime d) throw new FormatException("Conversion failed when converting date and/or time from character string.");
+                if (b == "datetime" && d.Year < 1753) throw new FormatException("The conversion of a datetime2 data type to a datetime data type resulted in an out-of-range value.");
+                return Engine.FormatDate(d);
             case "date":
                 return ToDate(v) is DateTime dd ? Engine.FormatDate(dd.Date) : throw new FormatException("Conversion failed when converting date and/or time from character string.");
             case "uniqueidentifier":

@@ -100,5 +100,13 @@ namespace MESClassLibrary.EFModel
         public virtual DbSet<tb_Operator> tb_Operator { get; set; }
         public virtual DbSet<tb_ZPBom> tb_ZPBom { get; set; }
         public virtual DbSet<tb_ZPRecord> tb_ZPRecord { get; set; }
+        public virtual DbSet<tb_KeepPlan> tb_KeepPlan { get; set; }
+        public virtual DbSet<tb_KeepLevel> tb_KeepLevel { get; set; }
+        public virtual DbSet<tb_KeepItems> tb_KeepItems { get; set; }
+        public virtual DbSet<tb_DeviceKeepItems> tb_DeviceKeepItems { get; set; }
+        public virtual DbSet<tb_KeepRecord> tb_KeepRecord { get; set; }
+        public virtual DbSet<tb_CommonlyInspectionVersion> tb_CommonlyInspectionVersion { get; set; }
+        public virtual DbSet<tb_CommonlyInspection> tb_CommonlyInspection { get; set; }
+        public virtual DbSet<tb_CommonlyInspectionRecord> tb_CommonlyInspectionRecord { get; set; }
     }
 }
