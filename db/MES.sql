@@ -970,6 +970,145 @@ CREATE TABLE tb_KeepItemsVersion (
 )
 GO
 
+-- 报表与用户 (MESClassLibrary.BLL.Report, MESClassLibrary.BLL.User)
+CREATE TABLE T_Sys_Role (
+    RoleID uniqueidentifier NOT NULL PRIMARY KEY,
+    RoleName nvarchar(200) NULL,
+    Description nvarchar(200) NULL,
+    OpName nvarchar(200) NULL,
+    OpTime datetime NULL
+)
+GO
+CREATE TABLE T_Sys_UserRole (
+    UserID uniqueidentifier NOT NULL,
+    RoleID uniqueidentifier NOT NULL,
+    OpTime datetime NULL,
+    OpName nvarchar(200) NULL,
+    PRIMARY KEY (UserID, RoleID)
+)
+GO
+CREATE TABLE T_Sys_NavMenu (
+    MenuID uniqueidentifier NOT NULL PRIMARY KEY,
+    MenuName nvarchar(200) NULL,
+    URLStr nvarchar(200) NULL,
+    ItemPic nvarchar(200) NULL,
+    PowerID uniqueidentifier NULL,
+    ParentMenuID uniqueidentifier NULL,
+    IsEnabled nvarchar(200) NULL,
+    OrderNum nvarchar(200) NULL
+)
+GO
+CREATE TABLE T_Sys_Buttons (
+    BtnID uniqueidentifier NOT NULL PRIMARY KEY,
+    BtnName nvarchar(200) NULL,
+    ItemPic nvarchar(200) NULL,
+    PowerID uniqueidentifier NULL,
+    MenuID uniqueidentifier NULL,
+    MenuName nvarchar(200) NULL,
+    IsEnabled nvarchar(200) NULL,
+    BtnCode nvarchar(200) NULL
+)
+GO
+CREATE TABLE T_Sys_Power (
+    PowerID uniqueidentifier NOT NULL PRIMARY KEY,
+    PowerCode nvarchar(200) NULL,
+    PowerName nvarchar(200) NULL,
+    OpName nvarchar(200) NULL,
+    OpTime datetime NULL
+)
+GO
+CREATE TABLE T_Sys_RoleLinkPower (
+    RoleID uniqueidentifier NOT NULL,
+    PowerID uniqueidentifier NOT NULL,
+    OpTime datetime NULL,
+    OpName nvarchar(200) NULL,
+    PRIMARY KEY (RoleID, PowerID)
+)
+GO
+CREATE TABLE T_Sys_Users_NavMenu (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    UserID uniqueidentifier NULL,
+    MenuID uniqueidentifier NULL
+)
+GO
+CREATE TABLE tb_Report_FiveScreen (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    name nvarchar(200) NULL,
+    CreateTime datetime NULL DEFAULT (getdate()),
+    DownInspectionTimeA nvarchar(200) NULL,
+    QCOutaPassFPYSumDayBoxNumA nvarchar(200) NULL,
+    SFCOutaPassFPYSumDayBoxNumA nvarchar(200) NULL,
+    SFCOutaPassFPYSumDayHourNumA nvarchar(200) NULL,
+    SFCOutaPassFPYQualifiedSumBoxNumA nvarchar(200) NULL,
+    SFCOutaPassFPYQualifiedSumHourNumA nvarchar(200) NULL,
+    SFCOutaPassFPYNotQualifiedSumBoxNumA nvarchar(200) NULL,
+    SFCOutaPassFPYNotQualifiedSumHourNumA nvarchar(200) NULL,
+    SFCOutaPassFPYNotQualifiedSumHourNumProblemA nvarchar(200) NULL,
+    SFCOutaPassFPYNotQualifiedSumHourNumStationA nvarchar(200) NULL,
+    SFCOutaPassFPYNotQualifiedSumHourNumPersonA nvarchar(200) NULL,
+    SFCOutaPassFPYNotQualifiedSumHourNumOverhaulA nvarchar(200) NULL,
+    SFCOutaPassFPYNotQualifiedSumHourNumInspectionA nvarchar(200) NULL,
+    SFCOutaPassFPYNotQualifiedSumHourNumMaterialsA nvarchar(200) NULL,
+    SFCOutaPassFPYNotQualifiedSumHourNumOtherA nvarchar(200) NULL,
+    TechnicalStandardsStipulateSumA nvarchar(200) NULL,
+    TechnicalStandardsIllegalSumA nvarchar(200) NULL,
+    TechnicalStandardsIllegalContentA nvarchar(200) NULL,
+    TechnicalStandardsIllegalImprovementSumA nvarchar(200) NULL,
+    SFCOutNonstandardOutSumPieceNumA nvarchar(200) NULL,
+    SFCOutNonstandardOutSumPieceNumProblemA nvarchar(200) NULL,
+    SFCOutNonstandardOutSumPieceNumStationA nvarchar(200) NULL,
+    SFCOutNonstandardOutSumPieceNumPersonA nvarchar(200) NULL,
+    SFCOutNonstandardOutSumPieceNumOverhaulA nvarchar(200) NULL,
+    SFCOutNonstandardOutSumPieceNumInspectionA nvarchar(200) NULL,
+    SFCOutNonstandardOutSumPieceNumMaterialsA nvarchar(200) NULL,
+    SFCOutNonstandardOutSumPieceNumOtherA nvarchar(200) NULL,
+    CoordinateValueXA nvarchar(200) NULL,
+    CoordinateValueYA nvarchar(200) NULL,
+    ProBufferRateA nvarchar(200) NULL,
+    ProBufferContentA nvarchar(200) NULL,
+    ProBufferCarAllTimeA nvarchar(200) NULL,
+    ProBufferCarFillingTimeA nvarchar(200) NULL,
+    LineSizeA nvarchar(200) NULL,
+    LineMoveA nvarchar(200) NULL,
+    ReadyPackageCoordinateXA nvarchar(200) NULL,
+    ReadyPackageCoordinateYA nvarchar(200) NULL,
+    ReadyPackageCapacityA nvarchar(200) NULL,
+    ReadyPackageOccupationA nvarchar(200) NULL,
+    ReadyPackageStayTimeA nvarchar(200) NULL,
+    ReadyPackageTransferTimeA nvarchar(200) NULL,
+    ReadyPackageContentA nvarchar(200) NULL,
+    ReadyPackageInLineCoordinateXA nvarchar(200) NULL,
+    ReadyPackageInLineCoordinateYA nvarchar(200) NULL
+)
+GO
+CREATE TABLE tb_Report_FiveScreenLast (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    StationID nvarchar(200) NULL,
+    FK_ModelID nvarchar(200) NULL,
+    CreateBy nvarchar(200) NULL,
+    CreateTime datetime NULL DEFAULT (getdate()),
+    Remark nvarchar(200) NULL
+)
+GO
+CREATE TABLE tb_Report_FiveScreenStandard (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    Name nvarchar(200) NULL,
+    Alpha decimal(18, 4) NULL,
+    Beta decimal(18, 4) NULL,
+    Gamma decimal(18, 4) NULL,
+    A decimal(18, 4) NULL,
+    AlphaGamma decimal(18, 4) NULL,
+    SA decimal(18, 4) NULL,
+    SAG decimal(18, 4) NULL,
+    SR30 decimal(18, 4) NULL,
+    SR82 decimal(18, 4) NULL,
+    R30 decimal(18, 4) NULL,
+    R82 decimal(18, 4) NULL,
+    Remark nvarchar(200) NULL,
+    Revision nvarchar(200) NULL
+)
+GO
+
 -- 称重数据库: 秤的读数
 USE [WEIGH]
 GO

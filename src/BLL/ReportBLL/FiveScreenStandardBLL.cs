@@ -94,7 +94,7 @@ namespace MESClassLibrary.BLL.Report
                 int dataIndex = (Convert.ToInt32(page) - 1) * Convert.ToInt32(pagesize);
                 AllResult = AllResult.Skip(dataIndex).Take(Convert.ToInt32(pagesize)).ToList();
 
-                return Common.JSONTools.ScriptSerialize(new JsonDataModel<tb_Report_FiveScreenStandard>() { total = count.ToString(), rows = AllResult });
+                return JSONTools.ScriptSerialize(new JsonDataModel<tb_Report_FiveScreenStandard>() { total = count.ToString(), rows = AllResult });
             }
             catch (Exception error)
             {

@@ -63,7 +63,8 @@ namespace MESClassLibrary
                     if (p.CanWrite && dt.Columns.Contains(p.Name) && row[p.Name] != DBNull.Value)
                     {
                         Type type = Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType;
-                        p.SetValue(md, type == typeof(Guid) ? Guid.Parse(row[p.Name].ToString()) : Convert.ChangeType(row[p.Name], type), null);
+                        object v = row[p.Name];
+                        p.SetValue(md, type == typeof(Guid) ? Guid.Parse(v.ToString()) : type == typeof(string) ? v.ToString() : Convert.ChangeType(v, type), null);
                     }
                 }
                 list.Add(md);

@@ -108,5 +108,8 @@ namespace MESClassLibrary.EFModel
         public virtual DbSet<tb_CommonlyInspectionVersion> tb_CommonlyInspectionVersion { get; set; }
         public virtual DbSet<tb_CommonlyInspection> tb_CommonlyInspection { get; set; }
         public virtual DbSet<tb_CommonlyInspectionRecord> tb_CommonlyInspectionRecord { get; set; }
+        public virtual DbSet<tb_Report_FiveScreen> tb_Report_FiveScreen { get; set; }
+        public virtual DbSet<tb_Report_FiveScreenLast> tb_Report_FiveScreenLast { get; set; }
+        public virtual DbSet<tb_Report_FiveScreenStandard> tb_Report_FiveScreenStandard { get; set; }
     }
 }
