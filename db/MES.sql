@@ -123,7 +123,8 @@ CREATE TABLE tb_BarCode (
     IsDel int NULL DEFAULT ((0)),
     IsImport varchar(10) NULL,
     StationID2 varchar(50) NULL,
-    PlanID varchar(50) NULL
+    PlanID varchar(50) NULL,
+    BoxNo varchar(100) NULL
 )
 GO
 CREATE TABLE tb_AddPartInfo (
@@ -361,6 +362,8 @@ CREATE TABLE tb_Product_Color (
 )
 GO
 CREATE TABLE tb_Defect (
+    Code nvarchar(200) NULL,
+    Name nvarchar(200) NULL,
     ID nvarchar(200) NOT NULL PRIMARY KEY,
     LineID nvarchar(200) NULL,
     DefectName nvarchar(200) NULL,
@@ -1106,6 +1109,141 @@ CREATE TABLE tb_Report_FiveScreenStandard (
     R82 decimal(18, 4) NULL,
     Remark nvarchar(200) NULL,
     Revision nvarchar(200) NULL
+)
+GO
+
+-- 注塑 (MESClassLibrary.BLL.Injection)
+CREATE TABLE tb_Injection_Record (
+    TID nvarchar(200) NULL,
+    StationName nvarchar(200) NULL,
+    IMO nvarchar(200) NULL,
+    Remark nvarchar(200) NULL,
+    UpdateDate datetime NULL,
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    workClass nvarchar(200) NULL,
+    StationID nvarchar(200) NULL,
+    JK_Weight float NULL,
+    Waste_Weight float NULL,
+    RecordDate datetime NULL,
+    StockNo nvarchar(200) NULL,
+    PartNo nvarchar(200) NULL,
+    PlanID nvarchar(200) NULL
+)
+GO
+CREATE TABLE tb_Injection_DownRecord (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    StationID nvarchar(200) NULL,
+    StartTime datetime NULL,
+    EndTime datetime NULL,
+    DownType nvarchar(200) NULL,
+    DownReason nvarchar(200) NULL,
+    Des nvarchar(200) NULL,
+    Remark1 nvarchar(200) NULL,
+    Remark2 nvarchar(200) NULL
+)
+GO
+CREATE TABLE tb_Injection_DownType (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    DownTypeName nvarchar(200) NULL,
+    Des nvarchar(200) NULL
+)
+GO
+CREATE TABLE tb_Inhection_DownReason (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    Reason nvarchar(200) NULL,
+    Des nvarchar(200) NULL
+)
+GO
+CREATE TABLE tb_PLC_Break (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    Address nvarchar(200) NULL,
+    Des nvarchar(200) NULL
+)
+GO
+CREATE TABLE tb_PLC_Mould (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    Address nvarchar(200) NULL,
+    Des nvarchar(200) NULL
+)
+GO
+CREATE TABLE tb_Product_Injection (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    PlanID nvarchar(200) NULL,
+    StationID nvarchar(200) NULL,
+    ProductDate nvarchar(200) NULL,
+    ClassName nvarchar(200) NULL,
+    StockNo nvarchar(200) NULL,
+    PartNo nvarchar(200) NULL,
+    ProductCount int NULL,
+    BadCount int NULL,
+    MarketCount int NULL
+)
+GO
+CREATE VIEW v_Code AS
+SELECT ID, StationID, OneBarCode, BarCode, StockNo, PrintType, CreateTime, PrintTime, IsDel, BoxNo FROM tb_BarCode
+GO
+CREATE TABLE tb_BarCodeUnique (
+    OneBarCode varchar(100) NOT NULL PRIMARY KEY,
+    AddTime datetime NULL DEFAULT (getdate())
+)
+GO
+CREATE TABLE tb_BillNo (
+    ID numeric(18, 0) IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    type varchar(100) NULL,
+    value int NULL,
+    ch int NULL
+)
+GO
+-- 取流水号: 按类型加一并返回
+CREATE PROCEDURE p_GetBillNo
+    @type varchar(100)
+AS
+BEGIN
+    SET NOCOUNT ON
+    IF NOT EXISTS (SELECT * FROM tb_BillNo WHERE type = @type)
+        INSERT INTO tb_BillNo (type, value) VALUES (@type, 0)
+    UPDATE tb_BillNo SET value = value + 1 WHERE type = @type
+    SELECT value FROM tb_BillNo WHERE type = @type
+END
+GO
+CREATE TABLE tb_Injectionn_Interface (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    PackageCode varchar(100) NULL, OneBarCode varchar(100) NULL, BarCode varchar(100) NULL, Remark nvarchar(200) NULL,
+    QaRst varchar(10) NULL, Describe nvarchar(200) NULL, BadReason nvarchar(200) NULL, Station varchar(50) NULL,
+    WmsRead int NOT NULL DEFAULT ((0)), CreateTime datetime NULL DEFAULT (getdate())
+)
+GO
+CREATE UNIQUE INDEX IX_Injectionn_Interface_OneBarCode ON tb_Injectionn_Interface (OneBarCode)
+GO
+CREATE TABLE tb_Injection_BoxRecord (
+    ID varchar(50) NOT NULL PRIMARY KEY,
+    BoxNo varchar(100) NULL, BoxCount int NULL, IsFlag int NULL, BoxType int NULL, CreateTime datetime NULL DEFAULT (getdate())
+)
+GO
+CREATE TABLE t_cfg02_stop_time (
+    ID varchar(50) NOT NULL PRIMARY KEY,
+    StationID varchar(50) NULL, DownType varchar(50) NULL, DownReason nvarchar(100) NULL, Des nvarchar(200) NULL,
+    StartTime datetime NULL, EndTime datetime NULL
+)
+GO
+CREATE TABLE t_cfg02_name (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    TYPE nvarchar(50) NULL, IsRepair nvarchar(10) NULL
+)
+GO
+CREATE TABLE t_cfg02_down_time (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    StationID varchar(50) NULL, TYPE nvarchar(50) NULL, StartTime datetime NULL, EndTime datetime NULL
+)
+GO
+CREATE TABLE t_cfg02_model_counter (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    ModelId varchar(50) NULL, StationID varchar(50) NULL, Counter int NULL, Times datetime NULL
+)
+GO
+CREATE TABLE t_cfg02_model_counter_his (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    ModelId varchar(50) NULL, StationID varchar(50) NULL, Counter int NULL, Times datetime NULL
 )
 GO
 

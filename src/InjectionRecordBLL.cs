@@ -22,10 +22,10 @@ namespace MESClassLibrary.BLL.Injection
             try
             {
                 List<List<string>> list = new List<List<string>>();
-                IQueryable<tb_Plastic> query = mSJSGBJjqm.tb_Plastic.Where(p => p.Weight != null);
+                IQueryable<tb_Plastic> query = DBEnties.tb_Plastic.Where(p => p.Weight != null);
                 DateTime sTime = Convert.ToDateTime(StartTime);
 
-                DataTable dt = riXSnrf9kW.SearchByTime(sTime.Year + "-01-01", sTime.Year + "-12-31");
+                DataTable dt = timeDAL.SearchByTime(sTime.Year + "-01-01", sTime.Year + "-12-31");
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     List<string> header = new List<string>();
@@ -69,7 +69,7 @@ namespace MESClassLibrary.BLL.Injection
                         DateTime nsDate = Convert.ToDateTime(nsTime);
                         DateTime neDate = Convert.ToDateTime(neTime + " 23:59:59");
 
-                        var result = mSJSGBJjqm.tb_Injection_Record.Where(c => c.RecordDate >= nsDate && c.RecordDate <= neDate)
+                        var result = DBEnties.tb_Injection_Record.Where(c => c.RecordDate >= nsDate && c.RecordDate <= neDate)
                                                .Sum(c => (double?)c.Waste_Weight);
                         double dValue = 0;
                         if (result == null)

@@ -5,6 +5,8 @@ namespace MESClassLibrary.Model
     /// </summary>
     public class InjectionBadReasonModel
     {
+        public string mac_Code { get; set; }
+        public string RJ_DownReason { get; set; }
         public  string PlanID { get; set; }
 
         public  string BadReason { get; set; }

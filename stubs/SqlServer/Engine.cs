@@ -152,7 +152,7 @@ public sealed class Engine : IDisposable
         catch (Exception e) when (e is TdsError or SqliteException or FormatException or InvalidOperationException or ArgumentException)
         {
             Trace("ERROR " + e.Message + " IN " + sql);
-            w.Error(e is TdsError te ? te.Number : 50000, e.Message);
+            w.Error(ErrorNumber(e), ErrorMessage(e));
             w.Done(0x0002, 0, 0, inProc ? (byte)0xFE : (byte)0xFD);
         }
     }
@@ -166,10 +166,18 @@ public sealed class Engine : IDisposable
         }
         catch (Exception e) when (e is TdsError or SqliteException or FormatException or InvalidOperationException or ArgumentException)
         {
-            w.Error(e is TdsError te ? te.Number : 50000, e.Message);
+            w.Error(ErrorNumber(e), ErrorMessage(e));
             w.Done(0x0002, 0, 0, 0xFE);
         }
     }
+
+    private static bool IsDuplicateKey(Exception e) => e is SqliteException se && se.SqliteErrorCode == 19 && se.Message.Contains("UNIQUE");
+
+    /// <summary>SQL Server's numbers: 2627 for a duplicate key, else the stand-in's own error or 50000.</summary>
+    private static int ErrorNumber(Exception e) => e is TdsError te ? te.Number : IsDuplicateKey(e) ? 2627 : 50000;
+
+    /// <summary>A duplicate key is reported in the words of a Chinese SQL Server, which the callers look for.</summary>
+    private static string ErrorMessage(Exception e) => IsDuplicateKey(e) ? "违反了 PRIMARY KEY 约束。不能在对象中插入重复键。" + e.Message : e.Message;
 
     private void CallProcedure(string name, List<(string Name, object Value)> args, TokenWriter w)
     {

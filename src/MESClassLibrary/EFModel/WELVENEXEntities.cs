@@ -111,5 +111,7 @@ namespace MESClassLibrary.EFModel
         public virtual DbSet<tb_Report_FiveScreen> tb_Report_FiveScreen { get; set; }
         public virtual DbSet<tb_Report_FiveScreenLast> tb_Report_FiveScreenLast { get; set; }
         public virtual DbSet<tb_Report_FiveScreenStandard> tb_Report_FiveScreenStandard { get; set; }
+        public virtual DbSet<tb_Injection_DownRecord> tb_Injection_DownRecord { get; set; }
+        public virtual DbSet<tb_Injection_DownType> tb_Injection_DownType { get; set; }
     }
 }

@@ -26,13 +26,13 @@ namespace MESClassLibrary.BLL.Injection
             try
             {
                 List<List<string>> excelList = new List<List<string>>(); // 返回Excel List
-                IQueryable<tb_Plastic> plastics = mSJSGBJjqm.tb_Plastic.Where(s => s.Weight != null);
+                IQueryable<tb_Plastic> plastics = DBEnties.tb_Plastic.Where(s => s.Weight != null);
                 // 当前月份日期
                 DateTime startDate = Convert.ToDateTime(StartTime);
                 int daysInMonth = System.Threading.Thread.CurrentThread.CurrentUICulture.Calendar.GetDaysInMonth(startDate.Year, startDate.Month);
     
                 StringBuilder builder = new StringBuilder(100);
-                DataTable records = riXSnrf9kW.SearchByTime(Convert.ToDateTime(startDate.Year + "-" + startDate.Month + "-" + 1).ToString("yyyy-MM-dd"), Convert.ToDateTime(startDate.Year + "-" + startDate.Month + "-" + daysInMonth).ToString("yyyy-MM-dd"));
+                DataTable records = timeDAL.SearchByTime(Convert.ToDateTime(startDate.Year + "-" + startDate.Month + "-" + 1).ToString("yyyy-MM-dd"), Convert.ToDateTime(startDate.Year + "-" + startDate.Month + "-" + daysInMonth).ToString("yyyy-MM-dd"));
     
                 if (records != null && records.Rows.Count > 0)
                 {
@@ -81,7 +81,7 @@ namespace MESClassLibrary.BLL.Injection
     
                         DateTime nsTime = Convert.ToDateTime(nowTime + " 08:00:00"); //当天起始时间
                         DateTime neTime = Convert.ToDateTime(nowTime + " 08:00:00").AddDays(1); //当天结束时间
-                        IQueryable<tb_Injection_Record> dayRecords = mSJSGBJjqm.tb_Injection_Record.Where(s => s.RecordDate >= nsTime && s.RecordDate <= neTime);
+                        IQueryable<tb_Injection_Record> dayRecords = DBEnties.tb_Injection_Record.Where(s => s.RecordDate >= nsTime && s.RecordDate <= neTime);
                         double wasteWeight = dayRecords.Sum(s => s.Waste_Weight) ?? 0 ;// 废料
     
                         double totalWeight = okWeight + ngWeight + wasteWeight;

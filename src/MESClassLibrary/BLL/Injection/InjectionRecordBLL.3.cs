@@ -24,11 +24,11 @@ namespace MESClassLibrary.BLL.Injection
                 StringBuilder sb = new StringBuilder(100);
                 //原料
                 IQueryable<tb_Plastic> tb_plastic =
-                    mSJSGBJjqm.tb_Plastic.Where(p => p.Weight != null);
+                    DBEnties.tb_Plastic.Where(p => p.Weight != null);
 
                 //已知年份获取其月份数据  年月
                 DateTime TimeAdd = Convert.ToDateTime(StartTime);
-                var table = riXSnrf9kW.SearchByTime(TimeAdd.Year + "12", TimeAdd.Year + "12");
+                var table = timeDAL.SearchByTime(TimeAdd.Year + "12", TimeAdd.Year + "12");
                 if (table != null && table.Rows.Count > 0)
                 {
                     //横坐标 月
@@ -92,7 +92,7 @@ namespace MESClassLibrary.BLL.Injection
 
                         //生产废料
                         //查询废料投入重量  
-                        var resultTable2 = mSJSGBJjqm.tb_Injection_Record.Where(p => p.RecordDate >= nsTime && p.RecordDate <= neTime).Sum(p => p.Waste_Weight);
+                        var resultTable2 = DBEnties.tb_Injection_Record.Where(p => p.RecordDate >= nsTime && p.RecordDate <= neTime).Sum(p => p.Waste_Weight);
                         double waste = 0.0;
                         if (resultTable2 == null)
                         {
@@ -189,11 +189,11 @@ namespace MESClassLibrary.BLL.Injection
 
                 //原料
                 IQueryable<tb_Plastic> tb_plastic =
-                    mSJSGBJjqm.tb_Plastic.Where(p => p.Weight != null);
+                    DBEnties.tb_Plastic.Where(p => p.Weight != null);
 
                 //已知年份获取其月份数据  年月
                 DateTime TimeAdd = Convert.ToDateTime(StartTime);
-                var table = riXSnrf9kW.SearchByTime(TimeAdd.Year + "12", TimeAdd.Year + "12");
+                var table = timeDAL.SearchByTime(TimeAdd.Year + "12", TimeAdd.Year + "12");
                 if (table != null && table.Rows.Count > 0)
                 {
                     //横坐标 月
@@ -254,7 +254,7 @@ namespace MESClassLibrary.BLL.Injection
                         var neTime = Convert.ToDateTime(searchEnd + " 23:59:59");
                         //生产废料
                         //查询废料投入重量  
-                        var resultTable2 = mSJSGBJjqm.tb_Injection_Record.Where(p => p.RecordDate >= nsTime && p.RecordDate <= neTime).Sum(p => p.Waste_Weight);
+                        var resultTable2 = DBEnties.tb_Injection_Record.Where(p => p.RecordDate >= nsTime && p.RecordDate <= neTime).Sum(p => p.Waste_Weight);
                         double waste = 0.0;
                         if (resultTable2 == null)
                         {

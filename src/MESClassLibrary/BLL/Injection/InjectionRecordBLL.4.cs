@@ -19,9 +19,9 @@ namespace MESClassLibrary.BLL.Injection
         /// </summary>
         public InjectionRecordBLL()
         {
-            mSJSGBJjqm = new WELVENEXEntities();
-            HsCSNk8c1G = new BasicBLL<tb_Injection_Record>();
-            riXSnrf9kW = new InjectionRecordDAL();
+            DBEnties = new WELVENEXEntities();
+            BasicBLL = new BasicBLL<tb_Injection_Record>();
+            timeDAL = new InjectionRecordDAL();
         }
         /// <summary>
         /// 生成成型生产记录明细表 html
@@ -29,11 +29,11 @@ namespace MESClassLibrary.BLL.Injection
         /// <returns></returns>
         public string SearchProductInjectionRecord(string StartTime, string EndTime)
         {
-            List<string> defectInfo = mSJSGBJjqm.tb_Defect.ToList().Where(d => d.Code.StartsWith("01") && d.Code.EndsWith("0000")).OrderBy(d => d.Code).Select(d => d.Name).ToList();
-            var Reasons = mSJSGBJjqm.tb_Inhection_DownReason.OrderBy(a => a.Reason).Select(a => a.Reason).ToList();
+            List<string> defectInfo = DBEnties.tb_Defect.ToList().Where(d => d.Code.StartsWith("01") && d.Code.EndsWith("0000")).OrderBy(d => d.Code).Select(d => d.Name).ToList();
+            var Reasons = DBEnties.tb_Inhection_DownReason.OrderBy(a => a.Reason).Select(a => a.Reason).ToList();
 
-            DataTable list = riXSnrf9kW.SearchProductInjectionRecord(Convert.ToDateTime(StartTime).ToString("yyyyMMdd"), Convert.ToDateTime(EndTime).ToString("yyyyMMdd"));
-            DataTable pauselistbyday = riXSnrf9kW.SearchProductInjectionRecordBadReason(Convert.ToDateTime(StartTime).ToString("yyyyMMdd"), Convert.ToDateTime(EndTime).ToString("yyyyMMdd"));
+            DataTable list = timeDAL.SearchProductInjectionRecord(Convert.ToDateTime(StartTime).ToString("yyyyMMdd"), Convert.ToDateTime(EndTime).ToString("yyyyMMdd"));
+            DataTable pauselistbyday = timeDAL.SearchProductInjectionRecordBadReason(Convert.ToDateTime(StartTime).ToString("yyyyMMdd"), Convert.ToDateTime(EndTime).ToString("yyyyMMdd"));
 
             List<InjectionBadReasonModel> pauselistbydayModel = Tool.ConvertTo< InjectionBadReasonModel>(pauselistbyday).ToList();
 

@@ -18,11 +18,11 @@ namespace MESClassLibrary.BLL.Injection
         {
             try
             {
-                var dbData = db.tb_Plastic.Where(a => a.Weight != null);
+                var dbData = DBEnties.tb_Plastic.Where(a => a.Weight != null);
                 DateTime date = Convert.ToDateTime(StartTime);
                 int daysInMonth = System.Threading.Thread.CurrentThread.CurrentUICulture.Calendar.GetDaysInMonth(date.Year, date.Month);//根据年月获取月天数
                 StringBuilder res = new StringBuilder(100);
-                DataTable dt = dalBL.SearchByTime(System.Convert.ToDateTime(date.Year + "-" + date.Month + "-1 00:00").ToString("yyyy-MM-dd HH:mm"), System.Convert.ToDateTime(date.Year + "-" + date.Month + "-" + daysInMonth).ToString("yyyy-MM-dd HH:mm"));
+                DataTable dt = timeDAL.SearchByTime(System.Convert.ToDateTime(date.Year + "-" + date.Month + "-1 00:00").ToString("yyyy-MM-dd HH:mm"), System.Convert.ToDateTime(date.Year + "-" + date.Month + "-" + daysInMonth).ToString("yyyy-MM-dd HH:mm"));
                 if (dt != null&&dt.Rows.Count>0)
                 {
                     List<string> days = new List<string>();
@@ -61,7 +61,7 @@ namespace MESClassLibrary.BLL.Injection
 
                         DateTime nsTime = System.Convert.ToDateTime(nowTime + " 00:00");
                         DateTime neTime = System.Convert.ToDateTime(nowTime + " 23:59");
-                        var wTime = from p in db.tb_Injection_Record where (p.RecordDate >= nsTime && p.RecordDate <= neTime) select p;
+                        var wTime = from p in DBEnties.tb_Injection_Record where (p.RecordDate >= nsTime && p.RecordDate <= neTime) select p;
                         var waste = (from p in wTime select p.Waste_Weight).Sum();
                         double wasteW = 0;
                         if (waste == null)
@@ -146,11 +146,11 @@ namespace MESClassLibrary.BLL.Injection
             try
             {
                 EcharBarModel ms = new EcharBarModel();
-                var dbData = db.tb_Plastic.Where(a => a.Weight != null);
+                var dbData = DBEnties.tb_Plastic.Where(a => a.Weight != null);
                 DateTime date = Convert.ToDateTime(StartTime);
                 int daysInMonth = System.Threading.Thread.CurrentThread.CurrentUICulture.Calendar.GetDaysInMonth(date.Year, date.Month);//根据年月获取月天数
                 StringBuilder res = new StringBuilder(100);
-                DataTable dt = dalBL.SearchByTime(System.Convert.ToDateTime(date.Year + "-" + date.Month + "-1 00:00").ToString("yyyy-MM-dd HH:mm"), System.Convert.ToDateTime(date.Year + "-" + date.Month + "-" + daysInMonth).ToString("yyyy-MM-dd HH:mm"));
+                DataTable dt = timeDAL.SearchByTime(System.Convert.ToDateTime(date.Year + "-" + date.Month + "-1 00:00").ToString("yyyy-MM-dd HH:mm"), System.Convert.ToDateTime(date.Year + "-" + date.Month + "-" + daysInMonth).ToString("yyyy-MM-dd HH:mm"));
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     List<string> days = new List<string>();
@@ -189,7 +189,7 @@ namespace MESClassLibrary.BLL.Injection
 
                         DateTime nsTime = System.Convert.ToDateTime(nowTime + " 00:00");
                         DateTime neTime = System.Convert.ToDateTime(nowTime + " 23:59");
-                        var wTime = from p in db.tb_Injection_Record where (p.RecordDate >= nsTime && p.RecordDate <= neTime) select p;
+                        var wTime = from p in DBEnties.tb_Injection_Record where (p.RecordDate >= nsTime && p.RecordDate <= neTime) select p;
                         var waste = (from p in wTime select p.Waste_Weight).Sum();
                         double wasteW = 0;
                         if (waste == null)

@@ -38,7 +38,7 @@ namespace MESClassLibrary.DAL.Injection
                 SqlHelper.ExecuteNonQuery(SqlHelper.GetConnSting(), CommandType.Text, " insert into tb_BarCodeUnique(OneBarCode) values(@OneBarCode)", parameters);
                 return serial;
             }
-            catch (Exception)
+            catch (SqlException ex) when (ex.Number == 2627 || ex.Number == 2601)
             {
                 return GetSjBarCodeSerialNo(stockNo, batch);
             }
@@ -68,7 +68,7 @@ namespace MESClassLibrary.DAL.Injection
                 SqlHelper.ExecuteNonQuery(SqlHelper.GetConnSting(), CommandType.Text, " insert into tb_BarCodeUnique(OneBarCode) values(@OneBarCode)", parameters);
                 return serial;
             }
-            catch (Exception)
+            catch (SqlException ex) when (ex.Number == 2627 || ex.Number == 2601)
             {
                 return GetPackageSerialNo(partNo,batch,packageSize);
             }

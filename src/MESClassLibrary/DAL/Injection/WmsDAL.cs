@@ -230,7 +230,7 @@ namespace MESClassLibrary.DAL.Injection
             return parameters;
         }
 
-        private static string Quote(object value)
+        internal static string Quote(object value)
         {
             return value == null ? string.Empty : value.ToString().Replace("'", "''");
         }

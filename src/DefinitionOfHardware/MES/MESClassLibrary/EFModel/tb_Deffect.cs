@@ -6,6 +6,8 @@ namespace MESClassLibrary.EFModel
 {
    public class tb_Defect
     {
+        public string Code { get; set; }
+        public string Name { get; set; }
        public string ID { get; set; }
 
        public string LineID { get; set; }

@@ -4,6 +4,11 @@ namespace MESClassLibrary.EFModel
     
     public partial class tb_Injection_Record
     {
+        public string TID { get; set; }
+        public string StationName { get; set; }
+        public string IMO { get; set; }
+        public string Remark { get; set; }
+        public System.Nullable<System.DateTime> UpdateDate { get; set; }
         public string ID { get; set; }
         public string workClass { get; set; }
         public string StationID { get; set; }

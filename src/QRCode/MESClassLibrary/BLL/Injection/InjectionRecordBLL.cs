@@ -26,7 +26,7 @@ namespace MESClassLibrary.BLL.Injection
                 //获取当前月的天数
                 int days = System.Threading.Thread.CurrentThread.CurrentUICulture.Calendar.GetDaysInMonth(dateNow.Year, dateNow.Month);
                 StringBuilder strb = new StringBuilder(100);
-                DataTable dt = dal.SearchByTime(Convert.ToDateTime(dateNow.Year + "-" + dateNow.Month + "-1").ToString("yyyy-MM-dd"),
+                DataTable dt = timeDAL.SearchByTime(Convert.ToDateTime(dateNow.Year + "-" + dateNow.Month + "-1").ToString("yyyy-MM-dd"),
                     Convert.ToDateTime(dateNow.Year + "-" + dateNow.Month + "-" + days.ToString()).ToString("yyyy-MM-dd"));
                 if (dt != null && dt.Rows.Count > 0)
                 {
@@ -109,7 +109,7 @@ namespace MESClassLibrary.BLL.Injection
             try
             {
                 StringBuilder strb = new StringBuilder(100);
-                DataTable dt = dal.SearchByTime(Convert.ToDateTime(StartTime).Year + "-1-1",
+                DataTable dt = timeDAL.SearchByTime(Convert.ToDateTime(StartTime).Year + "-1-1",
                     Convert.ToDateTime(StartTime).Year + "-12-31");
                 if (dt != null && dt.Rows.Count > 0)
                 {
@@ -200,7 +200,7 @@ namespace MESClassLibrary.BLL.Injection
             try
             {
                 EcharBarModel result = new EcharBarModel();
-                DataTable dt = dal.SearchByTime(Convert.ToDateTime(StartTime).Year + "-1-1",
+                DataTable dt = timeDAL.SearchByTime(Convert.ToDateTime(StartTime).Year + "-1-1",
                     Convert.ToDateTime(StartTime).Year + "-12-31");
                 if (dt != null && dt.Rows.Count > 0)
                 {
@@ -263,7 +263,7 @@ namespace MESClassLibrary.BLL.Injection
             {
                 List<List<string>> result = new List<List<string>>();
                 StringBuilder strb = new StringBuilder(100);
-                DataTable dt = dal.SearchByTime(Convert.ToDateTime(StartTime).Year + "-1-1",
+                DataTable dt = timeDAL.SearchByTime(Convert.ToDateTime(StartTime).Year + "-1-1",
                     Convert.ToDateTime(StartTime).Year + "-12-31");
                 List<double> columnQualifiedData = new List<double>();
                 List<double> columnUnQualifiedData = new List<double>();

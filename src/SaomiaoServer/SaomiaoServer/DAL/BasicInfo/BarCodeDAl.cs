@@ -336,6 +336,35 @@ Station=(select station from md_v_productionline  where orderno in (select order
         #endregion
 
 
+        /// <summary>
+        /// 在本地事务中把条码写入指定的条码表（失败时抛出，由调用方回滚）
+        /// </summary>
+        public bool AddInfoNew(LocalDBService local, MESClassLibrary.Model.BarCodeModel md, string tableName)
+        {
+            string sql = "insert into " + tableName + " (ID,StationID,OneBarCode,BarCode,StockNo,PrintType,BoxNo,PlanID) values ('"
+                + Injection.WmsDAL.Quote(md.ID) + "','" + Injection.WmsDAL.Quote(md.StationID) + "','" + Injection.WmsDAL.Quote(md.OneBarCode) + "','"
+                + Injection.WmsDAL.Quote(md.BarCode) + "','" + Injection.WmsDAL.Quote(md.StockNo) + "'," + (md.PrintType == null ? "NULL" : md.PrintType.ToString()) + ",'"
+                + Injection.WmsDAL.Quote(md.BoxNo) + "','" + Injection.WmsDAL.Quote(md.PlanID) + "')";
+            return local.Exec_NonQuery(sql);
+        }
+
+        /// <summary>
+        /// 一箱的条码及零件名称
+        /// </summary>
+        public DataTable SearchInfoByBox(string boxNo)
+        {
+            try
+            {
+                string mySql = "select v.BoxNo, v.OneBarCode, v.BarCode, p.ProductName as PartName from v_Code v left join tb_Product p on v.StockNo = p.StockNo where v.BoxNo=@BoxNo";
+                return SqlHelper.ExecuteDataset(SqlHelper.GetConnSting(), CommandType.Text, mySql, new SqlParameter("@BoxNo", SqlDbType.VarChar) { Value = boxNo }).Tables[0];
+            }
+            catch (Exception e)
+            {
+                BLL.Log.LogErrBLL.AddInfo(e.ToString(), MethodBase.GetCurrentMethod());
+                return null;
+            }
+        }
+
         public DateTime GetDateTime()
         {
             string mySql = "";

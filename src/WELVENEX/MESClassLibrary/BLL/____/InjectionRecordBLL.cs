@@ -16,11 +16,11 @@ namespace MESClassLibrary.BLL.Injection
 {
     public partial class InjectionRecordBLL
     { 
-        WELVENEXEntities DBEnties = new WELVENEXEntities();//MES DB链接实体
+        WELVENEXEntities DBEnties;//MES DB链接实体
 
         #region 字段 
         private BasicBLL<tb_Injection_Record> BasicBLL;
-        InjectionRecordDAL timeDAL = new InjectionRecordDAL(); 
+        InjectionRecordDAL timeDAL; 
         
         #endregion
 

@@ -1,0 +1,132 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.Linq;
+using MESClassLibrary.BLL.Injection;
+using MESClassLibrary.BLL.Inspection;
+using MESClassLibrary.DAL;
+using MESClassLibrary.EFModel;
+using MESClassLibrary.Model;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace MESClassLibrary.Tests
+{
+    [Collection("db")]
+    public class InjectionTests
+    {
+        [Fact]
+        public void InjectionRecordsAreMaintainedAndPaged()
+        {
+            string t = Db.Tag();
+            InjectionRecordBLL bll = new InjectionRecordBLL();
+            DateTime day = new DateTime(2023, 6, 1, 10, 0, 0);
+            tb_Injection_Record md = new tb_Injection_Record { ID = Db.NewId(), TID = "T" + t, StationID = "ST" + t, RecordDate = day, StockNo = "S1" };
+            Assert.True(bll.AddInfo(md));
+            Assert.False(bll.AddInfo(new tb_Injection_Record { ID = Db.NewId(), TID = "T" + t, RecordDate = day }));
+            md.Remark = "换模";
+            Assert.True(bll.UpdateInfo(md));
+            JObject page = JObject.Parse(new InjectionRecordBLL().SearchInfoAll("1", "10", "2023-06-01", "2023-06-02", "ST" + t));
+            Assert.Equal("换模", (string)page["rows"].Single()["Remark"]);
+            Assert.True(bll.DeleteInfo(md));
+        }
+
+        [Fact]
+        public void SerialNumbersCountUpAndSkipUsedOnes()
+        {
+            string t = Db.Tag();
+            UniqueBll bll = new UniqueBll();
+            Assert.Equal("S" + t + "B10001", bll.GetSjBarCodeSerialNo("S" + t, "B1"));
+            // a serial already taken is skipped
+            Db.Exec("insert into tb_BarCodeUnique (OneBarCode) values (@c)", new SqlParameter("@c", "S" + t + "B10002"));
+            Assert.Equal("S" + t + "B10003", bll.GetSjBarCodeSerialNo("S" + t, "B1"));
+            Assert.Equal("P" + t + ".B1.012.0001", bll.GetPackageCodeSerialNo("P" + t, "B1", "12"));
+            Assert.Equal("P" + t + "#A#B1#001#", bll.GetSupplySerialNo("P" + t, "A", "B1"));
+        }
+
+        [Fact]
+        public void WmsRowsAreWrittenInOneTransaction()
+        {
+            string t = Db.Tag();
+            new MESClassLibrary.BLL.BasicInfo.ProductBLL().AddInfo(new tb_Product { ProductID = Db.NewId(), StockNo = "S" + t, ProductName = "保险杠" });
+            WmsBLL bll = new WmsBLL();
+            BarCodeModel first = new BarCodeModel { ID = Db.NewId(), OneBarCode = "O1" + t, BarCode = "B1" + t, StockNo = "S" + t, BoxNo = "BX" + t, PrintType = 0, IsBad = "0", Remark = "", Des1 = "保险杠" };
+            Assert.Null(bll.SaveRecordAndInterface(first, "tb_BarCode", "", "ST1"));
+            // the interface refuses the same part twice: the barcode row is rolled back with it
+            BarCodeModel again = new BarCodeModel { ID = Db.NewId(), OneBarCode = "O1" + t, BarCode = "B2" + t, StockNo = "S" + t, BoxNo = "BX" + t, PrintType = 0 };
+            Assert.Contains("重复键", bll.SaveRecordAndInterface(again, "tb_BarCode", "", "ST1"));
+            Assert.Equal(0, Db.Query("select * from tb_BarCode where ID = @id", new SqlParameter("@id", again.ID)).Rows.Count);
+
+            Assert.True(bll.IsSendPackageCode("BX" + t));
+            Assert.False(bll.IsReadBoxInWms("BX" + t));
+            Db.Exec("update tb_Injectionn_Interface set WmsRead = 1 where PackageCode = @p", new SqlParameter("@p", "BX" + t));
+            Assert.True(bll.IsReadBoxInWms("BX" + t));
+            // a code without a dot is a part barcode
+            Assert.True(bll.IsReadBarCodeInWms("O1" + t));
+            Db.Exec("update tb_Injectionn_Interface set WmsRead = 0 where PackageCode = @p", new SqlParameter("@p", "BX" + t));
+            Assert.True(bll.DelRecordByBox("BX" + t));
+            Assert.False(bll.IsSendPackageCode("BX" + t));
+
+            // a whole box is sent from its barcodes, with the part name
+            Assert.Null(bll.SaveInterface("BX" + t, "", "", MESClassLibrary.Enum.WmsInterfaceEnum.塑件箱码报工, "ST1"));
+            Assert.Equal("保险杠", Db.Query("select Describe from tb_Injectionn_Interface where PackageCode = @p", new SqlParameter("@p", "BX" + t)).Rows[0][0]);
+        }
+
+        [Fact]
+        public void PrintedBarcodesAndDuplicates()
+        {
+            string t = Db.Tag();
+            foreach (string one in new[] { "D" + t, "D" + t, "E" + t })
+            {
+                Db.Exec("insert into tb_BarCode (ID, StationID, OneBarCode, PrintType, IsDel, CreateTime) values (@id, @s, @o, 0, 0, '2022-08-08 10:00')",
+                    new SqlParameter("@id", Db.NewId()), new SqlParameter("@s", "ST" + t), new SqlParameter("@o", one));
+            }
+            BarCodeRecordBLL bll = new BarCodeRecordBLL();
+            Assert.Equal("3", (string)JObject.Parse(bll.SearchInfoAll("1", "10", "ST" + t, "", "2022-08-08", "2022-08-09"))["total"]);
+            JObject repeats = JObject.Parse(bll.SearchInfoByRepeat("1", "10", "2022-08-08", "2022-08-09"));
+            Assert.Contains(repeats["rows"], r => (string)r["OneBarCode"] == "D" + t);
+            Assert.DoesNotContain(repeats["rows"], r => (string)r["OneBarCode"] == "E" + t);
+        }
+
+        [Fact]
+        public void QuantitiesBoxesPlcAddressesAndReasons()
+        {
+            string t = Db.Tag();
+            InjectionQtyBLL qty = new InjectionQtyBLL();
+            InjectionQtyModel md = new InjectionQtyModel { ID = Db.NewId(), PlanID = "PL" + t, StationID = "ST", ProductDate = "2024-01-01", ClassName = "白", StockNo = "S", PartNo = "P", MarketCount = 0 };
+            Assert.True(qty.AddInfo(md));
+            md.MarketCount = 2;
+            Assert.True(qty.UpdateQty(md));
+            Assert.True(qty.UpdateQty(md));
+            DataRow row = qty.SearchInfo(md).Rows[0];
+            Assert.Equal(2, row.Field<int>("ProductCount"));
+            Assert.Equal(4, row.Field<int>("MarketCount"));
+
+            InjectionBoxBLL boxes = new InjectionBoxBLL();
+            Assert.True(boxes.AddInfo(new InjectionBoxModel { ID = Db.NewId(), BoxNo = "P" + t + ".B7.010.0001", BoxCount = 10, IsFlag = 0, BoxType = 1 }));
+            Assert.Equal(1, boxes.SearchBox("P" + t + ".B7.010.0001").Rows.Count);
+            Assert.Equal("P" + t + ".B7.010.0001", boxes.SeachInfoByBox("P" + t, "B7").Rows[0]["BoxNo"]);
+
+            Db.Exec("insert into tb_PLC_Mould (Address, Des) values ('DB1', @s), ('DB2', @s)", new SqlParameter("@s", "ST" + t));
+            Assert.Equal(2, new PLCMouldBLL().SearchMould("ST" + t).Rows.Count);
+            Db.Exec("insert into tb_PLC_Break (Address, Des) values ('M1', 'x')");
+            Assert.True(new PLCBreakBLL().SearchBreak().Rows.Count >= 1);
+            Db.Exec("insert into t_cfg02_name (TYPE, IsRepair) values (@n, N'是')", new SqlParameter("@n", "断料" + t));
+            Assert.Contains(new DownReasonBLL().SearchReason().AsEnumerable(), r => r.Field<string>("TYPE") == "断料" + t);
+        }
+
+        [Fact]
+        public void MachineStopsAreStartedAndClosed()
+        {
+            string t = Db.Tag();
+            InjectionDownRecordBLL bll = new InjectionDownRecordBLL();
+            Assert.True(bll.AddInfo(new InjectionDownRecordModel { ID = Db.NewId(), StationID = "ST" + t, DownType = "1", DownReason = "换模", Des = "", StartTime = new DateTime(2024, 2, 1, 8, 0, 0) }));
+            Assert.True(bll.UpdateInfo(new InjectionDownRecordModel { StationID = "ST" + t, EndTime = new DateTime(2024, 2, 1, 8, 30, 0) }));
+            DataRow stop = Db.Query("select * from t_cfg02_stop_time where StationID = @s", new SqlParameter("@s", "ST" + t)).Rows[0];
+            Assert.Equal(new DateTime(2024, 2, 1, 8, 30, 0), stop.Field<DateTime>("EndTime"));
+
+            Db.Exec("insert into tb_Injection_DownType (ID, DownTypeName) values (@id, @n)", new SqlParameter("@id", "DT" + t), new SqlParameter("@n", "计划停机" + t));
+            Assert.Contains("计划停机" + t, bll.GetComboboxDataByDownType());
+        }
+    }
+}
