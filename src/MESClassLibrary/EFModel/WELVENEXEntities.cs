@@ -113,5 +113,8 @@ namespace MESClassLibrary.EFModel
         public virtual DbSet<tb_Report_FiveScreenStandard> tb_Report_FiveScreenStandard { get; set; }
         public virtual DbSet<tb_Injection_DownRecord> tb_Injection_DownRecord { get; set; }
         public virtual DbSet<tb_Injection_DownType> tb_Injection_DownType { get; set; }
+        public virtual DbSet<tb_Plan_247> tb_Plan_247 { get; set; }
+        public virtual DbSet<tb_Mistake_247> tb_Mistake_247 { get; set; }
+        public virtual DbSet<tb_Record_247> tb_Record_247 { get; set; }
     }
 }
