@@ -1247,6 +1247,140 @@ CREATE TABLE t_cfg02_model_counter_his (
 )
 GO
 
+-- 防错 243/247 与格栅 (MESClassLibrary.BLL.Mistake243, Mistake247, MistakeGratings)
+CREATE TABLE tb_Mistake_243 (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    PartNo1 nvarchar(200) NULL,
+    PartName1 nvarchar(200) NULL,
+    PartNo2 nvarchar(200) NULL,
+    PartName2 nvarchar(200) NULL,
+    PackCount int NULL,
+    DeviceNo nvarchar(200) NULL
+)
+GO
+CREATE TABLE tb_Mistake_247 (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    PartNo1 nvarchar(200) NULL,
+    PartName1 nvarchar(200) NULL,
+    PartNo2 nvarchar(200) NULL,
+    PartName2 nvarchar(200) NULL,
+    PackCount int NULL,
+    DeviceNo nvarchar(200) NULL
+)
+GO
+CREATE TABLE tb_Plan_243 (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    OrderNo nvarchar(200) NULL,
+    Item int NULL,
+    PartNo nvarchar(200) NULL,
+    OrderCount int NULL,
+    LyCount int NULL,
+    CompleteCount int NULL,
+    RepairCount int NULL,
+    ScrapCount1 int NULL,
+    ScrapCount2 int NULL,
+    Des nvarchar(200) NULL,
+    CreateTime datetime NULL DEFAULT (getdate()),
+    IsFinish int NULL
+)
+GO
+CREATE TABLE tb_Plan_247 (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    OrderNo nvarchar(200) NULL,
+    Item int NULL,
+    PartNo nvarchar(200) NULL,
+    OrderCount int NULL,
+    LyCount int NULL,
+    CompleteCount int NULL,
+    RepairCount int NULL,
+    ScrapCount1 int NULL,
+    ScrapCount2 int NULL,
+    Des nvarchar(200) NULL,
+    CreateTime datetime NULL DEFAULT (getdate()),
+    IsFinish int NULL
+)
+GO
+CREATE TABLE tb_Record_243 (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    PartNo1 nvarchar(200) NULL,
+    PartNo2 nvarchar(200) NULL,
+    BoxNo nvarchar(200) NULL,
+    OrderNo nvarchar(200) NULL,
+    CreateTime1 datetime NULL DEFAULT (getdate()),
+    CreateTime2 datetime NULL,
+    Flag int NULL DEFAULT ((0)),
+    Type int NULL
+)
+GO
+CREATE TABLE tb_Record_247 (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    PartNo1 nvarchar(200) NULL,
+    PartNo2 nvarchar(200) NULL,
+    BoxNo nvarchar(200) NULL,
+    OrderNo nvarchar(200) NULL,
+    CreateTime1 datetime NULL DEFAULT (getdate()),
+    CreateTime2 datetime NULL,
+    Flag int NULL DEFAULT ((0)),
+    Type int NULL
+)
+GO
+CREATE TABLE tb_Mistake_Gratings (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    ZcPartNo nvarchar(200) NULL,
+    ZcPartName nvarchar(200) NULL,
+    PartNo1 nvarchar(200) NULL,
+    PartNo2 nvarchar(200) NULL
+)
+GO
+CREATE TABLE tb_Record_Gratings (
+    ID bigint IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    BarCode1 nvarchar(200) NULL,
+    BarCode2 nvarchar(200) NULL,
+    ZcCode nvarchar(200) NULL,
+    CreateTime datetime NULL DEFAULT (getdate()),
+    Flag int NULL
+)
+GO
+CREATE TABLE tb_Box_243 (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    BoxNo nvarchar(200) NULL,
+    PartNo nvarchar(200) NULL,
+    PartName nvarchar(200) NULL,
+    BatchNo nvarchar(200) NULL,
+    BoxCount int NULL,
+    CreateTime datetime NULL DEFAULT (getdate()),
+    PrintTime datetime NULL,
+    Des nvarchar(200) NULL,
+    Flag int NULL,
+    Validity nvarchar(200) NULL,
+    ValidityDate nvarchar(200) NULL
+)
+GO
+CREATE TABLE tb_Assembly_243 (
+    ID varchar(50) NOT NULL PRIMARY KEY,
+    PartNo varchar(100) NULL, PartName nvarchar(100) NULL, BatchNo varchar(50) NULL, Color nvarchar(50) NULL, ColorNo varchar(50) NULL,
+    PartType varchar(50) NULL, TapeBatchNo varchar(50) NULL, Validity varchar(50) NULL, ValidityDate varchar(50) NULL,
+    CreateTime datetime NULL DEFAULT (getdate()), PrintTime datetime NULL, Des nvarchar(200) NULL, Flag int NULL DEFAULT ((0))
+)
+GO
+CREATE TABLE TbAssemblyPart (
+    ID varchar(50) NOT NULL PRIMARY KEY,
+    PartNo varchar(100) NULL, PartName nvarchar(100) NULL, BatchNo varchar(50) NULL, Color nvarchar(50) NULL, ColorNo varchar(50) NULL,
+    PartType varchar(50) NULL, TapeBatchNo varchar(50) NULL, Validity varchar(50) NULL, ValidityDate varchar(50) NULL,
+    CreateTime datetime NULL DEFAULT (getdate()), PrintTime datetime NULL, Des nvarchar(200) NULL, PrintFlag int NULL DEFAULT ((0))
+)
+GO
+CREATE TABLE tb_ToVisual_WheelBrow_243 (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    PartNo varchar(100) NULL, ToVisual int NOT NULL DEFAULT ((0)), CreateTime datetime NULL DEFAULT (getdate())
+)
+GO
+CREATE TABLE tb_ToVisual_WheelBrow_247 (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    PartNo varchar(100) NULL, ToVisual int NOT NULL DEFAULT ((0)), CreateTime datetime NULL DEFAULT (getdate())
+)
+GO
+
 -- 称重数据库: 秤的读数
 USE [WEIGH]
 GO
@@ -1304,5 +1438,35 @@ CREATE TABLE t_JIS_Assemble (
     CarModelCode varchar(50) NULL, productionNumber varchar(50) NULL, itemNumber varchar(50) NULL, description nvarchar(100) NULL,
     assemblyDate datetime NULL, BillNo varchar(50) NULL, partType varchar(50) NULL, ColorName nvarchar(50) NULL, BarCode varchar(100) NULL,
     Sort int NULL, ColorCode varchar(50) NULL, CheckTime datetime NULL, IsCheck int NULL, PreCheck int NULL, IsOnline int NULL
+)
+GO
+
+-- IMES 数据库 (SystemParameter.M_IMES_Database)
+USE [IMES]
+GO
+CREATE TABLE T_BOX (
+    ID varchar(50) NOT NULL PRIMARY KEY,
+    BoxNo varchar(100) NULL, PartNo varchar(100) NULL, PartName nvarchar(100) NULL, BatchNo varchar(50) NULL,
+    BoxCount int NULL, Des nvarchar(200) NULL, CreateTime datetime NULL DEFAULT (getdate())
+)
+GO
+CREATE TABLE T_UserDevice (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    DeviceNo varchar(50) NULL, UserName nvarchar(50) NULL
+)
+GO
+CREATE TABLE t_partAndStationMap (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    PartNo varchar(100) NULL, DeviceNo varchar(50) NULL
+)
+GO
+CREATE TABLE T_RouteCard (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    PartNo varchar(100) NULL, deviceNo varchar(50) NULL, StartDate datetime NULL
+)
+GO
+CREATE TABLE T_PartInfo (
+    PartNo varchar(100) NOT NULL PRIMARY KEY,
+    PartName nvarchar(100) NULL
 )
 GO
