@@ -16,7 +16,7 @@ namespace MESClassLibrary.BLL.Check
             try
             {
                 List<List<string>> ret = new List<List<string>>();
-                DataTable dtInspectResult = WQdc8pfInB.SearchByResult(StartTime, EndTime, side);
+                DataTable dtInspectResult = inspectResultDAL.SearchByResult(StartTime, EndTime, side);
                 if (dtInspectResult != null && dtInspectResult.Rows.Count > 0)
                 {
                     //先合并InspectMode、InspectDetail相同，result不同的数据
@@ -126,7 +126,7 @@ namespace MESClassLibrary.BLL.Check
             {
                 StringBuilder sb = new StringBuilder(100);
                 sb.Append("");
-                DataTable dtInspectResult = WQdc8pfInB.SearchByResult(StartTime, EndTime, side);
+                DataTable dtInspectResult = inspectResultDAL.SearchByResult(StartTime, EndTime, side);
                 if (dtInspectResult != null && dtInspectResult.Rows.Count > 0)
                 {
                     //先合并InspectMode、InspectDetail相同，result不同的数据

@@ -101,7 +101,7 @@ namespace MESClassLibrary.BLL.Check
                 StringBuilder str = new StringBuilder(100);
                 str.Append(" <div style='width:90%; text-align:left;margin-left:50px;'> <table border='1' cellspacing='0' cellpadding='0'> ");
 
-                DataTable dt = WQdc8pfInB.SearchByResult(StartTime, EndTime, side);
+                DataTable dt = inspectResultDAL.SearchByResult(StartTime, EndTime, side);
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     //查出规定时间报废的返工件（先按半检不良原因分组，取每组的第一条）

@@ -17,8 +17,8 @@ namespace MESClassLibrary.BLL.Check
     /// </summary>
     public partial class InspectResultBLL
     {
-        InspectResultDAL inspectResultDAL = new InspectResultDAL();
-        WELVENEXEntities welvenexEntities = new WELVENEXEntities();
+        InspectResultDAL inspectResultDAL;
+        WELVENEXEntities welvenexEntities;
         BasicBLL<tb_InspectResult> basicBLL;
 
         /// <summary>

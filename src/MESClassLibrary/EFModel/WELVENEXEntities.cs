@@ -116,5 +116,8 @@ namespace MESClassLibrary.EFModel
         public virtual DbSet<tb_Plan_247> tb_Plan_247 { get; set; }
         public virtual DbSet<tb_Mistake_247> tb_Mistake_247 { get; set; }
         public virtual DbSet<tb_Record_247> tb_Record_247 { get; set; }
+        public virtual DbSet<tb_InspectResult> tb_InspectResult { get; set; }
+        public virtual DbSet<tb_ChainUp> tb_ChainUp { get; set; }
+        public virtual DbSet<tb_ChainDown> tb_ChainDown { get; set; }
     }
 }

@@ -20,9 +20,9 @@ namespace MESClassLibrary.BLL.Check
         /// </summary>
         public InspectResultBLL()
         {
-            this.mInsepctDAL = new InspectResultDAL();
-            this.db = new WELVENEXEntities();
-            this.mInspectResultBLL = new BasicBLL<tb_InspectResult>();
+            this.inspectResultDAL = new InspectResultDAL();
+            this.welvenexEntities = new WELVENEXEntities();
+            this.basicBLL = new BasicBLL<tb_InspectResult>();
         }
 
         /// <summary>
@@ -38,7 +38,7 @@ namespace MESClassLibrary.BLL.Check
             {
                 List<List<string>> ListforAll = new List<List<string>>();
 
-                DataTable table = mInsepctDAL.SearchByResult(StartTime, EndTime, side);
+                DataTable table = inspectResultDAL.SearchByResult(StartTime, EndTime, side);
                 if (table != null && table.Rows.Count > 0)
                 {
                     List<DataRow> ListForDataRow = table.AsEnumerable().GroupBy(c => c[15]).Select(c => c.FirstOrDefault()).Where(c => "NG".Equals(c.ItemArray[13])).ToList();//2020年07月14日 增加需求的条件 //2020年7月16日 分组防止外观重复

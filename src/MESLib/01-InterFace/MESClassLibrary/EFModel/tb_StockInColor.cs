@@ -4,6 +4,7 @@ namespace MESClassLibrary.EFModel
     
     public partial class tb_StockInColor
     {
+        public string CreateBy { get; set; }
         public string ID { get; set; }
         public string Barcode { get; set; }
         public string ColorInfo { get; set; }
