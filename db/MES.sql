@@ -1,5 +1,5 @@
 -- MES database schema (SQL Server T-SQL): the tables, views and procedures that the library's jobs use.
-USE [MES]
+USE [BBMPT]
 GO
 
 -- 日志 (MESClassLibrary.DAL.Log)
@@ -1381,6 +1381,146 @@ CREATE TABLE tb_ToVisual_WheelBrow_247 (
 )
 GO
 
+-- 喷涂, 外检与入库 (MESClassLibrary.BLL.Painting, Check, Show, PaintDown, Stock)
+CREATE TABLE tb_InspectResult (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    barcode nvarchar(200) NULL,
+    side nvarchar(200) NULL,
+    position nvarchar(200) NULL,
+    stationNo nvarchar(200) NULL,
+    workClass nvarchar(200) NULL,
+    inspectResult nvarchar(200) NULL,
+    damnPosition nvarchar(200) NULL,
+    defectID nvarchar(200) NULL,
+    reason nvarchar(200) NULL,
+    productInfo nvarchar(200) NULL,
+    productOption nvarchar(200) NULL,
+    createTime datetime NULL,
+    InspectTimes nvarchar(200) NULL,
+    remark1 nvarchar(200) NULL,
+    remark2 nvarchar(200) NULL,
+    remark3 nvarchar(200) NULL
+)
+GO
+CREATE TABLE tb_ChainUp (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    barcode nvarchar(200) NULL,
+    carTypeID nvarchar(200) NULL,
+    carType nvarchar(200) NULL,
+    colorID nvarchar(200) NULL,
+    color nvarchar(200) NULL,
+    productName nvarchar(200) NULL,
+    flag int NULL,
+    IsLast int NULL,
+    createTime datetime NULL
+)
+GO
+CREATE TABLE tb_ChainDown (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    barcode nvarchar(200) NULL,
+    carType nvarchar(200) NULL,
+    color nvarchar(200) NULL,
+    productName nvarchar(200) NULL,
+    flag int NULL,
+    createTime datetime NULL,
+    boxNum nvarchar(200) NULL
+)
+GO
+CREATE TABLE tb_StockIn (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    barcode nvarchar(200) NULL,
+    pass nvarchar(200) NULL,
+    createTime datetime NULL
+)
+GO
+CREATE TABLE tb_StockInColor (
+    CreateBy nvarchar(200) NULL,
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    Barcode nvarchar(200) NULL,
+    ColorInfo nvarchar(200) NULL,
+    CreateTime datetime NULL DEFAULT (getdate())
+)
+GO
+CREATE TABLE tb_AddColorRecord (
+    ID bigint IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    PaintCode nvarchar(200) NULL,
+    BucketCode nvarchar(200) NULL,
+    CreateTime datetime NULL DEFAULT (getdate()),
+    State int NULL
+)
+GO
+CREATE TABLE tb_PaintScanRecord (
+    ID bigint IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    OneBarCode nvarchar(200) NULL,
+    ScanTime datetime NULL,
+    ScanPosition nvarchar(200) NULL,
+    ScanResult int NULL
+)
+GO
+CREATE TABLE tb_Punch_Code_Record (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    barcode nvarchar(200) NULL,
+    BcpID nvarchar(200) NULL,
+    ZcID nvarchar(200) NULL,
+    OrderNo nvarchar(200) NULL,
+    WorkClass nvarchar(200) NULL,
+    CreateTime datetime NULL DEFAULT (getdate()),
+    PlanID nvarchar(200) NULL,
+    SerialNo nvarchar(200) NULL,
+    ToVisual int NULL,
+    FinishTime datetime NULL,
+    PrintTime datetime NULL,
+    IsCheck int NULL,
+    barCode1 nvarchar(200) NULL,
+    barCode2 nvarchar(200) NULL,
+    barCode3 nvarchar(200) NULL,
+    barCode4 nvarchar(200) NULL,
+    barCode5 nvarchar(200) NULL,
+    barCode6 nvarchar(200) NULL,
+    StationId nvarchar(200) NULL,
+    Flag int NULL
+)
+GO
+CREATE TABLE tb_Punch_Code_Record_DoorSill_214 (
+    ID nvarchar(200) NOT NULL PRIMARY KEY,
+    barcode nvarchar(200) NULL,
+    BcpID nvarchar(200) NULL,
+    ZcID nvarchar(200) NULL,
+    OrderNo nvarchar(200) NULL,
+    WorkClass nvarchar(200) NULL,
+    CreateTime datetime NULL DEFAULT (getdate()),
+    PlanID nvarchar(200) NULL,
+    SerialNo nvarchar(200) NULL,
+    ToVisual int NULL,
+    FinishTime datetime NULL,
+    PrintTime datetime NULL,
+    IsCheck int NULL,
+    barCode1 nvarchar(200) NULL,
+    barCode2 nvarchar(200) NULL,
+    barCode3 nvarchar(200) NULL,
+    barCode4 nvarchar(200) NULL,
+    barCode5 nvarchar(200) NULL,
+    barCode6 nvarchar(200) NULL,
+    StationId nvarchar(200) NULL,
+    Flag int NULL,
+    IsIndia int NULL
+)
+GO
+CREATE TABLE tb_PaintPerson (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    Name nvarchar(50) NULL, Des nvarchar(100) NULL
+)
+GO
+CREATE TABLE tb_PaintReason (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    Reason nvarchar(100) NULL, Des nvarchar(100) NULL
+)
+GO
+CREATE TABLE tmp_barCode (
+    barCode varchar(100) NOT NULL
+)
+GO
+
 -- 称重数据库: 秤的读数
 USE [WEIGH]
 GO
@@ -1430,6 +1570,41 @@ CREATE TABLE t_JIS_Assemble (
 )
 GO
 
+CREATE TABLE Paintline_Loadingdata (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    TimeStamp datetime NULL,
+    Ordernumber nvarchar(50) NULL,
+    Skid_No nvarchar(50) NULL,
+    Setvalue_BC_Color_No nvarchar(50) NULL,
+    Setvalue_CC_Color_No nvarchar(50) NULL,
+    Setvalue_PR_Color_No nvarchar(50) NULL,
+    Side_1_BC01 nvarchar(50) NULL,
+    Side_1_BC02 nvarchar(50) NULL,
+    Side_1_BC03 nvarchar(50) NULL,
+    Side_1_BC04 nvarchar(50) NULL,
+    Side_1_BC05 nvarchar(50) NULL,
+    Side_1_BC06 nvarchar(50) NULL,
+    Side_1_BC07 nvarchar(50) NULL,
+    Side_1_BC08 nvarchar(50) NULL,
+    Side_1_BC09 nvarchar(50) NULL,
+    Side_1_BC10 nvarchar(50) NULL,
+    Side_1_BC11 nvarchar(50) NULL,
+    Side_1_BC12 nvarchar(50) NULL,
+    Side_2_BC01 nvarchar(50) NULL,
+    Side_2_BC02 nvarchar(50) NULL,
+    Side_2_BC03 nvarchar(50) NULL,
+    Side_2_BC04 nvarchar(50) NULL,
+    Side_2_BC05 nvarchar(50) NULL,
+    Side_2_BC06 nvarchar(50) NULL,
+    Side_2_BC07 nvarchar(50) NULL,
+    Side_2_BC08 nvarchar(50) NULL,
+    Side_2_BC09 nvarchar(50) NULL,
+    Side_2_BC10 nvarchar(50) NULL,
+    Side_2_BC11 nvarchar(50) NULL,
+    Side_2_BC12 nvarchar(50) NULL
+)
+GO
+
 -- JIS 数据库 (SqlHelper.GetConnSting2)
 USE [JIS]
 GO
@@ -1468,5 +1643,19 @@ GO
 CREATE TABLE T_PartInfo (
     PartNo varchar(100) NOT NULL PRIMARY KEY,
     PartName nvarchar(100) NULL
+)
+GO
+CREATE TABLE t_inspectResult (
+    ID varchar(50) NOT NULL PRIMARY KEY,
+    barcode varchar(100) NULL, side nvarchar(20) NULL, stationNo varchar(50) NULL, workClass nvarchar(20) NULL,
+    inspectResult nvarchar(50) NULL, productInfo nvarchar(100) NULL, productOption nvarchar(100) NULL,
+    InspectTimes varchar(10) NULL, createTime datetime NULL DEFAULT (getdate())
+)
+GO
+CREATE TABLE t_PaintBarCode (
+    ID varchar(50) NOT NULL PRIMARY KEY,
+    StationID varchar(50) NULL, ProductID varchar(50) NULL, OneBarCode varchar(100) NULL, BarCode varchar(100) NULL,
+    StockNo varchar(50) NULL, ColorDes nvarchar(50) NULL, workClass nvarchar(20) NULL, Side nvarchar(20) NULL,
+    CreateTime datetime NULL, PrintTime datetime NULL, productDate datetime NULL
 )
 GO

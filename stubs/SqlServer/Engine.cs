@@ -24,10 +24,24 @@ public sealed class Engine : IDisposable
         conn.Open();
         using (SqliteCommand c = conn.CreateCommand()) { c.CommandText = "PRAGMA journal_mode=WAL"; c.ExecuteNonQuery(); }
         Functions.Register(conn);
+        conn.CreateFunction("object_id", (object[] a) => ObjectId(a[0]?.ToString()));
         foreach (string f in Directory.GetFiles(Program.DataFolder, "*.db"))
         {
             Attach(Path.GetFileNameWithoutExtension(f));
         }
+    }
+
+    /// <summary>OBJECT_ID(name): the rowid of the table or view in the schema it names (tempdb.. is the session's temp), else NULL.</summary>
+    private object ObjectId(string name)
+    {
+        if (name == null) return null;
+        string[] parts = name.Split('.').Select(p => p.Trim('[', ']')).ToArray();
+        string schema = parts.Length == 3 ? (parts[0].Equals("tempdb", StringComparison.OrdinalIgnoreCase) ? "temp" : parts[0].Equals(database, StringComparison.OrdinalIgnoreCase) ? "main" : parts[0]) : "main";
+        if (parts[^1].StartsWith("#")) schema = "temp";
+        using SqliteCommand c = conn.CreateCommand();
+        c.CommandText = $"SELECT rowid FROM \"{schema}\".sqlite_master WHERE type IN ('table', 'view') AND name = @n COLLATE NOCASE";
+        c.Parameters.AddWithValue("@n", parts[^1]);
+        return c.ExecuteScalar();
     }
 
     private static string DbPath(string db) => Path.Combine(Program.DataFolder, db + ".db");

@@ -335,6 +335,18 @@ public static class Translator
             }
         }
         t = NestJoins(t);
+        // INSERT INTO t (cols) (SELECT ...): SQLite takes the SELECT without its parentheses
+        if (t.Count > 0 && t[0].Is("INSERT"))
+        {
+            int open = t.FindIndex(x => x.IsOp("("));
+            int close = open < 0 ? -1 : Close(t, open);
+            if (close > 0 && close + 2 < t.Count && t[close + 1].IsOp("(") && t[close + 2].Is("SELECT"))
+            {
+                int end = Close(t, close + 1);
+                t.RemoveAt(end);
+                t.RemoveAt(close + 1);
+            }
+        }
         HashSet<int> dateOperands = DateOperands(t, dateColumns);
         // CAST type hints by alias
         for (int i = 0; i < t.Count; i++)
