@@ -164,7 +164,7 @@ public static class Translator
                         || (lead == "INSERT" && !seenValues) || (lead == "WITH" && !seenMain) || (lead == "CREATE" && seenAs)
                         || (lead == "DECLARE" && prev.Is("CURSOR")),
                     "SET" => lead == "UPDATE" && !seenSet,
-                    "INSERT" or "UPDATE" or "DELETE" => (lead == "WITH" && !seenMain) || (lead == "CREATE" && !seenAs),
+                    "INSERT" or "UPDATE" or "DELETE" => lead == "WITH" && !seenMain,
                     "WITH" => false,
                     "END" or "ELSE" => cases > 0 || (lead == "CREATE" && seenAs),
                     "BEGIN" => lead == "CREATE" && seenAs,
@@ -178,7 +178,7 @@ public static class Translator
             if (k.Is("END") && cases > 0) cases--;
             if (k.IsOp("(")) d++;
             if (k.IsOp(")")) d--;
-            if (d == 0 && (k.Is("VALUES") || k.Is("SELECT"))) seenValues = true;
+            if ((d == 0 && k.Is("VALUES")) || k.Is("SELECT")) seenValues = true;
             if (d == 0 && k.Is("AS")) seenAs = true;
             stmt.Tokens.Add(k);
             pos++;
