@@ -67,6 +67,11 @@ namespace MESClassLibrary.Tests
                 Assert.DoesNotContain(((DataTable)bll.SearchState(1, 2, 3)).AsEnumerable(), r => r.Field<string>("PartNo2") == p2 + "2");
             }
             Assert.Equal(2, Convert.ToInt32(new M247.RecordBLL().GetOrderNum("O" + t).Rows[0]["sum"]) );
+
+            // the door-panel lists are the assembly rows of a door part not printed yet
+            new M243.Assembly243BLL().AddInfo(new Assembly243Model { ID = Db.NewId(), PartNo = "A2438808501" + t, PartName = "n", BatchNo = "b", Color = "c", ColorNo = "1", PartType = "L", TapeBatchNo = "tb", Validity = "v", ValidityDate = "d", Des = "", Flag = 0 });
+            Assert.Contains(new M243.RecordBLL().GetX243FL_LM().AsEnumerable(), r => r.Field<string>("PartNo") == "A2438808501" + t);
+            Assert.DoesNotContain(new M243.RecordBLL().GetX243FR_LM().AsEnumerable(), r => r.Field<string>("PartNo") == "A2438808501" + t);
         }
 
         [Fact]
@@ -123,6 +128,12 @@ namespace MESClassLibrary.Tests
             Assert.Equal("2", plans243.QueryForItem(first));
             Assert.Contains("243件", new MESClassLibrary.BLL.Plan243.Plan243BLL().SearchInfoAll("1", "10", date, date, first));
             Assert.Contains("243件", plans243.GetMistake("M" + t));
+            tb_Plan_243 started = new MESClassLibrary.BLL.BasicBLL<tb_Plan_243>().SearchInfoByKey("OrderNo", first).Single();
+            started.OrderCount = 9;
+            Assert.True(plans243.UpdateInfo(started));
+            Assert.Equal(new[] { first, "1", "B" + t }, new MESClassLibrary.BLL.Plan243.Plan243BLL().SearchForExcel(date, date, first)[1].Take(3));
+            Db.Exec("update tb_Plan_243 set CompleteCount = 1 where ID = @id", new SqlParameter("@id", started.ID));
+            Assert.False(new MESClassLibrary.BLL.Plan243.Plan243BLL().DeleteInfo(started));
 
             var plans247 = new MESClassLibrary.BLL.Plan247.Plan247BLL();
             string no247 = plans247.SearchOrderNo(date);
