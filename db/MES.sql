@@ -1223,7 +1223,8 @@ GO
 CREATE TABLE t_cfg02_stop_time (
     ID varchar(50) NOT NULL PRIMARY KEY,
     StationID varchar(50) NULL, DownType varchar(50) NULL, DownReason nvarchar(100) NULL, Des nvarchar(200) NULL,
-    StartTime datetime NULL, EndTime datetime NULL
+    StartTime datetime NULL, EndTime datetime NULL,
+    DownTime AS (DATEDIFF(second, StartTime, EndTime))
 )
 GO
 CREATE TABLE t_cfg02_name (
@@ -1233,17 +1234,20 @@ CREATE TABLE t_cfg02_name (
 GO
 CREATE TABLE t_cfg02_down_time (
     ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
-    StationID varchar(50) NULL, TYPE nvarchar(50) NULL, StartTime datetime NULL, EndTime datetime NULL
+    NumberName varchar(50) NULL, ModuleName nvarchar(50) NULL, DownReason nvarchar(50) NULL, DataStarTime datetime NULL,
+    StartTime datetime NULL, EndTime datetime NULL, DownTime int NULL, RepairPnser nvarchar(50) NULL, Unit nvarchar(50) NULL
 )
 GO
 CREATE TABLE t_cfg02_model_counter (
     ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
-    ModelId varchar(50) NULL, StationID varchar(50) NULL, Counter int NULL, Times datetime NULL
+    ModelId varchar(50) NULL, MODELNO varchar(50) NULL, NumberName varchar(50) NULL, StartTime datetime NULL, DownTime int NULL,
+    EmployeeName nvarchar(50) NULL, Nomould varchar(50) NULL, Remark2 varchar(50) NULL, Times datetime NULL
 )
 GO
 CREATE TABLE t_cfg02_model_counter_his (
     ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
-    ModelId varchar(50) NULL, StationID varchar(50) NULL, Counter int NULL, Times datetime NULL
+    ModelId varchar(50) NULL, MODELNO varchar(50) NULL, NumberName varchar(50) NULL, StartTime datetime NULL, DownTime int NULL,
+    EmployeeName nvarchar(50) NULL, Nomould varchar(50) NULL, Remark2 varchar(50) NULL, Times datetime NULL
 )
 GO
 

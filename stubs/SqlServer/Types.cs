@@ -306,7 +306,7 @@ public static class Functions
                 "millisecond" => (long)(y - x).TotalMilliseconds,
                 _ => (long)(y.Date - x.Date).TotalDays
             });
-        });
+        }, isDeterministic: true); // deterministic: a computed column may use it
         c.CreateFunction("datepart", (object[] a) => ToDate(a[1]) is DateTime d ? (object)DatePart(Part(a[0]), d) : null);
         c.CreateFunction("datename", (object[] a) => ToDate(a[1]) is DateTime d ? (object)DatePart(Part(a[0]), d).ToString(Inv) : null);
         c.CreateFunction("year", (object[] a) => ToDate(a[0]) is DateTime d ? (object)(long)d.Year : null);

@@ -125,6 +125,27 @@ namespace MESClassLibrary.Tests
             DataRow stop = Db.Query("select * from t_cfg02_stop_time where StationID = @s", new SqlParameter("@s", "ST" + t)).Rows[0];
             Assert.Equal(new DateTime(2024, 2, 1, 8, 30, 0), stop.Field<DateTime>("EndTime"));
 
+            // the stop's duration is computed; the day shift (8:00-20:00) averages it in minutes
+            InjectionDownRecordBLL reports = new InjectionDownRecordBLL();
+            Assert.Contains("\"darray\":[\"30\",", reports.SearchDay("2024-02-01"));
+            Assert.Contains("\"marray\":[\"0\",\"30\",", reports.SearchMonth("2024-02-01"));
+            Assert.Contains("\"1\",", reports.SearchMonthTimes("2024-02-01"));
+
+            // a stop split in two: the parts are added and the stop is marked as split
+            string stopId = Db.NewId();
+            Db.Exec("insert into tb_Injection_DownRecord (ID, StationID, Remark2) values (@id, @s, '0')", new SqlParameter("@id", stopId), new SqlParameter("@s", "ST" + t));
+            Assert.True(reports.UpdateData(new System.Collections.Generic.List<DownRecordVO> {
+                new DownRecordVO { StationID = "ST" + t, StartTime = "2024-02-01 08:00", EndTime = "2024-02-01 08:10", DownType = "1", DownReason = "换模", Remark1 = "a" },
+                new DownRecordVO { StationID = "ST" + t, StartTime = "2024-02-01 08:10", EndTime = "2024-02-01 08:30", DownType = "2", DownReason = "修模", Remark1 = "b" } }, stopId));
+            DataTable parts = Db.Query("select Remark2 from tb_Injection_DownRecord where StationID = @s order by Remark2", new SqlParameter("@s", "ST" + t));
+            Assert.Equal(new[] { "1", "1", "2" }, parts.AsEnumerable().Select(r => r.Field<string>("Remark2")).ToArray());
+
+            Db.Exec("insert into t_cfg02_model_counter (ModelId, MODELNO, NumberName, StartTime, DownTime, EmployeeName, Nomould, Remark2, Times) values (@m, 'MO1', 'JT1', '2024-02-03 09:00', 90, N'李工', 'MO0', '3', '2024-02-03 09:00')", new SqlParameter("@m", "M" + t));
+            Assert.Contains("\"DOWNTIME\":\"1.5\"", reports.SearchChangeRecord("2024-02-01", "2024-02-28", "M" + t));
+            Db.Exec("insert into t_cfg02_down_time (NumberName, ModuleName, DownReason, DataStarTime, StartTime, DownTime, RepairPnser, Unit) values ('JT9', 'MO9', @r, '2024-02-04 10:00', '2024-02-04 10:00', 120, N'王工', N'模修')", new SqlParameter("@r", "修模" + t));
+            Db.Exec("insert into t_cfg02_name (TYPE, IsRepair) values (@r, N'是')", new SqlParameter("@r", "修模" + t));
+            Assert.Contains("王工", reports.SearchRepairRecord("2024-02-04", "2024-02-05"));
+
             Db.Exec("insert into tb_Injection_DownType (ID, DownTypeName) values (@id, @n)", new SqlParameter("@id", "DT" + t), new SqlParameter("@n", "计划停机" + t));
             Assert.Contains("计划停机" + t, bll.GetComboboxDataByDownType());
         }
