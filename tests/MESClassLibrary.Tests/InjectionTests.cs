@@ -149,5 +149,30 @@ namespace MESClassLibrary.Tests
             Db.Exec("insert into tb_Injection_DownType (ID, DownTypeName) values (@id, @n)", new SqlParameter("@id", "DT" + t), new SqlParameter("@n", "计划停机" + t));
             Assert.Contains("计划停机" + t, bll.GetComboboxDataByDownType());
         }
+
+        [Fact]
+        public void DailyQualityAndMaterialReportsSumTheShifts()
+        {
+            string t = Db.Tag();
+            Assert.True(new MESClassLibrary.BLL.BasicInfo.PlasticBLL().AddInfo(new tb_Plastic { ID = Db.NewId(), StockNo = "S" + t, StationID = "ST" + t, Weight = 10 }));
+            new MESClassLibrary.BLL.BasicInfo.StationBLL().AddInfo(new tb_Station { StationID = "ST" + t, StationNo = "JT" + t });
+            Db.Exec("insert into tb_Product_Injection (ID, StationID, StockNo, ProductDate, ClassName, ProductCount, BadCount) values (@id, @st, @s, '2019-07-03', N'白', 100, 5)",
+                new SqlParameter("@id", Db.NewId()), new SqlParameter("@st", "ST" + t), new SqlParameter("@s", "S" + t));
+            Assert.True(new InjectionRecordBLL().AddInfo(new tb_Injection_Record { ID = Db.NewId(), TID = "T" + t, RecordDate = new DateTime(2019, 7, 3, 10, 0, 0), StockNo = "S" + t, Waste_Weight = 150 }));
+            InjectionRecordBLL bll = new InjectionRecordBLL();
+            var quality = bll.SearchQualifiedDayForExcel("2019-07-03");
+            Assert.Equal("100", quality[1][3]);
+            Assert.Equal("95.24%", quality[3][3]);
+            // 良品 1kg，不良 0.05kg + 废料 0.15kg
+            Assert.Equal("83.33", bll.SearchMaterialAvailabilityDayForExcel("2019-07-03")[1][3]);
+            Assert.Equal("83.33%", bll.SearchMaterialAvailabilityMonthForExcel("2019-07-03")[4][7]);
+            Assert.Equal(83.33, bll.SearchMaterialAvailabilityMonthBar("2019-07-03").QualifiedData[6]);
+
+            Db.Exec("insert into tb_Injection_DownRecord (ID, StationID, StartTime, EndTime, DownReason) values (@id, @s, '2019-07-03 08:00', '2019-07-03 08:30', N'换模')",
+                new SqlParameter("@id", Db.NewId()), new SqlParameter("@s", "ST" + t));
+            string report = bll.SearchProductInjectionRecord("2019-07-03", "2019-07-03");
+            // 机台 … 良品 100、不良 5 … 成品率 95.24%，异常停机 30 分钟 1 次
+            Assert.Matches("<td class='text-nowrap'>JT" + t + "</td>.*>100</td> .*>5</td> .*>95.24%</td> .*>30</td> .*>1</td> </tr>", report);
+        }
     }
 }

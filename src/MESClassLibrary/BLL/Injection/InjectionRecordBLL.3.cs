@@ -28,7 +28,7 @@ namespace MESClassLibrary.BLL.Injection
 
                 //已知年份获取其月份数据  年月
                 DateTime TimeAdd = Convert.ToDateTime(StartTime);
-                var table = timeDAL.SearchByTime(TimeAdd.Year + "12", TimeAdd.Year + "12");
+                var table = timeDAL.SearchByTime(TimeAdd.Year + "-01-01", TimeAdd.Year + "-12-31");
                 if (table != null && table.Rows.Count > 0)
                 {
                     //横坐标 月
@@ -50,7 +50,7 @@ namespace MESClassLibrary.BLL.Injection
                         //当月天数
                         int days = System.Threading.Thread.CurrentThread.CurrentUICulture.Calendar.GetDaysInMonth(Time.Year, i + 1);
 
-                        string searchStart = Convert.ToDateTime(TimeAdd.Year + "-" + (i + 1) + " 00:00:00").ToString("yyyy-MM-dd");
+                        string searchStart = Convert.ToDateTime(TimeAdd.Year + "-" + (i + 1) + "-01").ToString("yyyy-MM-dd");
                         string searchEnd = Convert.ToDateTime(TimeAdd.Year + "-" + (i + 1) + "-" + days).ToString("yyyy-MM-dd");
 
                         //按时间查询  
@@ -193,7 +193,7 @@ namespace MESClassLibrary.BLL.Injection
 
                 //已知年份获取其月份数据  年月
                 DateTime TimeAdd = Convert.ToDateTime(StartTime);
-                var table = timeDAL.SearchByTime(TimeAdd.Year + "12", TimeAdd.Year + "12");
+                var table = timeDAL.SearchByTime(TimeAdd.Year + "-01-01", TimeAdd.Year + "-12-31");
                 if (table != null && table.Rows.Count > 0)
                 {
                     //横坐标 月
@@ -215,7 +215,7 @@ namespace MESClassLibrary.BLL.Injection
                         //当月天数
                         int days = System.Threading.Thread.CurrentThread.CurrentUICulture.Calendar.GetDaysInMonth(Time.Year, i + 1);
 
-                        string searchStart = Convert.ToDateTime(TimeAdd.Year + "-" + (i + 1) + " 00:00:00").ToString("yyyy-MM-dd");
+                        string searchStart = Convert.ToDateTime(TimeAdd.Year + "-" + (i + 1) + "-01").ToString("yyyy-MM-dd");
                         string searchEnd = Convert.ToDateTime(TimeAdd.Year + "-" + (i + 1) + "-" + days).ToString("yyyy-MM-dd");
 
                         //按时间查询  

@@ -59,8 +59,8 @@ namespace MESClassLibrary.BLL.Injection
                         listQ.Add(Math.Round(sumS / 1000, 2));
                         listN.Add(Math.Round(sumC / 1000, 2));
 
-                        DateTime nsTime = System.Convert.ToDateTime(nowTime + " 00:00");
-                        DateTime neTime = System.Convert.ToDateTime(nowTime + " 23:59");
+                        DateTime nsTime = System.Convert.ToDateTime(nowTime.Substring(0, 10) + " 00:00");
+                        DateTime neTime = System.Convert.ToDateTime(nowTime.Substring(0, 10) + " 23:59");
                         var wTime = from p in DBEnties.tb_Injection_Record where (p.RecordDate >= nsTime && p.RecordDate <= neTime) select p;
                         var waste = (from p in wTime select p.Waste_Weight).Sum();
                         double wasteW = 0;
@@ -187,8 +187,8 @@ namespace MESClassLibrary.BLL.Injection
                         listQ.Add(Math.Round(sumS / 1000, 2));
                         listN.Add(Math.Round(sumC / 1000, 2));
 
-                        DateTime nsTime = System.Convert.ToDateTime(nowTime + " 00:00");
-                        DateTime neTime = System.Convert.ToDateTime(nowTime + " 23:59");
+                        DateTime nsTime = System.Convert.ToDateTime(nowTime.Substring(0, 10) + " 00:00");
+                        DateTime neTime = System.Convert.ToDateTime(nowTime.Substring(0, 10) + " 23:59");
                         var wTime = from p in DBEnties.tb_Injection_Record where (p.RecordDate >= nsTime && p.RecordDate <= neTime) select p;
                         var waste = (from p in wTime select p.Waste_Weight).Sum();
                         double wasteW = 0;
