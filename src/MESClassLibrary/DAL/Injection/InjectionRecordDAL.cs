@@ -60,10 +60,10 @@ namespace MESClassLibrary.DAL.Injection
                     NULL AS C9, NULL AS C10, NULL AS C11, NULL AS C12, NULL AS C13, NULL AS C14, NULL AS C15, NULL AS C16, NULL AS C17, NULL AS C18, NULL AS C19,
                     NULL AS C20, NULL AS C21, NULL AS C22, NULL AS C23, NULL AS C24, 1 AS Cavity, NULL AS C26, SUM(ISNULL(p.ProductCount, 0) + ISNULL(p.BadCount, 0)) AS Shots,
                     NULL AS C28, NULL AS C29, NULL AS C30, NULL AS C31, NULL AS C32, NULL AS C33,
-                    (SELECT SUM(DATEDIFF(minute, d.StartTime, d.EndTime)) FROM tb_Injection_DownRecord d WHERE d.StationID = p.StationID AND CONVERT(varchar(8), d.StartTime, 112) BETWEEN @StartTime AND @EndTime) AS DownMinutes,
-                    SUM(ISNULL(p.ProductCount, 0)) AS Finished,
-                    (SELECT COUNT(*) FROM tb_Injection_DownRecord d WHERE d.StationID = p.StationID AND CONVERT(varchar(8), d.StartTime, 112) BETWEEN @StartTime AND @EndTime) AS DownCount
+                    MAX(d.DownMinutes) AS DownMinutes, SUM(ISNULL(p.ProductCount, 0)) AS Finished, ISNULL(MAX(d.DownCount), 0) AS DownCount
                 FROM tb_Product_Injection p LEFT JOIN tb_Station s ON p.StationID = s.StationID
+                    LEFT JOIN (SELECT StationID, SUM(DATEDIFF(minute, StartTime, EndTime)) AS DownMinutes, COUNT(*) AS DownCount FROM tb_Injection_DownRecord
+                        WHERE CONVERT(varchar(8), StartTime, 112) BETWEEN @StartTime AND @EndTime GROUP BY StationID) d ON p.StationID = d.StationID
                     LEFT JOIN (SELECT StockNo, MAX(CycleTime) AS CycleTime, MAX(OpenDebugTime) AS OpenDebugTime FROM tb_Plastic GROUP BY StockNo) pl ON p.StockNo = pl.StockNo
                 WHERE CONVERT(varchar(8), CONVERT(datetime, p.ProductDate), 112) BETWEEN @StartTime AND @EndTime
                 GROUP BY p.StationID, s.StationNo, p.StockNo ORDER BY s.StationNo", startTime, endTime);
