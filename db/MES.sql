@@ -1406,6 +1406,28 @@ CREATE TABLE tb_InspectResult (
     remark3 nvarchar(200) NULL
 )
 GO
+-- 外检结果 (MESClassLibrary.DAL.Check.InspectResultDAL)
+CREATE TABLE Check_Result (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    SampleNumber nvarchar(100) NULL, BarcodeName nvarchar(100) NULL, PaintName0 nvarchar(100) NULL, DateResults datetime NULL,
+    Remark3 nvarchar(100) NULL, InspectResult nvarchar(50) NULL, InspectPeople nvarchar(50) NULL, InspectionCount int NULL,
+    Position nvarchar(100) NULL, State nvarchar(10) NULL, IsBack int NOT NULL DEFAULT ((0)), IsChecked int NOT NULL DEFAULT ((0))
+)
+GO
+CREATE TABLE PartsInfo (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    Barcode nvarchar(100) NULL, BarcodeType nvarchar(50) NULL
+)
+GO
+CREATE TABLE Repairrecords (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    InspectionCount int NULL
+)
+GO
+CREATE TABLE BarcodeRelation (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY
+)
+GO
 CREATE TABLE tb_ChainUp (
     ID nvarchar(200) NOT NULL PRIMARY KEY,
     barcode nvarchar(200) NULL,

@@ -131,5 +131,33 @@ namespace MESClassLibrary.Tests
             SqlHelper.ExecuteNonQuery(SqlHelper.GetConnSting1(), CommandType.Text, "insert into Paintline_Loadingdata (TimeStamp, Ordernumber, Skid_No) values ('2022-02-02 08:00', @o, 'K1')", new SqlParameter("@o", "OR" + t));
             Assert.Contains(new PaintDownBll().SearchInfoByTime("2022-02-02 00:00", "2022-02-02 23:59").AsEnumerable(), r => r.Field<string>("Ordernumber") == "OR" + t);
         }
+
+        [Fact]
+        public void CheckResultsByPositionAndRepair()
+        {
+            string t = Db.Tag();
+            Db.Exec("insert into Repairrecords (InspectionCount) values (1)");
+            Db.Exec("insert into BarcodeRelation default values");
+            Db.Exec("insert into PartsInfo (Barcode, BarcodeType) values (@b, 'A')", new SqlParameter("@b", "C" + t));
+            string check = "insert into Check_Result (BarcodeName, DateResults, InspectResult, Position, State, IsBack, InspectionCount) values (@b, @t, @r, @p, '*', @back, 1)";
+            foreach (var row in new[] { new object[] { "C" + t, "08:00", "不合格", "前保检验员", 0 }, new object[] { "C" + t, "09:00", "合格", "前保检验员", 0 },
+                new object[] { "X" + t, "09:30", "合格", "后保检验员", 0 }, new object[] { "R" + t, "10:00", "不合格", "前保检验员", 1 } })
+            {
+                Db.Exec(check, new SqlParameter("@b", row[0]), new SqlParameter("@t", "2019-03-03 " + row[1]), new SqlParameter("@r", row[2]), new SqlParameter("@p", row[3]), new SqlParameter("@back", row[4]));
+            }
+            var bll = new MESClassLibrary.BLL.Check.InspectResultBLL();
+            JObject front = JObject.Parse(bll.SearchInfo("1", "10", "2019-03-03 00:00", "2019-03-03 23:59", "前保检验员", ""));
+            Assert.Equal("2", (string)front["total"]);
+            JToken group = front["rows"].Single();
+            Assert.Equal(new[] { "C" + t, "不合格", "2019-03-03 08:00:00", "合格", "2019-03-03 09:00:00" },
+                new[] { "barcode", "inspectResult_1", "createTime_1", "inspectResult_2", "createTime_2" }.Select(k => (string)group[k]));
+
+            JObject repair = JObject.Parse(bll.SearchInfoByRepair("1", "10", "2019-03-03 00:00", "2019-03-03 23:59", "不合格"));
+            Assert.Equal("R" + t, (string)repair["rows"].Single()["barcode"]);
+            var excel = bll.SearchInfoByRepairForExcel("2019-03-03 00:00", "2019-03-03 23:59", "不合格");
+            Assert.Equal(10, excel[0].Count);
+            Assert.Equal(new[] { "R" + t, "不合格" }, new[] { excel[1][0], excel[1][6] });
+            Assert.Equal(new DateTime(2019, 3, 3, 10, 0, 0), Convert.ToDateTime(excel[1][9]));
+        }
     }
 }

@@ -27,21 +27,21 @@ namespace MESClassLibrary.DAL.Check
                 string strSql = @"WITH A AS ( SELECT  ROW_NUMBER() OVER(ORDER BY BarcodeName) 
                                                AS RowIndex ,
                                                SampleNumber AS SampleNumber,
-                                               BarcodeName AS BarcodeName,
+                                               BarcodeName AS barcode,
                                                PaintName0 AS PaintName0,
-                                               DateResults AS DateResults,
+                                               DateResults AS createTime,
                                                Remark3 AS Remark3,
                                                InspectResult AS InspectResult,
-								                ['Check_Result'].InspectPeople AS InspectPeople,
+								                [Check_Result].InspectPeople AS InspectPeople,
 								                [PartsInfo].BarcodeType AS BarcodeType,
                                                 CONVERT(NVARCHAR(100),[Repairrecords].InspectionCount) AS BeforeFVI,
                                                 CONVERT(NVARCHAR(100),[Check_Result].InspectionCount) AS AfterFVI,
-                                                ['Check_Result'].Position AS Position  
-                                        FROM     ['Check_Result'],PartsInfo as [PartsInfo],
+                                                [Check_Result].Position AS Position  
+                                        FROM     [Check_Result],PartsInfo as [PartsInfo],
                                                  [Repairrecords],[BarcodeRelation] WHERE [Check_Result].State IN ('*','-') 
-                                        AND [PartsInfo].Barcode=['Check_Result'].BarcodeName 
-                                        AND ['Check_Result'].IsBack=0
-                                        AND ['Check_Result'].IsChecked=0 ";
+                                        AND [PartsInfo].Barcode=[Check_Result].BarcodeName 
+                                        AND [Check_Result].IsBack=0
+                                        AND [Check_Result].IsChecked=0 ";
                 List<SqlParameter> parameters = new List<SqlParameter>();
                 strSql += " AND DateResults>=@StartTime AND DateResults<=@EndTime ";
                 parameters.Add(new SqlParameter("@StartTime", StartTime ?? ""));
@@ -49,12 +49,12 @@ namespace MESClassLibrary.DAL.Check
 
                 if (!string.IsNullOrEmpty(position))
                 {
-                    strSql += " AND ['Check_Result'].Position=@Position ";
+                    strSql += " AND [Check_Result].Position=@Position ";
                     parameters.Add(new SqlParameter("@Position", position));
                 }
                 if (!string.IsNullOrEmpty(inspectResult))
                 {
-                    strSql += " AND ['Check_Result'].InspectResult=@InspectResult ";
+                    strSql += " AND [Check_Result].InspectResult=@InspectResult ";
                     parameters.Add(new SqlParameter("@InspectResult", inspectResult));
                 }
 
@@ -90,15 +90,15 @@ namespace MESClassLibrary.DAL.Check
                 string strSql = @"WITH A AS ( SELECT  ROW_NUMBER() OVER(ORDER BY BarcodeName) 
                                                AS RowIndex ,
                                                SampleNumber AS SampleNumber,
-                                               BarcodeName AS BarcodeName,
+                                               BarcodeName AS barcode,
                                                PaintName0 AS PaintName0,
-                                               DateResults AS DateResults,
+                                               DateResults AS createTime,
                                                Remark3 AS Remark3,
                                                InspectResult AS InspectResult,
 								                InspectPeople,
                                                 CONVERT(NVARCHAR(100),[Repairrecords].InspectionCount) AS BeforeFVI,
-                                                CONVERT(NVARCHAR(100),['Check_Result'].InspectionCount) AS AfterFVI 
-                                        FROM     ['Check_Result'],['Repairrecords'],[BarcodeRelation]
+                                                CONVERT(NVARCHAR(100),[Check_Result].InspectionCount) AS AfterFVI 
+                                        FROM     [Check_Result],[Repairrecords],[BarcodeRelation]
                                         WHERE [Check_Result].State IN ('*','-') 
                                         AND [Check_Result].IsBack=1
                                         AND [Check_Result].IsChecked=0 ";
@@ -109,7 +109,7 @@ namespace MESClassLibrary.DAL.Check
 
                 if (!string.IsNullOrEmpty(inspectResult))
                 {
-                    strSql += " AND ['Check_Result'].InspectResult=@InspectResult ";
+                    strSql += " AND [Check_Result].InspectResult=@InspectResult ";
                     parameters.Add(new SqlParameter("@InspectResult", inspectResult));
                 }
 
@@ -142,7 +142,7 @@ namespace MESClassLibrary.DAL.Check
             try
             {
                 string strSqlCount = @"SELECT COUNT(1) AS Total           
-                                        FROM     ['Check_Result'],['Repairrecords'],[BarcodeRelation]
+                                        FROM     [Check_Result],[Repairrecords],[BarcodeRelation]
                                         WHERE [Check_Result].State IN ('*','-') 
                                         AND [Check_Result].IsBack=0
                                         AND [Check_Result].IsChecked=0 ";
@@ -153,12 +153,12 @@ namespace MESClassLibrary.DAL.Check
 
                 if (!string.IsNullOrEmpty(position))
                 {
-                    strSqlCount += " AND ['Check_Result'].Position=@Position ";
+                    strSqlCount += " AND [Check_Result].Position=@Position ";
                     parameters.Add(new SqlParameter("@Position", position));
                 }
                 if (!string.IsNullOrEmpty(inspectResult))
                 {
-                    strSqlCount += " AND ['Check_Result'].InspectResult=@InspectResult ";
+                    strSqlCount += " AND [Check_Result].InspectResult=@InspectResult ";
                     parameters.Add(new SqlParameter("@InspectResult", inspectResult));
                 }
 
@@ -182,14 +182,14 @@ namespace MESClassLibrary.DAL.Check
         public int SearchCountByRepair(string StartTime, string EndTime, string inspectResult)
         {
             string strSqlCount = @"SELECT COUNT(1) AS Total           
-                                         FROM    ['Check_Result'],['Repairrecords'],[BarcodeRelation] WHERE [Check_Result].State IN ('*','-') 
+                                         FROM    [Check_Result],[Repairrecords],[BarcodeRelation] WHERE [Check_Result].State IN ('*','-') 
                                         AND [Check_Result].IsBack=1
                                         AND [Check_Result].IsChecked=0 ";
             List<SqlParameter> parameters = new List<SqlParameter>();
 
             if (!string.IsNullOrEmpty(inspectResult))
             {
-                strSqlCount += " AND ['Check_Result'].InspectResult=@InspectResult ";
+                strSqlCount += " AND [Check_Result].InspectResult=@InspectResult ";
                 parameters.Add(new SqlParameter("@InspectResult", inspectResult));
             }
 
@@ -216,8 +216,8 @@ namespace MESClassLibrary.DAL.Check
                                                InspectResult AS InspectResult,
 								                InspectPeople,
                                                 CONVERT(NVARCHAR(100),[Repairrecords].InspectionCount) AS BeforeFVI,
-                                                CONVERT(NVARCHAR(100),['Check_Result'].InspectionCount) AS AfterFVI 
-                                        FROM     ['Check_Result'],['Repairrecords'],[BarcodeRelation]
+                                                CONVERT(NVARCHAR(100),[Check_Result].InspectionCount) AS AfterFVI 
+                                        FROM     [Check_Result],[Repairrecords],[BarcodeRelation]
                                         WHERE [Check_Result].State IN ('*','-') 
                                         AND [Check_Result].IsBack=0
                                         AND [Check_Result].IsChecked=0 ";
@@ -228,12 +228,12 @@ namespace MESClassLibrary.DAL.Check
 
                 if (!string.IsNullOrEmpty(position))
                 {
-                    strSql += " AND ['Check_Result'].Position=@Position ";
+                    strSql += " AND [Check_Result].Position=@Position ";
                     parameters.Add(new SqlParameter("@Position", position));
                 }
                 if (!string.IsNullOrEmpty(inspectResult))
                 {
-                    strSql += " AND ['Check_Result'].InspectResult=@InspectResult ";
+                    strSql += " AND [Check_Result].InspectResult=@InspectResult ";
                     parameters.Add(new SqlParameter("@InspectResult", inspectResult));
                 }
 
@@ -261,15 +261,15 @@ namespace MESClassLibrary.DAL.Check
             try
             {
                 string strSql = @"SELECT SampleNumber AS [样品条码号],
-                                                BarcodeName AS [工件条码号],
+                                                BarcodeName AS barcode,
                                                PaintName0 AS [车间],
-                                               DateResults AS [检测日期],
+                                               DateResults AS createTime,
                                                Remark3 AS [机器人号],
                                                InspectResult AS InspectResult,
 								                InspectPeople,
                                                 CONVERT(NVARCHAR(100),[Repairrecords].InspectionCount) AS BeforeFVI,
-                                                CONVERT(NVARCHAR(100),['Check_Result'].InspectionCount) AS AfterFVI 
-                                        FROM     ['Check_Result'],['Repairrecords'],[BarcodeRelation]
+                                                CONVERT(NVARCHAR(100),[Check_Result].InspectionCount) AS AfterFVI 
+                                        FROM     [Check_Result],[Repairrecords],[BarcodeRelation]
                                         WHERE [Check_Result].State IN ('*','-') 
                                         AND [Check_Result].IsBack=1 
                                         AND [Check_Result].IsChecked=0 ";
@@ -280,7 +280,7 @@ namespace MESClassLibrary.DAL.Check
 
                 if (!string.IsNullOrEmpty(inspectResult))
                 {
-                    strSql += " AND ['Check_Result'].InspectResult=@InspectResult ";
+                    strSql += " AND [Check_Result].InspectResult=@InspectResult ";
                     parameters.Add(new SqlParameter("@InspectResult", inspectResult));
                 }
 
@@ -320,7 +320,7 @@ namespace MESClassLibrary.DAL.Check
                                         SUM( CASE  WHEN Position = '行李箱检验员（右侧）'  THEN 1  ELSE 0 END) AS RightTrunk ,
                                         SUM( CASE  WHEN Position = '前保检验员'  THEN 1  ELSE 0 END) AS FrontBumper ,
                                         SUM( CASE  WHEN Position = '后保检验员'  THEN 1  ELSE 0 END) AS RearBumper                                      
-                                        FROM     ['Check_Result'],['Repairrecords'],['BarcodeRelation'] WHERE [Check_Result].State IN ('*','-') 
+                                        FROM     [Check_Result],[Repairrecords],[BarcodeRelation] WHERE [Check_Result].State IN ('*','-') 
                                         AND [Check_Result].IsBack=0
                                         AND [Check_Result].IsChecked=0
                                         AND DateResults>=@StartTime AND DateResults<=@EndTime ";
@@ -373,7 +373,7 @@ namespace MESClassLibrary.DAL.Check
             {
                 string strSql = @"SELECT SUM( CASE  WHEN InspectResult = '合格'  THEN 1  ELSE 0 END) AS PassNum ,
                                         SUM( CASE  WHEN InspectResult = '不合格'  THEN 1  ELSE 0 END) AS UnPassNum                                     
-                                        FROM     ['Check_Result'],['Repairrecords'],[BarcodeRelation] WHERE [Check_Result].State IN ('*','-') 
+                                        FROM     [Check_Result],[Repairrecords],[BarcodeRelation] WHERE [Check_Result].State IN ('*','-') 
                                         AND [Check_Result].IsBack=0
                                         AND [Check_Result].IsChecked=0 ";
                 List<SqlParameter> parameters = new List<SqlParameter>();
@@ -381,7 +381,7 @@ namespace MESClassLibrary.DAL.Check
                 parameters.Add(new SqlParameter("@StartTime", StartTime ?? ""));
                 parameters.Add(new SqlParameter("@EndTime", EndTime ?? ""));
 
-                strSql += "AND '合格不合格' LIKE ['Check_Result'].InspectResult ";
+                strSql += "AND '合格不合格' LIKE [Check_Result].InspectResult ";
 
                 if (!string.IsNullOrEmpty(side))
                 {
