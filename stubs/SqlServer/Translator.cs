@@ -386,7 +386,8 @@ public static class Translator
                 while (tops.Count > 0 && tops.Peek().depth == depth) sb.Append(" LIMIT ").Append(tops.Pop().limit);
                 depth--;
             }
-            if (dateOperands.Contains(i)) outText = k.Kind == TokKind.Str ? new Tok(TokKind.Str, NormalizeDate(k.Text)).ToString() : "tsql_cast(" + k.Text + ",'datetime')";
+            // a DateTime parameter is compared as datetime2 (EF6 sends DateTime.MinValue so); text converts to datetime
+            if (dateOperands.Contains(i)) outText = k.Kind == TokKind.Str ? new Tok(TokKind.Str, NormalizeDate(k.Text)).ToString() : "tsql_cast(" + k.Text + (ps.TryGetValue(k.Text, out object pv) && pv is DateTime ? ",'datetime2')" : ",'datetime')");
             else if (k.Kind == TokKind.Word)
             {
                 string w = k.Text.ToUpperInvariant();
@@ -424,6 +425,7 @@ public static class Translator
                 {
                     sb.Append(' ').Append(w.ToLowerInvariant()).Append(" ( '").Append(t[i + 2].Text).Append('\'');
                     i += 2;
+                    depth++;
                     continue;
                 }
                 else if (w == "CONVERT" && call)
@@ -469,8 +471,23 @@ public static class Translator
             }
             else if (k.IsOp("+"))
             {
-                bool IsText(Tok x) => x != null && (x.Kind == TokKind.Str || (x.Kind == TokKind.Word && x.Text.StartsWith("@") && ps.TryGetValue(x.Text, out object v) && v is string));
-                if (IsText(prev) || IsText(next)) outText = "||";
+                // text + text joins: a string, a string parameter, or a CASE ... END whose THEN or ELSE gives one
+                bool IsText(int j)
+                {
+                    if (j < 0 || j >= t.Count) return false;
+                    Tok x = t[j];
+                    if (x.Kind == TokKind.Str || (x.Kind == TokKind.Word && x.Text.StartsWith("@") && ps.TryGetValue(x.Text, out object v) && v is string)) return true;
+                    if (!x.Is("CASE") && !x.Is("END")) return false;
+                    int step = x.Is("CASE") ? 1 : -1, level = 0;
+                    for (int m = j; m >= 0 && m < t.Count; m += step)
+                    {
+                        if (t[m].Is(x.Text)) level++;
+                        else if ((t[m].Is("CASE") || t[m].Is("END")) && --level == 0) break;
+                        else if (level == 1 && (t[m].Is("THEN") || t[m].Is("ELSE")) && IsText(m + 1)) return true;
+                    }
+                    return false;
+                }
+                if (IsText(i - 1) || IsText(i + 1)) outText = "||";
             }
             if (outText.Length > 0) sb.Append(' ').Append(outText);
         }

@@ -228,6 +228,14 @@ namespace MESClassLibrary.Tests
             Assert.Equal(8, bll.SearchInfoByID(first.ID).OrderCount);
             Assert.Equal("P" + t, bll.SearchInfoByID(first.ID).PartNo);
             Assert.Equal(2, JObject.Parse(bll.SearchInfoAll(1, 10, "", "", "P" + t))["rows"].Count());
+
+            // the previous and the next plan of a station, more than a second apart; a search with no dates lists all
+            Db.Exec("update tb_ZPPlan set CreateTime = dateadd(hour, -1, CreateTime) where ID = @id", new SqlParameter("@id", first.ID));
+            Assert.Equal(first.ID, bll.GetPlan("ZP" + t, 1, second.CreateTime.Value.ToString("yyyy-MM-dd HH:mm:ss")).Rows[0]["ID"]);
+            Assert.Equal(second.ID, bll.GetPlan("ZP" + t, 2, second.CreateTime.Value.AddHours(-1).ToString("yyyy-MM-dd HH:mm:ss")).Rows[0]["ID"]);
+            string[] all = JObject.Parse(bll.SearchInfoAll(1, 1000, "", "", ""))["rows"].Select(r => (string)r["ID"]).ToArray();
+            Assert.Contains(first.ID, all);
+            Assert.Contains(second.ID, all);
             Assert.True(bll.DeleteInfo(second));
         }
 

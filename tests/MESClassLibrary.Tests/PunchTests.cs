@@ -27,7 +27,10 @@ namespace MESClassLibrary.Tests
             tb_Plan_Punch plan = new tb_Plan_Punch { ID = Db.NewId(), OrderNo = first, Item = 1, PartNo = "P" + t, OrderCount = 10, CompleteCount = 0, CreateTime = Convert.ToDateTime(date).AddHours(9) };
             Assert.True(bll.AddInfo(plan));
             Assert.False(bll.AddInfo(new tb_Plan_Punch { ID = Db.NewId(), OrderNo = first, Item = 1, PartNo = "P" + t }));
+            // each shift numbers its own orders: a B order sorts after the A orders
+            Assert.True(bll.AddInfo(new tb_Plan_Punch { ID = Db.NewId(), OrderNo = "B" + first.Substring(1), Item = 1, PartNo = "P" + t, OrderCount = 1, CompleteCount = 0 }));
             Assert.Equal(first.Substring(0, first.Length - 4) + "0002", bll.SearchOrderNo(date, "A班"));
+            Assert.Equal("B" + first.Substring(1, first.Length - 5) + "0002", bll.SearchOrderNo(date, "B班"));
             Assert.Equal("2", bll.QueryForItem(first));
             Assert.True(bll.QueryByOrderNo(first, "P" + t));
             Assert.True(bll.QueryByOrderNoAndItem(first, 1));
@@ -57,6 +60,7 @@ namespace MESClassLibrary.Tests
             tb_Plan_Punch_214 plan = new tb_Plan_Punch_214 { ID = Db.NewId(), OrderNo = orderNo, Item = 1, StationId = "ST" + t, PartNo = "P" + t, OrderCount = 3, CompleteCount = 1, CreateTime = Convert.ToDateTime(date) };
             Assert.True(bll.AddInfo(plan));
             Assert.False(bll.AddInfo(new tb_Plan_Punch_214 { ID = Db.NewId(), OrderNo = orderNo, Item = 1, PartNo = "P" + t }));
+            Assert.Equal("A" + orderNo.Substring(1), bll.SearchOrderNo(date, "A班"));
             Assert.True(bll.IsExist(orderNo, 1));
             Assert.False(bll.IsExist(orderNo, 2));
             Assert.False(bll.UpdateInfo(new tb_Plan_Punch_214 { ID = plan.ID, OrderNo = orderNo, PartNo = "P" + t, OrderCount = 0 }));
