@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
+using System.Xml.Linq;
 using MESClassLibrary.BLL.Injection;
 using MESClassLibrary.BLL.Inspection;
 using MESClassLibrary.DAL;
@@ -21,6 +22,7 @@ namespace MESClassLibrary.Tests
             string t = Db.Tag();
             InjectionRecordBLL bll = new InjectionRecordBLL();
             DateTime day = new DateTime(2023, 6, 1, 10, 0, 0);
+            new MESClassLibrary.BLL.BasicInfo.StationBLL().AddInfo(new tb_Station { StationID = "ST" + t, StationNo = "M" + t });
             tb_Injection_Record md = new tb_Injection_Record { ID = Db.NewId(), TID = "T" + t, StationID = "ST" + t, RecordDate = day, StockNo = "S1" };
             Assert.True(bll.AddInfo(md));
             Assert.False(bll.AddInfo(new tb_Injection_Record { ID = Db.NewId(), TID = "T" + t, RecordDate = day }));
@@ -28,6 +30,7 @@ namespace MESClassLibrary.Tests
             Assert.True(bll.UpdateInfo(md));
             JObject page = JObject.Parse(new InjectionRecordBLL().SearchInfoAll("1", "10", "2023-06-01", "2023-06-02", "ST" + t));
             Assert.Equal("换模", (string)page["rows"].Single()["Remark"]);
+            Assert.Equal("M" + t, (string)page["rows"].Single()["StationNo"]);
             Assert.True(bll.DeleteInfo(md));
         }
 
@@ -122,8 +125,11 @@ namespace MESClassLibrary.Tests
             InjectionDownRecordBLL bll = new InjectionDownRecordBLL();
             Assert.True(bll.AddInfo(new InjectionDownRecordModel { ID = Db.NewId(), StationID = "ST" + t, DownType = "1", DownReason = "换模", Des = "", StartTime = new DateTime(2024, 2, 1, 8, 0, 0) }));
             Assert.True(bll.UpdateInfo(new InjectionDownRecordModel { StationID = "ST" + t, EndTime = new DateTime(2024, 2, 1, 8, 30, 0) }));
-            DataRow stop = Db.Query("select * from t_cfg02_stop_time where StationID = @s", new SqlParameter("@s", "ST" + t)).Rows[0];
-            Assert.Equal(new DateTime(2024, 2, 1, 8, 30, 0), stop.Field<DateTime>("EndTime"));
+            // a later stop is closed alone
+            Assert.True(bll.AddInfo(new InjectionDownRecordModel { ID = Db.NewId(), StationID = "ST" + t, DownType = "1", DownReason = "修模", Des = "", StartTime = new DateTime(2025, 2, 1, 10, 0, 0) }));
+            Assert.True(bll.UpdateInfo(new InjectionDownRecordModel { StationID = "ST" + t, EndTime = new DateTime(2025, 2, 1, 10, 20, 0) }));
+            DataTable stops = Db.Query("select EndTime from t_cfg02_stop_time where StationID = @s order by StartTime", new SqlParameter("@s", "ST" + t));
+            Assert.Equal(new[] { new DateTime(2024, 2, 1, 8, 30, 0), new DateTime(2025, 2, 1, 10, 20, 0) }, stops.AsEnumerable().Select(r => r.Field<DateTime>("EndTime")));
 
             // the stop's duration is computed; the day shift (8:00-20:00) averages it in minutes
             InjectionDownRecordBLL reports = new InjectionDownRecordBLL();
@@ -141,7 +147,10 @@ namespace MESClassLibrary.Tests
             Assert.Equal(new[] { "1", "1", "2" }, parts.AsEnumerable().Select(r => r.Field<string>("Remark2")).ToArray());
 
             Db.Exec("insert into t_cfg02_model_counter (ModelId, MODELNO, NumberName, StartTime, DownTime, EmployeeName, Nomould, Remark2, Times) values (@m, 'MO1', 'JT1', '2024-02-03 09:00', 90, N'李工', 'MO0', '3', '2024-02-03 09:00')", new SqlParameter("@m", "M" + t));
-            Assert.Contains("\"DOWNTIME\":\"1.5\"", reports.SearchChangeRecord("2024-02-01", "2024-02-28", "M" + t));
+            Db.Exec("insert into t_cfg02_model_counter_his (ModelId, MODELNO, StartTime, DownTime, Times) values (@m, 'MO2', '2024-02-05 09:00', 30, '2024-02-05 09:00')", new SqlParameter("@m", "N" + t));
+            string changes = reports.SearchChangeRecord("2024-02-01", "2024-02-28", "M" + t);
+            Assert.Contains("\"DOWNTIME\":\"1.5\"", changes);
+            Assert.DoesNotContain("MO2", changes);
             Db.Exec("insert into t_cfg02_down_time (NumberName, ModuleName, DownReason, DataStarTime, StartTime, DownTime, RepairPnser, Unit) values ('JT9', 'MO9', @r, '2024-02-04 10:00', '2024-02-04 10:00', 120, N'王工', N'模修')", new SqlParameter("@r", "修模" + t));
             Db.Exec("insert into t_cfg02_name (TYPE, IsRepair) values (@r, N'是')", new SqlParameter("@r", "修模" + t));
             Assert.Contains("王工", reports.SearchRepairRecord("2024-02-04", "2024-02-05"));
@@ -154,7 +163,7 @@ namespace MESClassLibrary.Tests
         public void DailyQualityAndMaterialReportsSumTheShifts()
         {
             string t = Db.Tag();
-            Assert.True(new MESClassLibrary.BLL.BasicInfo.PlasticBLL().AddInfo(new tb_Plastic { ID = Db.NewId(), StockNo = "S" + t, StationID = "ST" + t, Weight = 10 }));
+            Assert.True(new MESClassLibrary.BLL.BasicInfo.PlasticBLL().AddInfo(new tb_Plastic { ID = Db.NewId(), StockNo = "S" + t, StationID = "ST" + t, Weight = 12.5 }));
             new MESClassLibrary.BLL.BasicInfo.StationBLL().AddInfo(new tb_Station { StationID = "ST" + t, StationNo = "JT" + t });
             Db.Exec("insert into tb_Product_Injection (ID, StationID, StockNo, ProductDate, ClassName, ProductCount, BadCount) values (@id, @st, @s, '2019-07-03', N'白', 100, 5)",
                 new SqlParameter("@id", Db.NewId()), new SqlParameter("@st", "ST" + t), new SqlParameter("@s", "S" + t));
@@ -163,16 +172,24 @@ namespace MESClassLibrary.Tests
             var quality = bll.SearchQualifiedDayForExcel("2019-07-03");
             Assert.Equal("100", quality[1][3]);
             Assert.Equal("95.24%", quality[3][3]);
-            // 良品 1kg，不良 0.05kg + 废料 0.15kg
-            Assert.Equal("83.33", bll.SearchMaterialAvailabilityDayForExcel("2019-07-03")[1][3]);
-            Assert.Equal("83.33%", bll.SearchMaterialAvailabilityMonthForExcel("2019-07-03")[4][7]);
-            Assert.Equal(83.33, bll.SearchMaterialAvailabilityMonthBar("2019-07-03").QualifiedData[6]);
+            Assert.Equal(95.24, bll.SearchQualifiedDayBar("2019-07-03").QualifiedData[2]);
+            XElement chart = XElement.Parse(bll.SearchQualifiedDay("2019-07-03"));
+            Assert.Equal("100", (string)chart.Elements("dataset").First().Elements("set").ElementAt(2).Attribute("value"));
+            // 良品 1.25kg，不良 0.0625kg + 废料 0.15kg
+            var material = bll.SearchMaterialAvailabilityDayForExcel("2019-07-03");
+            Assert.Equal("85.47", material[1][3]);
+            Assert.Equal("0.06", material[3][3]);
+            Assert.Equal("85.47%", bll.SearchMaterialAvailabilityMonthForExcel("2019-07-03")[4][7]);
+            Assert.Equal(85.47, bll.SearchMaterialAvailabilityMonthBar("2019-07-03").QualifiedData[6]);
+            Assert.Contains("\"QuantityData\":[\"0\",\"0\",\"0\",\"0\",\"0\",\"0\",\"1.25\",", bll.SearchMaterialAvailabilityMonth("2019-07-03"));
 
-            Db.Exec("insert into tb_Injection_DownRecord (ID, StationID, StartTime, EndTime, DownReason) values (@id, @s, '2019-07-03 08:00', '2019-07-03 08:30', N'换模')",
-                new SqlParameter("@id", Db.NewId()), new SqlParameter("@s", "ST" + t));
+            // stops keep the reason's ID
+            Db.Exec("insert into tb_Inhection_DownReason (ID, Reason) values (@a, N'换模'), (@b, N'修模')", new SqlParameter("@a", "RA" + t), new SqlParameter("@b", "RB" + t));
+            Db.Exec("insert into tb_Injection_DownRecord (ID, StationID, StartTime, EndTime, DownReason) values (@id, @s, '2019-07-03 08:00', '2019-07-03 08:30', @a), (@id2, @s, '2019-07-03 09:00', '2019-07-03 09:10', @b)",
+                new SqlParameter("@id", Db.NewId()), new SqlParameter("@id2", Db.NewId()), new SqlParameter("@s", "ST" + t), new SqlParameter("@a", "RA" + t), new SqlParameter("@b", "RB" + t));
             string report = bll.SearchProductInjectionRecord("2019-07-03", "2019-07-03");
-            // 机台 … 良品 100、不良 5 … 成品率 95.24%，异常停机 30 分钟 1 次
-            Assert.Matches("<td class='text-nowrap'>JT" + t + "</td>.*>100</td> .*>5</td> .*>95.24%</td> .*>30</td> .*>1</td> </tr>", report);
+            // 机台 … 良品 100、不良 5 … 成品率 95.24%，修模 1 次、换模 1 次，异常停机 40 分钟 2 次
+            Assert.Matches("<td class='text-nowrap'>JT" + t + "</td>.*>100</td> .*>5</td> .*>95.24%</td> .*>1</td> <td class='text-nowrap'>1</td> <td class='text-nowrap'>40</td> <td class='text-nowrap'>2</td> </tr>", report);
         }
     }
 }

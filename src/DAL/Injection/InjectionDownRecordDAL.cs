@@ -78,7 +78,7 @@ namespace MESClassLibrary.DAL.Injection
             {
                 string sql = "UPDATE " + TableName +
                              " SET EndTime=@EndTime" + 
-                             " WHERE StationID = @StationID";
+                             " WHERE StationID = @StationID AND EndTime IS NULL";
                 SqlParameter[] parameters = 
                 {
 					        new SqlParameter("@StationID",SqlDbType.VarChar),
@@ -137,7 +137,7 @@ namespace MESClassLibrary.DAL.Injection
             {
                 string sql = "SELECT *  FROM t_cfg02_model_counter  ";
                 sql += "where ModelId= @ModelId and Times between @StartTime and @EndTime";
-                sql += " UNION ALL   SELECT * FROM t_cfg02_model_counter_his where Times between @StartTime and @EndTime";
+                sql += " UNION ALL   SELECT * FROM t_cfg02_model_counter_his where ModelId= @ModelId and Times between @StartTime and @EndTime";
                 SqlParameter[] parameters =
                 {
                             new SqlParameter("@ModelId",SqlDbType.VarChar),

@@ -112,7 +112,7 @@ namespace MESClassLibrary.BLL.Injection
                     excelList.Add(okRow);
     
                     List<string> totalRow = new List<string>() { "不良量Kg" };
-                    foreach (double total in totalWeights) { totalRow.Add(total.ToString()); }
+                    foreach (double total in ngWeights) { totalRow.Add(total.ToString()); }
                     excelList.Add(totalRow);
     
                     // 加入良率

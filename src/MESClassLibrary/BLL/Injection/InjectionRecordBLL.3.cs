@@ -75,8 +75,8 @@ namespace MESClassLibrary.BLL.Injection
                             //累计注塑投入质量
                             if (tb_plastic_model != null)
                             {
-                                total_weight += (int)tb_plastic_model.Weight * model.total_ok;
-                                total_box += (int)tb_plastic_model.Weight * model.total_no;
+                                total_weight += (double)tb_plastic_model.Weight * model.total_ok;
+                                total_box += (double)tb_plastic_model.Weight * model.total_no;
                                
                             }
                         }
@@ -240,8 +240,8 @@ namespace MESClassLibrary.BLL.Injection
                             //累计注塑投入质量
                             if (tb_plastic_model != null)
                             {
-                                total_weight += (int)tb_plastic_model.Weight * model.total_ok;
-                                total_box += (int)tb_plastic_model.Weight * model.total_no;
+                                total_weight += (double)tb_plastic_model.Weight * model.total_ok;
+                                total_box += (double)tb_plastic_model.Weight * model.total_no;
 
                             }
                         }

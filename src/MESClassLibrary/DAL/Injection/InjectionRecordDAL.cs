@@ -32,7 +32,7 @@ namespace MESClassLibrary.DAL.Injection
         /// <summary>
         /// 两个日期之间（含结束日整天）各产品每班的良品、不良品数（tb_Product_Injection），
         /// 列名为各报表读取的名称：日期 RecordDate/Start_Printing_Time/stime、ProductTime（yyyy-MM-dd），
-        /// 良品 Qualified/Quantity_OK/Qty_OK/Parts_Count_OK/total_ok，不良 Unqualified/Quantity_NO/Qty_NO/Parts_Count_NO/total_no/BadQuantity
+        /// 良品 Quantity/Qualified/Quantity_OK/Qty_OK/Parts_Count_OK/total_ok，不良 Unqualified/Quantity_NO/Qty_NO/Parts_Count_NO/total_no/BadQuantity
         /// </summary>
         public DataTable SearchByTime(string startTime, string endTime)
         {
@@ -43,7 +43,7 @@ namespace MESClassLibrary.DAL.Injection
                     ISNULL(p.ProductCount, 0) AS Parts_Count_OK, ISNULL(p.ProductCount, 0) AS total_ok,
                     ISNULL(p.BadCount, 0) AS Unqualified, ISNULL(p.BadCount, 0) AS Quantity_NO, ISNULL(p.BadCount, 0) AS Qty_NO,
                     ISNULL(p.BadCount, 0) AS Parts_Count_NO, ISNULL(p.BadCount, 0) AS total_no, ISNULL(p.BadCount, 0) AS BadQuantity,
-                    ISNULL(p.ProductCount, 0) + ISNULL(p.BadCount, 0) AS Quantity
+                    ISNULL(p.ProductCount, 0) AS Quantity
                 FROM tb_Product_Injection p
                 WHERE CONVERT(datetime, p.ProductDate) >= CONVERT(datetime, @StartTime) AND CONVERT(datetime, p.ProductDate) < DATEADD(day, 1, CONVERT(datetime, @EndTime))
                 ORDER BY p.ProductDate", startTime, endTime);
@@ -70,12 +70,12 @@ namespace MESClassLibrary.DAL.Injection
         }
 
         /// <summary>
-        /// 停机原因（机台号 mac_Code、原因 RJ_DownReason），日期 yyyyMMdd
+        /// 停机原因（机台号 mac_Code、原因名称 RJ_DownReason，记录存原因 ID），日期 yyyyMMdd
         /// </summary>
         public DataTable SearchProductInjectionRecordBadReason(string startTime, string endTime)
         {
-            return Query(@"SELECT d.ID AS PlanID, d.DownReason AS BadReason, s.StationNo AS mac_Code, d.DownReason AS RJ_DownReason
-                FROM tb_Injection_DownRecord d LEFT JOIN tb_Station s ON d.StationID = s.StationID
+            return Query(@"SELECT d.ID AS PlanID, d.DownReason AS BadReason, s.StationNo AS mac_Code, r.Reason AS RJ_DownReason
+                FROM tb_Injection_DownRecord d LEFT JOIN tb_Station s ON d.StationID = s.StationID LEFT JOIN tb_Inhection_DownReason r ON d.DownReason = r.ID
                 WHERE CONVERT(varchar(8), d.StartTime, 112) BETWEEN @StartTime AND @EndTime", startTime, endTime);
         }
     }

@@ -122,7 +122,7 @@ namespace MESClassLibrary.BLL.Injection
                     foreach (var item in List)
                     {
                         Injection_RecordModel Model = Tool.Mapper<Injection_RecordModel, tb_Injection_Record>(item);
-                        tb_Station theatre = ListTheatre.Where(e => e.StationNo == item.StationID).FirstOrDefault();
+                        tb_Station theatre = ListTheatre.Where(e => e.StationID == item.StationID).FirstOrDefault();
                         if (theatre != null)
                         {
                             Model.StationNo = theatre.StationNo;
@@ -246,7 +246,7 @@ namespace MESClassLibrary.BLL.Injection
                     {
                         sb.Append("<set value='" + s + "'/>");
                     }
-                    sb.Append("</dataset>");
+                    sb.Append("</categories>");
 
                     sb.Append(" ");
                     sb.Append("<dataset seriesname='合格数'>");
