@@ -624,7 +624,7 @@ GO
 CREATE TABLE zhuzhePlan_20170524 (
     ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     StationID varchar(50) NULL, StockNo varchar(50) NULL, ProductTypeNo varchar(50) NULL, PartNo varchar(50) NULL,
-    PartRev varchar(10) NULL, minutesPerCar int NULL, CountTime int NULL, State int NULL
+    PartRev varchar(10) NULL, minutesPerCar int NULL, CountTime datetime NULL, State int NULL
 )
 GO
 CREATE TABLE ManageCar (
@@ -663,7 +663,7 @@ GO
 CREATE TABLE tb_ZPRecord (
     ID nvarchar(200) NOT NULL PRIMARY KEY DEFAULT (newid()),
     OneBarCode nvarchar(200) NULL,
-    IsOK int NULL,
+    IsOK int NULL DEFAULT ((1)),
     PrintType int NULL,
     CreateTime datetime NULL DEFAULT (getdate()),
     PrintTime datetime NULL,

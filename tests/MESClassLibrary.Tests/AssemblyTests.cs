@@ -5,6 +5,7 @@ using MESClassLibrary.BLL.BasicInfo;
 using MESClassLibrary.BLL.ZPPlan;
 using MESClassLibrary.EFModel;
 using MESClassLibrary.Model;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace MESClassLibrary.Tests
@@ -43,7 +44,8 @@ namespace MESClassLibrary.Tests
             Assert.Equal(2, bll.SearchStep(b.part, b.station).Rows.Count);
             Assert.Equal("开关", bll.SearchInfoByStep(b.station, b.part, 2).Rows[0]["MaterialName"]);
             Assert.Equal(1, bll.SearchBeforeStepCount(b.part, 2));
-            Assert.Contains("门板总成", bll.SearchStepInfo("1", "10", b.part, ""));
+            JToken step = JObject.Parse(bll.SearchStepInfo("1", "10", b.part, ""))["rows"][0];
+            Assert.Equal(new[] { "门板总成", "S" + t, "S1" + t }, new[] { (string)step["ProductName1"], (string)step["StockNo1"], (string)step["StockNo2"] });
         }
 
         [Fact]
@@ -51,10 +53,12 @@ namespace MESClassLibrary.Tests
         {
             string t = Db.Tag();
             ZPRecordBLL bll = new ZPRecordBLL();
+            // a new request is good and goes to the printer; a rejected one does not
             Assert.True(bll.AddInfo(new tb_ZPRecord { OneBarCode = "O1" + t, PlanID = "PL" + t }));
-            DataRow rec = bll.SearchPrint("PL" + t).AsEnumerable().FirstOrDefault();
-            Assert.Null(rec);
             string id = bll.SearchInfo("O1" + t).Rows[0]["ID"].ToString();
+            Assert.Equal(id, bll.SearchPrint("PL" + t).Rows[0]["ID"]);
+            Assert.True(bll.UpdateBad(new ZPRecordModel { ID = id, IsOK = 0 }));
+            Assert.Equal(0, bll.SearchPrint("PL" + t).Rows.Count);
             Assert.True(bll.UpdateBad(new ZPRecordModel { ID = id, IsOK = 1 }));
             Assert.Equal(id, bll.SearchPrint("PL" + t).Rows[0]["ID"]);
             Assert.True(bll.UpdatePrint(new ZPRecordModel { ID = id, IsOK = 1, PrintType = 0, PrintTime = DateTime.Now, BarCode = "P" + t + "0001", OneBarCode1 = "O1" + t }));
@@ -73,10 +77,9 @@ namespace MESClassLibrary.Tests
             string t = Db.Tag();
             var b = Bom(t);
             ZPStepRecordBLL bll = new ZPStepRecordBLL();
-            Assert.True(bll.AddInfo(new tb_ZPStepRecord { BarCode = "", StationID = b.stationId, Step = 1, MouldNo = "M", KeyBarCode = "K1", IsOK = 1, CreateTime = DateTime.Now, PlanID = "PL" + t }));
+            Assert.True(bll.AddInfo(new tb_ZPStepRecord { BarCode = null, StationID = b.stationId, Step = 1, MouldNo = "M", KeyBarCode = "K1", IsOK = 1, CreateTime = DateTime.Now, PlanID = "PL" + t }));
             Assert.Equal(1, bll.SearchStepByStation(b.station, "PL" + t, "").Rows.Count);
             // the part barcode is written into the station's step records that have none yet
-            Db.Exec("update tb_ZPStepRecord set BarCode = null where PlanID = @p", new System.Data.SqlClient.SqlParameter("@p", "PL" + t));
             Assert.True(bll.AddInfo(new tb_ZPStepRecord { BarCode = "other", StationID = b.stationId, Step = 2, MouldNo = "M", KeyBarCode = "K2", IsOK = 1, CreateTime = DateTime.Now, PlanID = "PL" + t }));
             Assert.True(bll.UpdateBarCode(b.stationId, "BC" + t, "PL" + t));
             Assert.Equal(1, bll.CompleteStep("BC" + t));

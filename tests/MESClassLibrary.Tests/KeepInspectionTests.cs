@@ -110,6 +110,10 @@ namespace MESClassLibrary.Tests
             Assert.True(versions.AddInfo(version, c1.ID + "," + c2.ID));
             Assert.False(versions.AddInfo(new tb_CommonlyInspectionVersion { ID = Db.NewId(), DeviceID = device, Version = "1.0" }, c1.ID));
             Assert.Contains("1.0", versions.SearchInfo("1", "10", device));
+            // the pager counts every version of the device, not those of the page
+            Assert.True(versions.AddInfo(new tb_CommonlyInspectionVersion { ID = Db.NewId(), DeviceID = device, Version = "2.0", IsUseing = 0, CreateTime = DateTime.Now }, c1.ID));
+            Assert.True(versions.AddInfo(new tb_CommonlyInspectionVersion { ID = Db.NewId(), DeviceID = device, Version = "3.0", IsUseing = 0, CreateTime = DateTime.Now }, c1.ID));
+            Assert.Equal("3", (string)JObject.Parse(versions.SearchInfo("1", "2", device))["total"]);
 
             // check and confirm users are system users: the report shows their names
             string checker = Guid.NewGuid().ToString(), confirmer = Guid.NewGuid().ToString();

@@ -152,8 +152,11 @@ namespace MESClassLibrary.Tests
             Assert.Equal(new[] { "C" + t, "不合格", "2019-03-03 08:00:00", "合格", "2019-03-03 09:00:00" },
                 new[] { "barcode", "inspectResult_1", "createTime_1", "inspectResult_2", "createTime_2" }.Select(k => (string)group[k]));
 
+            // a repair record before the range is neither listed nor counted
+            Db.Exec(check, new SqlParameter("@b", "Q" + t), new SqlParameter("@t", "2019-03-02 10:00"), new SqlParameter("@r", "不合格"), new SqlParameter("@p", "前保检验员"), new SqlParameter("@back", 1));
             JObject repair = JObject.Parse(bll.SearchInfoByRepair("1", "10", "2019-03-03 00:00", "2019-03-03 23:59", "不合格"));
             Assert.Equal("R" + t, (string)repair["rows"].Single()["barcode"]);
+            Assert.Equal("1", (string)repair["total"]);
             var excel = bll.SearchInfoByRepairForExcel("2019-03-03 00:00", "2019-03-03 23:59", "不合格");
             Assert.Equal(10, excel[0].Count);
             Assert.Equal(new[] { "R" + t, "不合格" }, new[] { excel[1][0], excel[1][6] });

@@ -50,9 +50,9 @@ namespace MESClassLibrary.BLL.Inspection
                 {
                     //从第几行开始
                     int begin = (Convert.ToInt32(page) - 1) * Convert.ToInt32(pagesize);
+                    pagecount = ltm.Count;
                     ltm = ltm.Skip(begin).Take(Convert.ToInt32(pagesize)).ToList();
 
-                    pagecount = ltm.Count;
                     foreach (var item in ltm)
                     {
                         CommonlyInspectionVersionModel model = Tool.Mapper<CommonlyInspectionVersionModel, tb_CommonlyInspectionVersion>(item);

@@ -37,7 +37,7 @@ namespace MESClassLibrary.BLL.ZPPlan
                 var sql = @"insert into tb_ZPStepRecord (BarCode,StationID,Step,MouldNo,KeyBarCode,IsOK,CreateTime,PlanID) 
                             values (@BarCode,@StationID,@Step,@MouldNo,@KeyBarCode,@IsOK,@CreateTime,@PlanID)";
                 SqlParameter[] para = new SqlParameter[]{  
-                    new SqlParameter("@BarCode",SqlDbType.VarChar) {Value=md.BarCode},
+                    new SqlParameter("@BarCode",SqlDbType.VarChar) {Value=(object)md.BarCode ?? DBNull.Value},
                     new SqlParameter("@StationID",SqlDbType.VarChar) {Value=md.StationID},
                     new SqlParameter("@Step",SqlDbType.Int) {Value=md.Step},
                     new SqlParameter("@MouldNo",SqlDbType.VarChar) {Value=md.MouldNo},

@@ -143,7 +143,7 @@ namespace MESClassLibrary.DAL.BasicInfo
                     sql += @" AND StockNo = @StockNo";
                     parameters.Add(new SqlParameter("@StockNo", SqlDbType.VarChar) { Value = stockNo });
                 }
-                sql += @" GROUP BY StockNo) SELECT e.StockNo,mi.ManageName,mp.ProductNameNo,mp.Coordinate,mi.ItemName, '单次操作' + CAST(mi.ItemTime AS varchar) + '分钟，合计' + CAST(e.count1 * mi.ItemTime AS varchar) + '分钟' as StdTime, mc.CarType FROM (SELECT StockNo,ProductTypeNo,PartNo,PartRev,COUNT(StockNo) * minutesPerCar AS countTime, COUNT(StockNo) AS count1 FROM zhuzhePlan_20170524 WHERE StockNo IN (SELECT StockNo FROM E) GROUP BY StockNo,ProductTypeNo,PartNo,PartRev,minutesPerCar)e JOIN vwManageProductTypeNoToItemForProject mi ON mi.ProductTypeNo = e.ProductTypeNo AND mi.StationNo='3' JOIN ManageProduct mp ON mp.ProductTypeNo = e.ProductTypeNo LEFT JOIN ManageCar mc ON mc.PartNo = e.PartNo and mc.PartRev = e.PartRev ORDER BY e.StockNo";
+                sql += @" GROUP BY StockNo) SELECT e.StockNo,e.StationID,mi.ManageName,mp.ProductNameNo,mp.Coordinate,mi.ItemName, '单次操作' + CAST(mi.ItemTime AS varchar) + '分钟，合计' + CAST(e.count1 * mi.ItemTime AS varchar) + '分钟' as StdTime, mc.CarType FROM (SELECT StockNo,StationID,ProductTypeNo,PartNo,PartRev,COUNT(StockNo) * minutesPerCar AS countTime, COUNT(StockNo) AS count1 FROM zhuzhePlan_20170524 WHERE StockNo IN (SELECT StockNo FROM E) GROUP BY StockNo,StationID,ProductTypeNo,PartNo,PartRev,minutesPerCar)e JOIN vwManageProductTypeNoToItemForProject mi ON mi.ProductTypeNo = e.ProductTypeNo AND mi.StationNo='3' JOIN ManageProduct mp ON mp.ProductTypeNo = e.ProductTypeNo LEFT JOIN ManageCar mc ON mc.PartNo = e.PartNo and mc.PartRev = e.PartRev ORDER BY e.StockNo";
                 sql += @" OFFSET " + ((pageIndex - 1) * pageSize) + " ROWS";
                 sql += @" FETCH NEXT " + pageSize + " ROWS ONLY";
 
@@ -182,8 +182,9 @@ namespace MESClassLibrary.DAL.BasicInfo
                     sql += @" AND StockNo = @StockNo";
                     parameters.Add(new SqlParameter("@StockNo", SqlDbType.VarChar) { Value = stockNo });
                 }
+                sql += @" GROUP BY StockNo) SELECT COUNT(*) FROM E";
 
-                return SqlHelper.ExecuteNonQuery(SqlHelper.GetConnSting(), CommandType.Text, sql, parameters.ToArray());
+                return Convert.ToInt32(SqlHelper.ExecuteScalar(SqlHelper.GetConnSting(), CommandType.Text, sql, parameters.ToArray()));
             }
             catch (Exception ex)
             {

@@ -186,6 +186,9 @@ namespace MESClassLibrary.DAL.Check
                                         AND [Check_Result].IsBack=1
                                         AND [Check_Result].IsChecked=0 ";
             List<SqlParameter> parameters = new List<SqlParameter>();
+            strSqlCount += " AND DateResults>=@StartTime AND DateResults<=@EndTime ";
+            parameters.Add(new SqlParameter("@StartTime", StartTime ?? ""));
+            parameters.Add(new SqlParameter("@EndTime", EndTime ?? ""));
 
             if (!string.IsNullOrEmpty(inspectResult))
             {

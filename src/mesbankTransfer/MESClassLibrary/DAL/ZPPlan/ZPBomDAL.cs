@@ -107,7 +107,7 @@ namespace MESClassLibrary.DAL.ZPPlan
                 string json = "[]";
                 int total = 0;
                 List<ZPBomModel> itemList = new List<ZPBomModel>();
-                string sqlStr = @"SELECT dbo.tb_ZPBom.StationID, dbo.tb_Station.StationNo, dbo.tb_Station.Des, dbo.tb_Product.StockNo AS StockNo1, 
+                string sqlStr = @"SELECT dbo.tb_ZPBom.StationID, dbo.tb_Station.StationNo, dbo.tb_Station.Des, tb_Product_1.StockNo AS StockNo1, 
                         tb_Product_1.ProductName AS ProductName1, tb_Product_1.PartNo AS PartNo1, dbo.tb_Product.StockNo AS StockNo2, 
                         dbo.tb_Product.ProductName AS ProductName2, dbo.tb_Product.PartNo AS PartNo2, dbo.tb_ZPBom.ID, 
                         dbo.tb_ZPBom.ProductID1, dbo.tb_ZPBom.ProductID2, dbo.tb_ZPBom.MouldNo, 

@@ -72,7 +72,7 @@ namespace MESClassLibrary.BLL.BasicInfo
             bool flag = false;
             try
             {
-                List<TA_DEPT> value = bBasic.SearchInfoByKey("TA_DEPT.DeptName", md.DeptName);
+                List<TA_DEPT> value = bBasic.SearchInfoByKey("DeptName", md.DeptName);
                 if (value != null)
                 {
                     if (value.Where(p => p.GUID != md.GUID).Count() > 0)
