@@ -624,7 +624,7 @@ GO
 CREATE TABLE zhuzhePlan_20170524 (
     ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     StationID varchar(50) NULL, StockNo varchar(50) NULL, ProductTypeNo varchar(50) NULL, PartNo varchar(50) NULL,
-    PartRev varchar(10) NULL, minutesPerCar int NULL, CountTime datetime NULL, State int NULL
+    PartRev varchar(10) NULL, minutesPerCar int NULL, CountTime int NULL, State int NULL
 )
 GO
 CREATE TABLE ManageCar (

@@ -188,19 +188,21 @@ namespace MESClassLibrary.Tests
             string t = Db.Tag();
             Db.Exec("insert into ManageProduct (ProductNameNo, ProductTypeNo, Coordinate) values ('N', @t, 'A1')", new SqlParameter("@t", "T" + t));
             Db.Exec("insert into ManageItem (ProductTypeNo, StationNo, ManageName, ItemName, ItemTime) values (@t, '3', N'管理', N'换模', 5)", new SqlParameter("@t", "T" + t));
-            // four plans in the window, three of them at station S, and one after it
-            foreach (string[] plan in new[] { new[] { "A", "S", "2030-05-02 08:00" }, new[] { "B", "S", "2030-05-02 09:00" }, new[] { "C", "S", "2030-05-02 10:00" }, new[] { "D", "R", "2030-05-02 11:00" }, new[] { "E", "S", "2030-05-03 08:00" } })
+            // four plans in the window of minutes, three of them at station S, and one after it
+            foreach (string[] plan in new[] { new[] { "A", "S", "100" }, new[] { "B", "S", "200" }, new[] { "C", "S", "300" }, new[] { "D", "R", "400" }, new[] { "E", "S", "9000" } })
             {
                 Db.Exec("insert into zhuzhePlan_20170524 (StationID, StockNo, ProductTypeNo, PartNo, minutesPerCar, CountTime, State) values (@st, @s, @t, 'P', 2, @c, 0)",
-                    new SqlParameter("@st", plan[1] + t), new SqlParameter("@s", plan[0] + t), new SqlParameter("@t", "T" + t), new SqlParameter("@c", plan[2]));
+                    new SqlParameter("@st", plan[1] + t), new SqlParameter("@s", plan[0] + t), new SqlParameter("@t", "T" + t), new SqlParameter("@c", int.Parse(plan[2])));
             }
             InjectionPlanBLL bll = new InjectionPlanBLL();
-            JObject first = JObject.Parse(bll.SearchInfoAll2("1", "2", "", "", "2030-05-02 00:00", "2030-05-02 23:59"));
-            JObject second = JObject.Parse(bll.SearchInfoAll2("2", "2", "", "", "2030-05-02 00:00", "2030-05-02 23:59"));
-            JObject atStation = JObject.Parse(bll.SearchInfoAll2("1", "10", "S" + t, "", "2030-05-02 00:00", "2030-05-02 23:59"));
+            JObject first = JObject.Parse(bll.SearchInfoAll2("1", "2", "", "", "0", "1000"));
+            JObject second = JObject.Parse(bll.SearchInfoAll2("2", "2", "", "", "0", "1000"));
+            JObject atStation = JObject.Parse(bll.SearchInfoAll2("1", "10", "S" + t, "", "0", "1000"));
             Assert.Equal(new[] { "A" + t, "B" + t }, first["rows"].Select(r => (string)r["StockNo"]).ToArray());
             Assert.Equal(new[] { "C" + t, "D" + t }, second["rows"].Select(r => (string)r["StockNo"]).ToArray());
             Assert.Equal(new[] { "A" + t, "B" + t, "C" + t }, atStation["rows"].Select(r => (string)r["StockNo"]).ToArray());
+            Assert.Equal(4, (int)second["total"]);
+            Assert.Equal(3, (int)atStation["total"]);
             Assert.DoesNotContain(new LogErrBLL().SearchInfoByTime(DateTime.Today.ToString("yyyy-MM-dd"), DateTime.Today.AddDays(1).ToString("yyyy-MM-dd")).AsEnumerable(), r => r.Field<string>("ErrSource") == "InjectionPlanDAL.SearchByTimeCount");
         }
 

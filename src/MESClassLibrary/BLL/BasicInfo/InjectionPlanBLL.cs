@@ -155,7 +155,6 @@ namespace MESClassLibrary.BLL.BasicInfo
                     List<InjectionPlanModel> listM = new List<InjectionPlanModel>();
                     if (list.Count > 0)
                     {
-                        total = list.Count;
                         int start = (Convert.ToInt32(page) - 1) * Convert.ToInt32(pagesize);
                         BasicBLL<tb_Product> productBll = new BasicBLL<tb_Product>();
                         var productList = productBll.SearchAllInfo();
