@@ -104,10 +104,14 @@ namespace MESClassLibrary.DAL.Mistake247
             SqlParameter[] parameters = null;
             try
             {
-                sql = "Update  " + TableName + " set PartName='修改品名',BatchNo='修改批次号' where PartNo=@PartNo";
-                parameters = new SqlParameter[1];
+                sql = "Update  " + TableName + " set PartName=@PartName,BatchNo=@BatchNo where PartNo=@PartNo";
+                parameters = new SqlParameter[3];
                 parameters[0] = new SqlParameter("@PartNo", SqlDbType.VarChar);
                 parameters[0].Value = md.PartNo;
+                parameters[1] = new SqlParameter("@PartName", SqlDbType.VarChar);
+                parameters[1].Value = md.PartName;
+                parameters[2] = new SqlParameter("@BatchNo", SqlDbType.VarChar);
+                parameters[2].Value = md.BatchNo;
                 SqlHelper.ExecuteNonQuery(SqlHelper.GetConnSting(), CommandType.Text, sql, parameters);
 
                 return true;
