@@ -138,10 +138,10 @@ namespace MESClassLibrary.BLL.Check
             //其他指标不合格数
             int countOtherA = dataRows.Where(IsOtherUnqualifiedA).GroupBy(x => x["SampleName"]).Select(x => x.Key).Count();
             int countOtherB = dataRows.Where(IsOtherUnqualifiedB).GroupBy(x => x["SampleName"]).Select(x => x.Key).Count();
-            double ashRate = Math.Round((double)countAsh / (double)count * 100, 2);
-            double volatileRate = Math.Round((double)countVolatile / (double)countAll * 100, 2);
-            double unqRate = Math.Round((double)countUnq / (double)count * 100, 2);
-            double otherRate = Math.Round((double)countOtherA / (double)count * 100, 2);
+            double ashRate = count == 0 ? 0 : Math.Round((double)countAsh / (double)count * 100, 2);
+            double volatileRate = countAll == 0 ? 0 : Math.Round((double)countVolatile / (double)countAll * 100, 2);
+            double unqRate = count == 0 ? 0 : Math.Round((double)countUnq / (double)count * 100, 2);
+            double otherRate = count == 0 ? 0 : Math.Round((double)countOtherA / (double)count * 100, 2);
 
             int countQua = count - countUnq - countOtherA - countOtherB;//全指标合格
             strb.Append(string.Format(@"<Cell><Data ss:Type=""Number"">{0}</Data></Cell>", count)); //产量
@@ -164,6 +164,7 @@ namespace MESClassLibrary.BLL.Check
             listcount[2] = listcount[2] + countAsh;
             listcount[3] = listcount[3] + countVolatile;
             listcount[4] = listcount[4] + countUnq;
+            listcount[5] = listcount[5] + countSulphur;
             listcount[6] = listcount[6] + countOtherA;
             listcount[7] = listcount[7] + countOtherB;
             listcount[12] = listcount[12] + countQua;
