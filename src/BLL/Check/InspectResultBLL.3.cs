@@ -87,6 +87,7 @@ namespace MESClassLibrary.BLL.Check
             num[2] += count3;
             num[3] += count7;
             num[4] += count5;
+            num[5] += count4;
             num[6] += count8;
             num[7] += count9;
             num[12] += zaoFails;
@@ -176,7 +177,7 @@ namespace MESClassLibrary.BLL.Check
 
                     foreach (var item in gaiYiResult)
                     {
-                        str.Append("<td>" + item.Key + "</td>");
+                        str.Append("<td colspan='2'>" + item.Key + "</td>");
                     }
 
                     str.Append(" </tr>");
@@ -186,14 +187,14 @@ namespace MESClassLibrary.BLL.Check
                         str.Append(" <tr>");
                         str.Append(" <td>CFG</td> <td>" + key.Key + "</td> ");
 
-                        int filmCount = changeItem.Where(item1 => key.Value.Contains(item1.ItemArray[11].ToString())).Count();
+                        int filmCount = changeItem.Where(item1 => new { CUTORDERNAME = item1.ItemArray[2].ToString(), FILMCODE = item1.ItemArray[3].ToString() }.ToString() == key.Key && key.Value.Contains(item1.ItemArray[11].ToString())).Count();
                         str.Append("<td>" + filmCount + "</td>");
 
                         //表格结构  
                         foreach (var item in gaiYiResult)
                         {
                             //过滤每个镜片中有盖意不良的镜片
-                            int defectCount = changeItem.Where(item1 => key.Value.Contains(item1.ItemArray[11].ToString()) && item1.ItemArray[9] != null && !string.IsNullOrWhiteSpace(item1.ItemArray[9].ToString()) && item1.ItemArray[9].ToString().Contains(item.Key)).Count();
+                            int defectCount = changeItem.Where(item1 => new { CUTORDERNAME = item1.ItemArray[2].ToString(), FILMCODE = item1.ItemArray[3].ToString() }.ToString() == key.Key && key.Value.Contains(item1.ItemArray[11].ToString()) && item1.ItemArray[9] != null && !string.IsNullOrWhiteSpace(item1.ItemArray[9].ToString()) && item1.ItemArray[9].ToString().Contains(item.Key)).Count();
                             double rate = Math.Round(((double)defectCount / (double)filmCount) * 100, 2);
 
                             str.Append("<td>" + defectCount + "</td><td>" + rate + "%</td> ");
@@ -206,12 +207,12 @@ namespace MESClassLibrary.BLL.Check
                             str.Append(" <tr>");
                             str.Append("<td></td><td>" + reason + "</td>");
 
-                            int reasonCount = changeItem.Where(item1 => key.Value.Contains(item1.ItemArray[11].ToString()) && item1.ItemArray[11].ToString() == reason).Count();
+                            int reasonCount = changeItem.Where(item1 => new { CUTORDERNAME = item1.ItemArray[2].ToString(), FILMCODE = item1.ItemArray[3].ToString() }.ToString() == key.Key && key.Value.Contains(item1.ItemArray[11].ToString()) && item1.ItemArray[11].ToString() == reason).Count();
                             str.Append("<td>" + reasonCount + "</td>");
 
                             foreach (var item in gaiYiResult)
                             {
-                                int defectCount = changeItem.Where(item1 => key.Value.Contains(item1.ItemArray[11].ToString()) && item1.ItemArray[11].ToString() == reason && item1.ItemArray[9] != null && !string.IsNullOrWhiteSpace(item1.ItemArray[9].ToString()) && item1.ItemArray[9].ToString().Contains(item.Key)).Count();
+                                int defectCount = changeItem.Where(item1 => new { CUTORDERNAME = item1.ItemArray[2].ToString(), FILMCODE = item1.ItemArray[3].ToString() }.ToString() == key.Key && key.Value.Contains(item1.ItemArray[11].ToString()) && item1.ItemArray[11].ToString() == reason && item1.ItemArray[9] != null && !string.IsNullOrWhiteSpace(item1.ItemArray[9].ToString()) && item1.ItemArray[9].ToString().Contains(item.Key)).Count();
                                 double rate = Math.Round(((double)defectCount / (double)reasonCount) * 100, 2);
 
                                 str.Append("<td>" + defectCount + "</td><td>" + rate + "%</td> ");
