@@ -27,7 +27,7 @@ namespace MESClassLibrary.BLL.Check
                     var resultKinds = temp.GroupBy(p => p[7]).Select(p => p.Key).ToList();
                     foreach (var item in resultKinds)
                     {
-                        lots.Add(item.ToString(), temp.Where(p => p[7].ToString() == item.ToString()).GroupBy(p => p[5]).Select(p => p.Key.ToString()).ToList());
+                        lots.Add(item.ToString(), temp.Where(p => p[7].ToString() == item.ToString() && p[9] != null).SelectMany(p => p[9].ToString().Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries)).Distinct().ToList());
                     }
 
                     //再将缺陷描述分解开---------------
@@ -137,7 +137,7 @@ namespace MESClassLibrary.BLL.Check
                     var resultKinds = temp.GroupBy(p => p[7]).Select(p => p.Key).ToList();
                     foreach (var item in resultKinds)
                     {
-                        lots.Add(item.ToString(), temp.Where(p => p[7].ToString() == item.ToString()).GroupBy(p => p[5]).Select(p => p.Key.ToString()).ToList());
+                        lots.Add(item.ToString(), temp.Where(p => p[7].ToString() == item.ToString() && p[9] != null).SelectMany(p => p[9].ToString().Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries)).Distinct().ToList());
                     }
 
                     //再将缺陷描述分解开---------------
