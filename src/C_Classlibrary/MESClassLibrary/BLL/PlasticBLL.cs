@@ -20,7 +20,7 @@ namespace MESClassLibrary.BLL
                 List<MESClassLibrary.EFModel.tb_Plastic> li = db.SearchInfoByKey("StationID", md.StationID);
                 if (li != null && li.Count > 0)
                 {
-                    if (li.Where(p => p.StockNo.Equals(md.StockNo)).Count() > 0)
+                    if (li.Where(p => string.Equals(p.StockNo, md.StockNo)).Count() > 0)
                     {
                         return false;
                     }
@@ -87,7 +87,7 @@ namespace MESClassLibrary.BLL
                 }
                 if (!string.IsNullOrEmpty(partNo))
                 {
-                    li = li.Where(p => p.PartNo.Equals(partNo)).ToList();
+                    li = li.Where(p => partNo.Equals(p.PartNo)).ToList();
                 }
                 List<MESClassLibrary.Model.PlasticModel> lm = new List<MESClassLibrary.Model.PlasticModel>();
                 if (li.Count > 0)
