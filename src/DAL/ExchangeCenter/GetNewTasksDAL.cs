@@ -111,6 +111,11 @@ namespace MESClassLibrary.DAL.ExchangeCenter
                 parameters[17].Value = md.UpdateUser;
                 parameters[18].Value = md.UpdateTime;
                 parameters[19].Value = md.IsChecked;
+                foreach (SqlParameter p in parameters)
+                {
+                    if (p.Value == null)
+                        p.Value = DBNull.Value;
+                }
 
 
                 SqlHelper.ExecuteNonQuery(SqlHelper.GetConnSting(), CommandType.Text, strSql, parameters);
