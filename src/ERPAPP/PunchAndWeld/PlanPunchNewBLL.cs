@@ -118,7 +118,7 @@ namespace MESClassLibrary.BLL.PunchAndWeld
                 if (rd.Read())
                 {
                     int? orderCount = md.OrderCount;
-                    int completeCount = Convert.ToInt32(rd["CompleteCount"]);
+                    int completeCount = rd["CompleteCount"] == DBNull.Value ? 0 : Convert.ToInt32(rd["CompleteCount"]);
                     if (orderCount < completeCount && orderCount != null)
                     {
                         return false;
