@@ -43,7 +43,7 @@ namespace MESClassLibrary.BLL.Injection
                         string nsTime = Convert.ToDateTime(sTime.Year + "-" + (i + 1) + "-" + "01").ToString("yyyy-MM-dd");//当月的开始时间
                         string neTime = Convert.ToDateTime(sTime.Year + "-" + (i + 1) + "-" + days).ToString("yyyy-MM-dd");//当月的结束时间
 
-                        var ddd = dt.AsEnumerable().Where(p => Convert.ToDateTime(p["stime"]) >= Convert.ToDateTime(nsTime) && Convert.ToDateTime(p["stime"]) <= Convert.ToDateTime(neTime))
+                        var ddd = dt.AsEnumerable().Where(p => Convert.ToDateTime(p["stime"]) >= Convert.ToDateTime(nsTime) && Convert.ToDateTime(p["stime"]) < Convert.ToDateTime(neTime).AddDays(1))
                         .GroupBy(p => new { StockNo = p["stock_No"] }).Select(p => new
                         {
                             StockNo = p.Key.StockNo.ToString(),
