@@ -90,7 +90,7 @@ namespace MESClassLibrary.BLL.BasicInfo
         /// <returns></returns>
         public string SearchInfoAll(string page, string pagesize, string partNo1)
         {
-            string resultJson = "{\"total\":\"0\",\"rows\":{0}}";
+            string resultJson = "{\"total\":\"0\",\"rows\":[]}";
             int total = 0;
             try
             {
