@@ -45,7 +45,7 @@ namespace MESClassLibrary.BLL.BasicInfo
                 List<tb_Plastic> list = bll.SearchInfoByKey("StationID", md.StationID);//查询编辑的记录
                 if (list != null && list.Count > 0)
                 {
-                    if (list.Where(p => p.StockNo.Equals(md.StockNo)).Count() > 0)//查询唯一性
+                    if (list.Where(p => string.Equals(p.StockNo, md.StockNo)).Count() > 0)//查询唯一性
                     {
                         return false;
                     }
