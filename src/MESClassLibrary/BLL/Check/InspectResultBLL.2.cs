@@ -32,13 +32,13 @@ namespace MESClassLibrary.BLL.Check
                     string barCode = scrapData.AsEnumerable().Where(p => p.ItemArray[9].ToString().Contains(param)).Select(q => q.ItemArray[4].ToString()).FirstOrDefault();
                     if (string.IsNullOrEmpty(barCode))
                     {
-                        paramDic.Add("" + param + "", "在制品不存在");
+                        paramDic[param] = "在制品不存在";
                         continue;
                     }
 
                     if (scrapData.AsEnumerable().Count(p => p.ItemArray[9].ToString().Contains(param)) <= 1)
                     {
-                        paramDic.Add("" + param + "", "在制品不存在");
+                        paramDic[param] = "在制品不存在";
                         continue;
                     }
 
@@ -95,7 +95,7 @@ namespace MESClassLibrary.BLL.Check
                     DataRow[] rows = scrapData.Select("barcode ='" + param.Replace("'", "''") + "'");
                     if (rows.Length == 0)
                     {
-                        paramDic.Add(param, "在制品不存在");
+                        paramDic[param] = "在制品不存在";
                         continue;
                     }
 
@@ -166,7 +166,7 @@ namespace MESClassLibrary.BLL.Check
                         // 报废成功就把传进来的数据丢弃
                         for (int i = scrapRows.Length - 1; i >= 0; i--)
                         {
-                            if (scrapRows[i].ItemArray[4].ToString().Equals(item.Key))
+                            if (scrapRows[i].RowState != DataRowState.Deleted && scrapRows[i].RowState != DataRowState.Detached && scrapRows[i].ItemArray[4].ToString().Equals(item.Key))
                             {
                                 scrapRows[i].Delete();
                             }
@@ -188,7 +188,10 @@ namespace MESClassLibrary.BLL.Check
                         oldData.Rows.RemoveAt(oldData.Rows.Count - 1);
                     }
                 }
-                oldData.Rows.Clear();
+                if (scrapRows.All(r => r.RowState == DataRowState.Deleted || r.RowState == DataRowState.Detached))
+                {
+                    oldData.Rows.Clear();
+                }
 
 
                 return result;
@@ -236,7 +239,7 @@ namespace MESClassLibrary.BLL.Check
                         // 放行成功就把传进来的数据丢弃
                         for (int i = eliminateRows.Length - 1; i >= 0; i--)
                         {
-                            if (eliminateRows[i].ItemArray[4].ToString().Equals(item.Key))
+                            if (eliminateRows[i].RowState != DataRowState.Deleted && eliminateRows[i].RowState != DataRowState.Detached && eliminateRows[i].ItemArray[4].ToString().Equals(item.Key))
                             {
                                 eliminateRows[i].Delete();
                             }
@@ -258,7 +261,10 @@ namespace MESClassLibrary.BLL.Check
                         oldData.Rows.RemoveAt(oldData.Rows.Count - 1);
                     }
                 }
-                oldData.Rows.Clear();
+                if (eliminateRows.All(r => r.RowState == DataRowState.Deleted || r.RowState == DataRowState.Detached))
+                {
+                    oldData.Rows.Clear();
+                }
                 return result;
             }
             catch (Exception e)
