@@ -3,6 +3,7 @@ using MESClassLibrary.EFModel;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
 using System.Web;
 using System.Web.Script.Serialization;
 using MESClassLibrary.Model;
@@ -74,7 +75,7 @@ namespace MESClassLibrary.BLL.Inspection
                     model.CommonlyInspectionID = CommonlyInspectionArr[i].Substring(0, indexOf);//检查项编号
                     model.CheckResult = CommonlyInspectionArr[i].Substring(indexOf + 1, CommonlyInspectionArr[i].Length - indexOf - 1);
                     model.CheckUser = CheckUserID;
-                    model.ConfirmUser = CheckUserID;//确认人
+                    model.ConfirmUser = ConfirmUserID;//确认人
                     model.CreateUserID = UserID;
                     model.CheckDate = checkDateTime;
                     model.CheckType = CheckType;//0：11点上班前检查；1：为15点上班前检查
@@ -177,6 +178,11 @@ namespace MESClassLibrary.BLL.Inspection
                             html += "<tr>";
                             html += "<td>" + info.CommonlyInspectionList[i].InspectionContent + "</td>";
                             var recordinfo = recordInfo.FirstOrDefault(p => p.CommonlyInspectionID == info.CommonlyInspectionList[i].ID);
+                            if (recordinfo == null)
+                            {
+                                html += "<td></td></tr>";
+                                continue;
+                            }
                             CheckUser = recordinfo.CheckUser;
                             ConfirmUser = recordinfo.ConfirmUser;
                             ErrMes = recordinfo.ErrMes;
@@ -204,7 +210,7 @@ namespace MESClassLibrary.BLL.Inspection
 
                         html += "<tr>";
                         html += "<td>审批人</td>";
-                        html += "<td height='30' style='background: #fff;' ><input value='" + ErrMes + "' class='layui-input errText' style='height: 50px;' placeholder='上、下班该省代表签字（姓名）' type='text'></td>";
+                        html += "<td height='30' style='background: #fff;' ><input value='" + WebUtility.HtmlEncode(ErrMes) + "' class='layui-input errText' style='height: 50px;' placeholder='上、下班该省代表签字（姓名）' type='text'></td>";
                         html += "</tr>";
                         html += "<tr></tr>";
                         html += "<tr><td>检查人</td><td><input value='" + CheckUser + "' family='宋体' size='8pt' type='text' disabled='disabled' /></td></tr>";
@@ -447,12 +453,12 @@ namespace MESClassLibrary.BLL.Inspection
                             html += "<tr><td colspan='33' style='height: 38px'>异常现象列表</td></tr>";
                             html += "<tr>";
                             html += "<td rowspan='" + errList.Count.ToString() + "' style='height: 38px'>不正常情况</td>";
-                            html += "<td>" + errList[0] + "</td>";
+                            html += "<td>" + WebUtility.HtmlEncode(errList[0]) + "</td>";
                             html += "</tr>";
                             for (int i = 1; i < errList.Count; i++)
                             {
                                 html += "<tr>";
-                                html += "<td>" + errList[i] + "</td>";
+                                html += "<td>" + WebUtility.HtmlEncode(errList[i]) + "</td>";
                                 html += "</tr>";
                             }
                             html += "<tr></tr>";
