@@ -100,6 +100,11 @@ namespace MESClassLibrary.BLL.Keep
                             str_Table += "<tr>";
                             str_Table += "<td>" + HtmlText(CommonlyInspectionList[j].KeepItems) + "</td>";
                             tb_KeepRecord item = list_record.Where(p => p.KeepItemsVersionID == CommonlyInspectionList[j].ID).FirstOrDefault();
+                            if (item == null)
+                            {
+                                str_Table += "<td></td></tr>";
+                                continue;
+                            }
                             str_CheckUserID = item.CheckUser;
                             str_ConfirmUserID = item.ConfirmUser;
                             switch (item.Result)
@@ -183,7 +188,7 @@ namespace MESClassLibrary.BLL.Keep
                     keepRecord.KeepItemsVersionID = TextLines[i].Substring(0, index);
                     keepRecord.Result = TextLines[i].Substring(index + 1, TextLines[i].Length - index - 1);
                     keepRecord.CheckUser = CheckUserID;
-                    keepRecord.ConfirmUser = CheckUserID;
+                    keepRecord.ConfirmUser = ConfirmUserID;
                     keepRecord.CheckDate = checkDate;
                     keepRecord.ConfirmUserDate = dataNow;
                     keepRecord.CreateTime = dataNow;
