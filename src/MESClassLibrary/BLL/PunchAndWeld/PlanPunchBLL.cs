@@ -138,11 +138,12 @@ namespace MESClassLibrary.BLL.PunchAndWeld
                     new System.Data.SqlClient.SqlParameter("@OrderNo", md.OrderNo ?? ""),
                     new System.Data.SqlClient.SqlParameter("@PartNo", md.PartNo ?? "")
                 };
-                System.Data.SqlClient.SqlDataReader rs = DAL.SqlHelper.ExecuteReader(DAL.SqlHelper.GetConnSting(), System.Data.CommandType.Text, str1, param);
+                using (System.Data.SqlClient.SqlDataReader rs = DAL.SqlHelper.ExecuteReader(DAL.SqlHelper.GetConnSting(), System.Data.CommandType.Text, str1, param))
+                {
                 if (rs.Read())
                 {
                     int? count = md.OrderCount;
-                    int lycount = Convert.ToInt32(rs["CompleteCount"]);
+                    int lycount = rs["CompleteCount"] == DBNull.Value ? 0 : Convert.ToInt32(rs["CompleteCount"]);
                     if (count < lycount && count != null)
                     {
                         return false;
@@ -155,6 +156,7 @@ namespace MESClassLibrary.BLL.PunchAndWeld
                 else
                 {
                     return false;
+                }
                 }
             }
             catch (Exception ex)
