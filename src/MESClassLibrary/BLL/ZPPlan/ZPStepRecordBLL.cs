@@ -40,8 +40,8 @@ namespace MESClassLibrary.BLL.ZPPlan
                     new SqlParameter("@BarCode",SqlDbType.VarChar) {Value=(object)md.BarCode ?? DBNull.Value},
                     new SqlParameter("@StationID",SqlDbType.VarChar) {Value=md.StationID},
                     new SqlParameter("@Step",SqlDbType.Int) {Value=md.Step},
-                    new SqlParameter("@MouldNo",SqlDbType.VarChar) {Value=md.MouldNo},
-                    new SqlParameter("@KeyBarCode",SqlDbType.VarChar) {Value=md.KeyBarCode},
+                    new SqlParameter("@MouldNo",SqlDbType.VarChar) {Value=(object)md.MouldNo ?? DBNull.Value},
+                    new SqlParameter("@KeyBarCode",SqlDbType.VarChar) {Value=(object)md.KeyBarCode ?? DBNull.Value},
                     new SqlParameter("@IsOK",SqlDbType.Int) {Value=md.IsOK},
                     new SqlParameter("@CreateTime",SqlDbType.DateTime) {Value=md.CreateTime},
                     new SqlParameter("@PlanID",SqlDbType.VarChar) {Value=md.PlanID}
