@@ -31,6 +31,7 @@ namespace MESClassLibrary.DAL.Injection
                         {
                             continue;
                         }
+                        throw;
                     }
                 }
                 localDB.Commit();
@@ -203,7 +204,7 @@ namespace MESClassLibrary.DAL.Injection
             catch (Exception ex)
             {
                 LogErrBLL.AddInfo(ex.ToString(), MethodBase.GetCurrentMethod());
-                return true;
+                return false;
             }
         }
 
