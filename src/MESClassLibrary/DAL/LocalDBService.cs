@@ -7,6 +7,7 @@ namespace MESClassLibrary.DAL
     public class LocalDBService
     {
         public static string m_conn = string.Empty;
+        private string m_localConn = string.Empty;
         private SqlTransaction m_trans = null;
         private SqlConnection m_connection = null;
 
@@ -18,6 +19,7 @@ namespace MESClassLibrary.DAL
         {
             SqlHelper.sqlCommandTimeOut = 3000;
             m_conn = conn;
+            m_localConn = conn;
         }
 
         /// <summary>
@@ -25,7 +27,7 @@ namespace MESClassLibrary.DAL
         /// </summary>
         public void BeginTrans()
         {
-            m_connection = new SqlConnection(m_conn);
+            m_connection = new SqlConnection(m_localConn);
             m_connection.Open();
             m_trans = m_connection.BeginTransaction();
             IsInTrans = true;
@@ -76,7 +78,7 @@ namespace MESClassLibrary.DAL
             }
             else
             {
-                ds = SqlHelper.ExecuteDataset(m_conn, CommandType.Text, sql);
+                ds = SqlHelper.ExecuteDataset(m_localConn, CommandType.Text, sql);
             }
             return ds;
         }
@@ -95,7 +97,7 @@ namespace MESClassLibrary.DAL
             }
             else
             {
-                obj = SqlHelper.ExecuteScalar(m_conn, CommandType.Text, sql);
+                obj = SqlHelper.ExecuteScalar(m_localConn, CommandType.Text, sql);
             }
             return obj;
         }
@@ -114,7 +116,7 @@ namespace MESClassLibrary.DAL
             }
             else
             {
-                affectedRows = SqlHelper.ExecuteNonQuery(m_conn, CommandType.Text, sql);
+                affectedRows = SqlHelper.ExecuteNonQuery(m_localConn, CommandType.Text, sql);
             }
             return affectedRows > 0;
         }
