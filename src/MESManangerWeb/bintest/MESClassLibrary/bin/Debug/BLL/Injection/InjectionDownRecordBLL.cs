@@ -406,7 +406,7 @@ namespace MESClassLibrary.BLL.Injection
             {
                 DateTime stime = Convert.ToDateTime(StartTime);
                 StringBuilder json = new StringBuilder(100);
-                DataTable table = downDAL.SearchByTime(stime.Year + "-1-1", stime.Year + "-12-31");
+                DataTable table = downDAL.SearchByTime(stime.Year + "-1-1", stime.Year + "-12-31 23:59:59");
                 if (table != null && table.Rows.Count > 0)
                 {
                     DateTime time = Convert.ToDateTime(stime.Year + "-1-1");
@@ -416,7 +416,7 @@ namespace MESClassLibrary.BLL.Injection
                     {
                         monthlist.Add((i + 1) + "月");
                         int days = Thread.CurrentThread.CurrentUICulture.Calendar.GetDaysInMonth(time.Year, i + 1);
-                        var time2 = table.AsEnumerable().Where(myRow => myRow.Field<DateTime>(5) >= Convert.ToDateTime(time.Year + "-" + (i + 1) + "-" + "1") && myRow.Field<DateTime>(6) <= Convert.ToDateTime(time.Year + "-" + (i + 1) + "-" + days));
+                        var time2 = table.AsEnumerable().Where(myRow => myRow.Field<DateTime>(5) >= Convert.ToDateTime(time.Year + "-" + (i + 1) + "-" + "1") && myRow.Field<DateTime>(6) < Convert.ToDateTime(time.Year + "-" + (i + 1) + "-" + days).AddDays(1));
                         if (time2.Count() > 0)
                         {
                             int timesum = time2.Sum(c => Convert.ToInt32(c.ItemArray[7]));
@@ -471,7 +471,7 @@ namespace MESClassLibrary.BLL.Injection
                 List<List<string>> sumList = new List<List<string>>();
                 DateTime stime = Convert.ToDateTime(StartTime);
                 StringBuilder json = new StringBuilder(100);
-                DataTable table = downDAL.SearchByTime(stime.Year + "-1-1", stime.Year + "-12-31");
+                DataTable table = downDAL.SearchByTime(stime.Year + "-1-1", stime.Year + "-12-31 23:59:59");
                 if (table != null && table.Rows.Count > 0)
                 {
                     DateTime time = Convert.ToDateTime(stime.Year + "-1-1");
@@ -481,7 +481,7 @@ namespace MESClassLibrary.BLL.Injection
                     {
                         monthlist.Add((i + 1) + "月");
                         int days = Thread.CurrentThread.CurrentUICulture.Calendar.GetDaysInMonth(time.Year, i + 1);
-                        var time2 = table.AsEnumerable().Where(myRow => myRow.Field<DateTime>(5) >= Convert.ToDateTime(time.Year + "-" + (i + 1) + "-" + "1") && myRow.Field<DateTime>(6) <= Convert.ToDateTime(time.Year + "-" + (i + 1) + "-" + days));
+                        var time2 = table.AsEnumerable().Where(myRow => myRow.Field<DateTime>(5) >= Convert.ToDateTime(time.Year + "-" + (i + 1) + "-" + "1") && myRow.Field<DateTime>(6) < Convert.ToDateTime(time.Year + "-" + (i + 1) + "-" + days).AddDays(1));
                         if (time2.Count() > 0)
                         {
                             int timesum = time2.Sum(c => Convert.ToInt32(c.ItemArray[7]));
@@ -525,7 +525,7 @@ namespace MESClassLibrary.BLL.Injection
             {
                 DateTime stime = Convert.ToDateTime(StartTime);
                 StringBuilder json = new StringBuilder(100);
-                DataTable table = downDAL.SearchByTime(stime.Year + "-1-1", stime.Year + "-12-31");
+                DataTable table = downDAL.SearchByTime(stime.Year + "-1-1", stime.Year + "-12-31 23:59:59");
                 if (table != null && table.Rows.Count > 0)
                 {
                     DateTime time = Convert.ToDateTime(stime.Year + "-1-1");
@@ -535,7 +535,7 @@ namespace MESClassLibrary.BLL.Injection
                     {
                         monthlist.Add((i + 1) + "月");
                         int days = Thread.CurrentThread.CurrentUICulture.Calendar.GetDaysInMonth(time.Year, i + 1);
-                        var time2 = table.AsEnumerable().Where(myRow => myRow.Field<DateTime>(5) >= Convert.ToDateTime(time.Year + "-" + (i + 1) + "-" + "1") && myRow.Field<DateTime>(6) <= Convert.ToDateTime(time.Year + "-" + (i + 1) + "-" + days));
+                        var time2 = table.AsEnumerable().Where(myRow => myRow.Field<DateTime>(5) >= Convert.ToDateTime(time.Year + "-" + (i + 1) + "-" + "1") && myRow.Field<DateTime>(6) < Convert.ToDateTime(time.Year + "-" + (i + 1) + "-" + days).AddDays(1));
                         monthtime.Add(time2.Count());
                     }
                     json.Append("[");
@@ -582,7 +582,7 @@ namespace MESClassLibrary.BLL.Injection
                 List<List<string>> sumList = new List<List<string>>();
                 DateTime stime = Convert.ToDateTime(StartTime);
                 StringBuilder json = new StringBuilder(100);
-                DataTable table = downDAL.SearchByTime(stime.Year + "-1-1", stime.Year + "-12-31");
+                DataTable table = downDAL.SearchByTime(stime.Year + "-1-1", stime.Year + "-12-31 23:59:59");
                 if (table != null && table.Rows.Count > 0)
                 {
                     DateTime time = Convert.ToDateTime(stime.Year + "-1-1");
@@ -592,7 +592,7 @@ namespace MESClassLibrary.BLL.Injection
                     {
                         monthlist.Add((i + 1) + "月");
                         int days = Thread.CurrentThread.CurrentUICulture.Calendar.GetDaysInMonth(time.Year, i + 1);
-                        var time2 = table.AsEnumerable().Where(myRow => myRow.Field<DateTime>(5) >= Convert.ToDateTime(time.Year + "-" + (i + 1) + "-" + "1") && myRow.Field<DateTime>(6) <= Convert.ToDateTime(time.Year + "-" + (i + 1) + "-" + days));
+                        var time2 = table.AsEnumerable().Where(myRow => myRow.Field<DateTime>(5) >= Convert.ToDateTime(time.Year + "-" + (i + 1) + "-" + "1") && myRow.Field<DateTime>(6) < Convert.ToDateTime(time.Year + "-" + (i + 1) + "-" + days).AddDays(1));
                         monthtime.Add(time2.Count());
                     }
                     List<string> qr1 = new List<string>();
@@ -642,7 +642,6 @@ namespace MESClassLibrary.BLL.Injection
             json.Append("{\"field\":\"DaoDaySum\",\"title\":\"费用化天数\",\"width\":100,\"align\":\"center\"}");
 
             json.Append("]");
-            json.Append("}");
             json.Append(",");
             json.Append("\"rows\":");
             json.Append("[");
@@ -739,7 +738,6 @@ namespace MESClassLibrary.BLL.Injection
                 json.Append("{\"field\":\"DownReason\",\"title\":\"故障原因\",\"width\":100,\"align\":\"center\"},");
                 json.Append("{\"field\":\"RepairPnser\",\"title\":\"维修人\",\"width\":100,\"align\":\"center\"}");
                 json.Append("]");
-                json.Append("}");
                 json.Append(",");
                 json.Append("\"rows\":");
                 json.Append("[");
