@@ -142,8 +142,9 @@ namespace MESClassLibrary.DAL.Check
             try
             {
                 string strSqlCount = @"SELECT COUNT(1) AS Total           
-                                        FROM     [Check_Result],[Repairrecords],[BarcodeRelation]
+                                        FROM     [Check_Result],PartsInfo as [PartsInfo],[Repairrecords],[BarcodeRelation]
                                         WHERE [Check_Result].State IN ('*','-') 
+                                        AND [PartsInfo].Barcode=[Check_Result].BarcodeName 
                                         AND [Check_Result].IsBack=0
                                         AND [Check_Result].IsChecked=0 ";
                 List<SqlParameter> parameters = new List<SqlParameter>();
@@ -384,7 +385,7 @@ namespace MESClassLibrary.DAL.Check
                 parameters.Add(new SqlParameter("@StartTime", StartTime ?? ""));
                 parameters.Add(new SqlParameter("@EndTime", EndTime ?? ""));
 
-                strSql += "AND '合格不合格' LIKE [Check_Result].InspectResult ";
+                strSql += "AND [Check_Result].InspectResult IN ('合格','不合格') ";
 
                 if (!string.IsNullOrEmpty(side))
                 {
