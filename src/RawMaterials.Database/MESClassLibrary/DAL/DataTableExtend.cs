@@ -59,7 +59,7 @@ namespace MESClassLibrary.DAL
         private static DataRow createRowClone(DataRow sourceRow, DataRow newRow, string[] fieldNames)
         {
             foreach (string fieldName in fieldNames)
-                newRow[fieldName] = sourceRow[fieldName].ToString();
+                newRow[fieldName] = sourceRow[fieldName];
             return newRow;
         }
 
