@@ -95,7 +95,7 @@ namespace MESClassLibrary.BLL.Check
                         ListForQC.Add(countSuspected_Reason.ToString());
                         foreach (var x in ListForSuspecteCount)
                         {
-                            int countReason = ListForDataRow.Where(c => c.ItemArray[1].Equals(a.Key) && c.ItemArray[5].Equals(x.Key) && "NG".Equals(c.ItemArray[13])).Count();
+                            int countReason = ListForDataRow.Where(c => c.ItemArray[1].Equals(a.Key) && c.ItemArray[9].ToString().Contains(x.Key) && "NG".Equals(c.ItemArray[13])).Count();
                             double mount3 = Math.Round((double)countReason / countSuspected_Reason * 100, 2);
                             ListForQC.Add(countReason + "(" + mount3 + "%)");
                         }
