@@ -123,8 +123,8 @@ namespace MESClassLibrary.BLL.BasicInfo
             try
             {
                 //查看是否重复
-                IEnumerable<tb_Product_Color> ls = db.SearchAllInfo().Where(p => p.ColorID == md.ColorID && p.ProductID != md.ProductID);
-                if (ls.Any())
+                IEnumerable<tb_Product_Color> ls = db.SearchAllInfo().Where(p => p.ColorID == md.ColorID && p.ProductID == md.ProductID);
+                if (ls.Where(p => p.ID != md.ID).Any())
                 {
                     //已存在
                     return false;
