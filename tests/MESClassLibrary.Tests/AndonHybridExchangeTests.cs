@@ -79,6 +79,7 @@ namespace MESClassLibrary.Tests
             string id = Db.NewId();
             GetNewTasksModel task = Filled<GetNewTasksModel>(id);
             task.DataCount = task.FailedCount = "3";
+            task.Remark = null;
             Assert.True(new GetNewTasksBLL().AddInfo(task));
             Assert.True(new PartMstrBLL().AddInfo(Filled<PartMstrModel>(id)));
             TESBomModel bom = Filled<TESBomModel>(id);

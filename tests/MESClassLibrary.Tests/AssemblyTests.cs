@@ -88,6 +88,9 @@ namespace MESClassLibrary.Tests
             Assert.Equal(1, bll.SearchBeforStep(b.station, 1).Rows.Count);
             Assert.True(bll.DelInfoByStation(b.station, "BC" + t));
             Assert.Equal(0, bll.CompleteStep("BC" + t));
+            // a step without mould or key barcode
+            Assert.True(bll.AddInfo(new tb_ZPStepRecord { BarCode = "BC" + t, StationID = b.stationId, Step = 3, IsOK = 1, CreateTime = DateTime.Now, PlanID = "PL" + t }));
+            Assert.Equal(1, bll.isScan("BC" + t, b.stationId, 3));
         }
 
         [Fact]

@@ -131,10 +131,14 @@ namespace MESClassLibrary.Tests
             DataTable stops = Db.Query("select EndTime from t_cfg02_stop_time where StationID = @s order by StartTime", new SqlParameter("@s", "ST" + t));
             Assert.Equal(new[] { new DateTime(2024, 2, 1, 8, 30, 0), new DateTime(2025, 2, 1, 10, 20, 0) }, stops.AsEnumerable().Select(r => r.Field<DateTime>("EndTime")));
 
+            // a stop on the last day of January counts in January
+            Assert.True(bll.AddInfo(new InjectionDownRecordModel { ID = Db.NewId(), StationID = "ST" + t, DownType = "1", DownReason = "换模", Des = "", StartTime = new DateTime(2024, 1, 31, 10, 0, 0) }));
+            Assert.True(bll.UpdateInfo(new InjectionDownRecordModel { StationID = "ST" + t, EndTime = new DateTime(2024, 1, 31, 10, 20, 0) }));
+
             // the stop's duration is computed; the day shift (8:00-20:00) averages it in minutes
             InjectionDownRecordBLL reports = new InjectionDownRecordBLL();
             Assert.Contains("\"darray\":[\"30\",", reports.SearchDay("2024-02-01"));
-            Assert.Contains("\"marray\":[\"0\",\"30\",", reports.SearchMonth("2024-02-01"));
+            Assert.Contains("\"marray\":[\"20\",\"30\",", reports.SearchMonth("2024-02-01"));
             Assert.Contains("\"1\",", reports.SearchMonthTimes("2024-02-01"));
 
             // a stop split in two: the parts are added and the stop is marked as split
@@ -149,11 +153,11 @@ namespace MESClassLibrary.Tests
             Db.Exec("insert into t_cfg02_model_counter (ModelId, MODELNO, NumberName, StartTime, DownTime, EmployeeName, Nomould, Remark2, Times) values (@m, 'MO1', 'JT1', '2024-02-03 09:00', 90, N'李工', 'MO0', '3', '2024-02-03 09:00')", new SqlParameter("@m", "M" + t));
             Db.Exec("insert into t_cfg02_model_counter_his (ModelId, MODELNO, StartTime, DownTime, Times) values (@m, 'MO2', '2024-02-05 09:00', 30, '2024-02-05 09:00')", new SqlParameter("@m", "N" + t));
             string changes = reports.SearchChangeRecord("2024-02-01", "2024-02-28", "M" + t);
-            Assert.Contains("\"DOWNTIME\":\"1.5\"", changes);
+            Assert.Equal("1.5", (string)JArray.Parse(changes)[0]["rows"][0]["DOWNTIME"]);
             Assert.DoesNotContain("MO2", changes);
             Db.Exec("insert into t_cfg02_down_time (NumberName, ModuleName, DownReason, DataStarTime, StartTime, DownTime, RepairPnser, Unit) values ('JT9', 'MO9', @r, '2024-02-04 10:00', '2024-02-04 10:00', 120, N'王工', N'模修')", new SqlParameter("@r", "修模" + t));
             Db.Exec("insert into t_cfg02_name (TYPE, IsRepair) values (@r, N'是')", new SqlParameter("@r", "修模" + t));
-            Assert.Contains("王工", reports.SearchRepairRecord("2024-02-04", "2024-02-05"));
+            Assert.Equal("王工", (string)JArray.Parse(reports.SearchRepairRecord("2024-02-04", "2024-02-05"))[0]["rows"][0]["RepairPnser"]);
 
             Db.Exec("insert into tb_Injection_DownType (ID, DownTypeName) values (@id, @n)", new SqlParameter("@id", "DT" + t), new SqlParameter("@n", "计划停机" + t));
             Assert.Contains("计划停机" + t, bll.GetComboboxDataByDownType());
@@ -182,6 +186,10 @@ namespace MESClassLibrary.Tests
             Assert.Equal("85.47%", bll.SearchMaterialAvailabilityMonthForExcel("2019-07-03")[4][7]);
             Assert.Equal(85.47, bll.SearchMaterialAvailabilityMonthBar("2019-07-03").QualifiedData[6]);
             Assert.Contains("\"QuantityData\":[\"0\",\"0\",\"0\",\"0\",\"0\",\"0\",\"1.25\",", bll.SearchMaterialAvailabilityMonth("2019-07-03"));
+            // production on the last day of a month counts in that month
+            Db.Exec("insert into tb_Product_Injection (ID, StationID, StockNo, ProductDate, ClassName, ProductCount, BadCount) values (@id, @st, @s, '2019-08-31 10:00', N'白', 100, 0)",
+                new SqlParameter("@id", Db.NewId()), new SqlParameter("@st", "ST" + t), new SqlParameter("@s", "S" + t));
+            Assert.Equal("1.25", bll.SearchMaterialAvailabilityMonthForExcel("2019-07-03")[2][8]);
 
             // stops keep the reason's ID
             Db.Exec("insert into tb_Inhection_DownReason (ID, Reason) values (@a, N'换模'), (@b, N'修模')", new SqlParameter("@a", "RA" + t), new SqlParameter("@b", "RB" + t));

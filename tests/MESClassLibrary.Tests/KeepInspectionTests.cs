@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -83,7 +84,13 @@ namespace MESClassLibrary.Tests
 
             // the form posts "id:value,..." and one trailing field
             Assert.True(bll.AddInfo(ids[0] + ":1," + ids[1] + ":0,flag", "U1", "U2", "U1", "2025-04-01", plan.ID));
+            Assert.Equal(new[] { "U2", "U2" }, Db.Query("select ConfirmUser from tb_KeepRecord where KeepPlanID = @p", new SqlParameter("@p", plan.ID)).AsEnumerable().Select(r => r.Field<string>("ConfirmUser")));
+            // a content added to the version after the save shows without a result
+            tb_KeepItems c = new tb_KeepItems { ID = Db.NewId(), KeepLevelID = level.ID, KeepItems = "润滑" + t };
+            new KeepItemsBLL().AddInfo(c);
+            new BasicBLL<tb_KeepItemsVersion>().AddInfo(new tb_KeepItemsVersion { ID = Db.NewId(), VersionID = version.ID, KeepItemsID = c.ID, CreateTime = DateTime.Now, IsUseing = 1 });
             string saved = bll.GetDate(version.ID, "2025-04-01", device, level.ID);
+            Assert.Contains("润滑" + t + "</td><td></td>", System.Net.WebUtility.HtmlDecode(saved));
             Assert.Contains("name='1'", saved);
             Assert.Contains("value='0' selected = 'selected'>故障", saved);
             string[] recordIds = Regex.Matches(saved, "<select class=\"easyui-combobox\" name='([^']+)'").Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
@@ -124,9 +131,16 @@ namespace MESClassLibrary.Tests
             string form = bll.GetDate(version.ID, "2025-05-06", "0");
             string[] ids = Regex.Matches(form, "<select name='([^']+)'").Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
             Assert.Equal(2, ids.Length);
-            Assert.True(bll.AddInfo(ids[0] + ":1," + ids[1] + ":3,x", checker, checker, checker, "2025-05-06", "0", ""));
+            Assert.True(bll.AddInfo(ids[0] + ":1," + ids[1] + ":3,x", checker, confirmer, checker, "2025-05-06", "0", "O'Neil"));
+            Assert.Equal(new[] { confirmer, confirmer }, Db.Query("select ConfirmUser from tb_CommonlyInspectionRecord where CheckUser = @c", new SqlParameter("@c", checker)).AsEnumerable().Select(r => r.Field<string>("ConfirmUser")));
+            // an item added to the version after the save shows without a result
+            tb_CheckItem c3 = new tb_CheckItem { ID = Db.NewId(), DeviceID = device, CheckContent = "温度" + t };
+            new CheckItemBLL().AddInfo(c3);
+            new BasicBLL<tb_CommonlyInspection>().AddInfo(new tb_CommonlyInspection { ID = Db.NewId(), VersionID = version.ID, InspectionContentID = c3.ID, IsUseing = 1 });
             string saved = bll.GetDate(version.ID, "2025-05-06", "0");
             Assert.Contains("<option value='3' selected", saved);
+            Assert.Contains("温度" + t + "</td><td></td>", saved);
+            Assert.Contains("value='O&#39;Neil'", saved);
             Assert.DoesNotContain("<option value='3' selected", bll.GetDate(version.ID, "2025-05-06", "1"));
 
             string[] recordIds = Regex.Matches(saved, "<select name='([^']+)'").Cast<Match>().Select(m => m.Groups[1].Value).ToArray();

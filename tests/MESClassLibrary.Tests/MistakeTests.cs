@@ -83,6 +83,10 @@ namespace MESClassLibrary.Tests
             Assert.True(assembly.AddInfo(md));
             Assert.True(assembly.UpdatePrintFlag(md));
             Assert.Equal(1, assembly.SearchCount("A" + t).Rows[0].Field<int>("PrintFlag"));
+            md.PartName = "n2";
+            md.BatchNo = "b2";
+            Assert.True(assembly.UpdateInfo(md));
+            Assert.Equal("b2", assembly.SearchCount("A" + t).Rows[0]["BatchNo"]);
 
             M247.BoxBLL boxes = new M247.BoxBLL();
             Assert.True(boxes.AddInfo(new BoxModel { ID = Db.NewId(), BoxNo = "BX" + t, PartNo = "A" + t, PartName = "n", BatchNo = "B1", BoxCount = 1, Des = "" }));

@@ -141,7 +141,8 @@ namespace MESClassLibrary.Tests
             Db.Exec("insert into PartsInfo (Barcode, BarcodeType) values (@b, 'A')", new SqlParameter("@b", "C" + t));
             string check = "insert into Check_Result (BarcodeName, DateResults, InspectResult, Position, State, IsBack, InspectionCount) values (@b, @t, @r, @p, '*', @back, 1)";
             foreach (var row in new[] { new object[] { "C" + t, "08:00", "不合格", "前保检验员", 0 }, new object[] { "C" + t, "09:00", "合格", "前保检验员", 0 },
-                new object[] { "X" + t, "09:30", "合格", "后保检验员", 0 }, new object[] { "R" + t, "10:00", "不合格", "前保检验员", 1 } })
+                new object[] { "X" + t, "09:30", "合格", "后保检验员", 0 }, new object[] { "R" + t, "10:00", "不合格", "前保检验员", 1 },
+                new object[] { "Y" + t, "11:00", "合格", "前保检验员", 0 } }) // Y: a part that is not registered is neither listed nor counted
             {
                 Db.Exec(check, new SqlParameter("@b", row[0]), new SqlParameter("@t", "2019-03-03 " + row[1]), new SqlParameter("@r", row[2]), new SqlParameter("@p", row[3]), new SqlParameter("@back", row[4]));
             }

@@ -102,6 +102,12 @@ namespace MESClassLibrary.Tests
             DataTable dt = SqlHelper.ExecuteDataset(SqlHelper.GetConnSting(), CommandType.Text, "select FactoryName from tb_Factory where Des = @tag", new System.Data.SqlClient.SqlParameter("@tag", tag)).Tables[0];
             DataTable distinct = DataTableExtend.SelectDistinct(dt, "FactoryName");
             Assert.Equal(new[] { "A", "B" }, distinct.AsEnumerable().Select(r => r.Field<string>("FactoryName")).ToArray());
+            // a typed field keeps its type and its nulls
+            DataTable counts = new DataTable();
+            counts.Columns.Add("Qty", typeof(int));
+            counts.Rows.Add(2);
+            counts.Rows.Add(DBNull.Value);
+            Assert.Equal(new int?[] { null, 2 }, DataTableExtend.SelectDistinct(counts, "Qty").AsEnumerable().Select(r => r.Field<int?>("Qty")).ToArray());
         }
 
         [Fact]

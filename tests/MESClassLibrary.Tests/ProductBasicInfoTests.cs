@@ -78,6 +78,7 @@ namespace MESClassLibrary.Tests
             JObject page = JObject.Parse(bll.SearchInfoAll("1", "10", "A" + t));
             Assert.Equal("总成", (string)page["rows"][0]["ProductName1"]);
             Assert.Equal("支架", (string)page["rows"][0]["ProductName2"]);
+            Assert.Equal("0", (string)JObject.Parse(bll.SearchInfoAll("1", "10", "Z" + t))["total"]);
 
             Db.Exec("insert into Md_BOM (PartNo, SubPartNo, Qty) values (@p, 'C', 2)", new SqlParameter("@p", "A" + t));
             Assert.Equal(2, bll.SearchBom("A" + t).Rows[0].Field<int>("Qty"));
@@ -198,6 +199,12 @@ namespace MESClassLibrary.Tests
             ProductColorBLL pc = new ProductColorBLL();
             Assert.True(pc.AddInfo(new tb_Product_Color { ID = Db.NewId(), ProductID = p.ProductID, ColorID = color.ID }));
             Assert.False(pc.AddInfo(new tb_Product_Color { ID = Db.NewId(), ProductID = p.ProductID, ColorID = color.ID }));
+            // the colour may also go with another product, and each pair stays editable
+            tb_Product other = new tb_Product { ProductID = Db.NewId(), StockNo = "R" + t, PartNo = "Q" + t, ProductName = "饰条" };
+            new ProductBLL().AddInfo(other);
+            tb_Product_Color pair = new tb_Product_Color { ID = Db.NewId(), ProductID = other.ProductID, ColorID = color.ID };
+            Assert.True(pc.AddInfo(pair));
+            Assert.True(pc.UpdateInfo(pair));
             JObject page = JObject.Parse(pc.SearchInfoAll("1", "10", p.ProductID, ""));
             Assert.Equal("格栅", (string)page["rows"][0]["ProductName"]);
             Assert.Equal("白" + t, (string)page["rows"][0]["ColorName"]);
@@ -257,6 +264,8 @@ namespace MESClassLibrary.Tests
 
             MESClassLibrary.BLL.BasicInfo.PlasticBLL limits = new MESClassLibrary.BLL.BasicInfo.PlasticBLL();
             tb_Plastic md = new tb_Plastic { ID = Db.NewId(), ProductID = p.ProductID, StockNo = "S" + t, PartNo = "P" + t, StationID = "ST" + t, LowerLimit = 10, UpperLimit = 50 };
+            // the station already holds a record without stock or part number
+            Assert.True(limits.AddInfo(new tb_Plastic { ID = Db.NewId(), StationID = "ST" + t }));
             Assert.True(limits.AddInfo(md));
             md.UpperLimit = 60;
             Assert.True(limits.UpdateInfo(md));
@@ -269,6 +278,8 @@ namespace MESClassLibrary.Tests
             Assert.True(basic.UpdateInfo(md));
             Assert.Equal(1.25, basic.SearchInfoByID(md.ID).Weight);
             Assert.Equal(1, basic.SearchInfo("P" + t, "ST" + t).Rows.Count);
+            Assert.Equal("1", (string)JObject.Parse(basic.SearchInfoAll("1", "10", "", "P" + t, ""))["total"]);
+            Assert.True(basic.AddInfo(new tb_Plastic { ID = Db.NewId(), StockNo = "T" + t, StationID = "ST" + t }));
             Assert.Equal("外饰件", new MESClassLibrary.DAL.BasicInfo.PlasticDAL().SearchPartByStation("NO" + t).Rows[0]["ProductName"]);
             Assert.True(limits.DeleteInfo(md));
         }

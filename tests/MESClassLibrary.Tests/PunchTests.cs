@@ -38,6 +38,10 @@ namespace MESClassLibrary.Tests
             Db.Exec("update tb_Plan_Punch set CompleteCount = 5 where ID = @id", new SqlParameter("@id", plan.ID));
             Assert.False(bll.UpdateInfo(new tb_Plan_Punch { ID = plan.ID, OrderNo = first, PartNo = "P" + t, OrderCount = 4 }));
             Assert.True(bll.UpdateInfo(new tb_Plan_Punch { ID = plan.ID, OrderNo = first, PartNo = "P" + t, OrderCount = 6 }));
+            // a plan whose completed count was never set can be changed
+            tb_Plan_Punch open = new tb_Plan_Punch { ID = Db.NewId(), OrderNo = "B" + first.Substring(1), Item = 2, PartNo = "Q" + t, OrderCount = 1 };
+            Assert.True(bll.AddInfo(open));
+            Assert.True(bll.UpdateInfo(new tb_Plan_Punch { ID = open.ID, OrderNo = open.OrderNo, PartNo = open.PartNo, OrderCount = 3 }));
             Assert.False(bll.DeleteInfo(plan));
 
             // a page builds its BLL per request: a fresh context sees the update
@@ -67,6 +71,9 @@ namespace MESClassLibrary.Tests
             Assert.False(bll.DeleteInfo(plan));
             Assert.Equal("2", bll.QueryForItem(orderNo));
             Assert.Equal("1", (string)JObject.Parse(bll.SearchInfoAll("1", "10", date, date, orderNo))["total"]);
+            tb_Plan_Punch_214 open = new tb_Plan_Punch_214 { ID = Db.NewId(), OrderNo = orderNo, Item = 2, StationId = "ST" + t, PartNo = "Q" + t, OrderCount = 1 };
+            Assert.True(bll.AddInfo(open));
+            Assert.True(bll.UpdateInfo(new tb_Plan_Punch_214 { ID = open.ID, OrderNo = orderNo, PartNo = open.PartNo, OrderCount = 3 }));
         }
 
         [Fact]
