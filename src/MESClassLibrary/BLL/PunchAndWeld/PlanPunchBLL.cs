@@ -140,23 +140,23 @@ namespace MESClassLibrary.BLL.PunchAndWeld
                 };
                 using (System.Data.SqlClient.SqlDataReader rs = DAL.SqlHelper.ExecuteReader(DAL.SqlHelper.GetConnSting(), System.Data.CommandType.Text, str1, param))
                 {
-                if (rs.Read())
-                {
-                    int? count = md.OrderCount;
-                    int lycount = rs["CompleteCount"] == DBNull.Value ? 0 : Convert.ToInt32(rs["CompleteCount"]);
-                    if (count < lycount && count != null)
+                    if (rs.Read())
                     {
-                        return false;
+                        int? count = md.OrderCount;
+                        int lycount = rs["CompleteCount"] == DBNull.Value ? 0 : Convert.ToInt32(rs["CompleteCount"]);
+                        if (count < lycount && count != null)
+                        {
+                            return false;
+                        }
+                        else
+                        {
+                            return db.UpdateInfo(md, str);
+                        }
                     }
                     else
                     {
-                        return db.UpdateInfo(md, str);
+                        return false;
                     }
-                }
-                else
-                {
-                    return false;
-                }
                 }
             }
             catch (Exception ex)
