@@ -187,14 +187,15 @@ namespace MESClassLibrary.BLL.Check
                         str.Append(" <tr>");
                         str.Append(" <td>CFG</td> <td>" + key.Key + "</td> ");
 
-                        int filmCount = changeItem.Where(item1 => new { CUTORDERNAME = item1.ItemArray[2].ToString(), FILMCODE = item1.ItemArray[3].ToString() }.ToString() == key.Key && key.Value.Contains(item1.ItemArray[11].ToString())).Count();
+                        var filmItems = changeItem.Where(item1 => new { CUTORDERNAME = item1.ItemArray[2].ToString(), FILMCODE = item1.ItemArray[3].ToString() }.ToString() == key.Key && key.Value.Contains(item1.ItemArray[11].ToString())).ToList();
+                        int filmCount = filmItems.Count;
                         str.Append("<td>" + filmCount + "</td>");
 
                         //表格结构  
                         foreach (var item in gaiYiResult)
                         {
                             //过滤每个镜片中有盖意不良的镜片
-                            int defectCount = changeItem.Where(item1 => new { CUTORDERNAME = item1.ItemArray[2].ToString(), FILMCODE = item1.ItemArray[3].ToString() }.ToString() == key.Key && key.Value.Contains(item1.ItemArray[11].ToString()) && item1.ItemArray[9] != null && !string.IsNullOrWhiteSpace(item1.ItemArray[9].ToString()) && item1.ItemArray[9].ToString().Contains(item.Key)).Count();
+                            int defectCount = filmItems.Where(item1 => item1.ItemArray[9] != null && !string.IsNullOrWhiteSpace(item1.ItemArray[9].ToString()) && item1.ItemArray[9].ToString().Contains(item.Key)).Count();
                             double rate = Math.Round(((double)defectCount / (double)filmCount) * 100, 2);
 
                             str.Append("<td>" + defectCount + "</td><td>" + rate + "%</td> ");
@@ -207,12 +208,12 @@ namespace MESClassLibrary.BLL.Check
                             str.Append(" <tr>");
                             str.Append("<td></td><td>" + reason + "</td>");
 
-                            int reasonCount = changeItem.Where(item1 => new { CUTORDERNAME = item1.ItemArray[2].ToString(), FILMCODE = item1.ItemArray[3].ToString() }.ToString() == key.Key && key.Value.Contains(item1.ItemArray[11].ToString()) && item1.ItemArray[11].ToString() == reason).Count();
+                            int reasonCount = filmItems.Where(item1 => item1.ItemArray[11].ToString() == reason).Count();
                             str.Append("<td>" + reasonCount + "</td>");
 
                             foreach (var item in gaiYiResult)
                             {
-                                int defectCount = changeItem.Where(item1 => new { CUTORDERNAME = item1.ItemArray[2].ToString(), FILMCODE = item1.ItemArray[3].ToString() }.ToString() == key.Key && key.Value.Contains(item1.ItemArray[11].ToString()) && item1.ItemArray[11].ToString() == reason && item1.ItemArray[9] != null && !string.IsNullOrWhiteSpace(item1.ItemArray[9].ToString()) && item1.ItemArray[9].ToString().Contains(item.Key)).Count();
+                                int defectCount = filmItems.Where(item1 => item1.ItemArray[11].ToString() == reason && item1.ItemArray[9] != null && !string.IsNullOrWhiteSpace(item1.ItemArray[9].ToString()) && item1.ItemArray[9].ToString().Contains(item.Key)).Count();
                                 double rate = Math.Round(((double)defectCount / (double)reasonCount) * 100, 2);
 
                                 str.Append("<td>" + defectCount + "</td><td>" + rate + "%</td> ");
