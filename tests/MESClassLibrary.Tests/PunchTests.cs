@@ -88,6 +88,13 @@ namespace MESClassLibrary.Tests
             PunchAndStationBLL bll = new PunchAndStationBLL();
             Assert.True(bll.AddInfo(new tb_PunchAndStation { ID = Db.NewId(), StationID = station, ProductID1 = p1, ProductID2 = p2, AddressNo = 1, PortName = "COM1" }));
             Assert.False(bll.AddInfo(new tb_PunchAndStation { ID = Db.NewId(), StationID = station, ProductID1 = p2, AddressNo = 1, PortName = "COM1" }));
+            // a mapping whose empty slots match another's is refused on update
+            tb_PunchAndStation second = new tb_PunchAndStation { ID = Db.NewId(), StationID = station, ProductID1 = p2, AddressNo = 2, PortName = "COM1" };
+            Assert.True(bll.AddInfo(second));
+            Assert.True(bll.UpdateInfo(second));
+            second.ProductID1 = p1;
+            second.ProductID2 = p2;
+            Assert.False(bll.UpdateInfo(second));
             JObject page = JObject.Parse(bll.SearchInfoAll("1", "10", "A" + t));
             Assert.Equal("门槛", (string)page["rows"][0]["ProductName1"]);
             Assert.Equal("支架", (string)page["rows"][0]["ProductName2"]);
