@@ -37,10 +37,10 @@ namespace MESClassLibrary.BLL.Check
 
             ///中班电镀数
             List<object> middleCutorderFilmA = dataList.Where(item => Convert.ToDateTime(item.ItemArray[4]).Hour < 8 || Convert.ToDateTime(item.ItemArray[4]).Hour > 19).
-                GroupBy(item => new { CUTORDERNAME = item.ItemArray[2].ToString(), FILMCODE = item.ItemArray[3].ToString(), temp = Convert.ToDateTime(item.ItemArray[4]).AddDays(-1).ToString("yyyy-MM-dd") + "-N" }).Select(item => (object)(new { item.Key.CUTORDERNAME, item.Key.FILMCODE })).ToList();
+                GroupBy(item => new { CUTORDERNAME = item.ItemArray[2].ToString(), FILMCODE = item.ItemArray[3].ToString(), temp = Convert.ToDateTime(item.ItemArray[4]).AddHours(-8).ToString("yyyy-MM-dd") + "-N" }).Select(item => (object)(new { item.Key.CUTORDERNAME, item.Key.FILMCODE })).ToList();
 
             List<object> middleCutorderFilmB = dataList.Where(item => Convert.ToDateTime(item.ItemArray[4]).Hour < 8 || Convert.ToDateTime(item.ItemArray[4]).Hour > 19).
-                GroupBy(item => new { CUTORDERNAME = item.ItemArray[2].ToString(), FILMCODE = item.ItemArray[3].ToString(), temp = Convert.ToDateTime(item.ItemArray[4]).AddDays(-1).ToString("yyyy-MM-dd") + "-N" }).Select(item => (object)(new { item.Key.CUTORDERNAME, item.Key.FILMCODE })).ToList();
+                GroupBy(item => new { CUTORDERNAME = item.ItemArray[2].ToString(), FILMCODE = item.ItemArray[3].ToString(), temp = Convert.ToDateTime(item.ItemArray[4]).AddHours(-8).ToString("yyyy-MM-dd") + "-N" }).Select(item => (object)(new { item.Key.CUTORDERNAME, item.Key.FILMCODE })).ToList();
 
             IEnumerable<object> middleIntersect = middleCutorderFilmA.Intersect(middleCutorderFilmB);
             int count7 = middleIntersect.Count();
@@ -54,12 +54,12 @@ namespace MESClassLibrary.BLL.Check
             ///中班半检不良件
             int count8 = dataList.Where(item => (Convert.ToDateTime(item.ItemArray[4]).Hour < 8 || Convert.ToDateTime(item.ItemArray[4]).Hour > 19)
                 && item.ItemArray[12].ToString() == "P").
-                GroupBy(item => new { CUTORDERNAME = item.ItemArray[2].ToString(), FILMCODE = item.ItemArray[3].ToString(), temp = Convert.ToDateTime(item.ItemArray[4]).AddDays(-1).ToString("yyyy-MM-dd") + "-N" }).Select(item => (new { item.Key.CUTORDERNAME, item.Key.FILMCODE })).Count();
+                GroupBy(item => new { CUTORDERNAME = item.ItemArray[2].ToString(), FILMCODE = item.ItemArray[3].ToString(), temp = Convert.ToDateTime(item.ItemArray[4]).AddHours(-8).ToString("yyyy-MM-dd") + "-N" }).Select(item => (new { item.Key.CUTORDERNAME, item.Key.FILMCODE })).Count();
 
             ///中班OX
             int count9 = dataList.Where(item => (Convert.ToDateTime(item.ItemArray[4]).Hour < 8 || Convert.ToDateTime(item.ItemArray[4]).Hour > 19)
                 && item.ItemArray[12].ToString() == "O" && (item.ItemArray[9] == null || item.ItemArray[9].ToString() == "")).
-                 GroupBy(item => new { CUTORDERNAME = item.ItemArray[2].ToString(), FILMCODE = item.ItemArray[3].ToString(), temp = Convert.ToDateTime(item.ItemArray[4]).AddDays(-1).ToString("yyyy-MM-dd") + "-N" }).
+                 GroupBy(item => new { CUTORDERNAME = item.ItemArray[2].ToString(), FILMCODE = item.ItemArray[3].ToString(), temp = Convert.ToDateTime(item.ItemArray[4]).AddHours(-8).ToString("yyyy-MM-dd") + "-N" }).
                  Select(item => (new { item.Key.CUTORDERNAME, item.Key.FILMCODE })).Count();
 
             double workRate1 = Math.Round(((double)count3 / (double)count1) * 100, 2);
